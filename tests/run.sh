@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Baut die Lösung und führt die xunit-Tests unter Mono aus (Fenster unter Xvfb).
+# Gibt am Ende die Zeile "N passed, N failed" aus; Exit-Code ungleich 0 bei Fehlern.
+set -u
+cd "$(dirname "$0")/.."
+dotnet build DRAVOVIK.slnx -nologo -v q || exit 1
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+result=tests/bin/TestResults.xml
+rm -f "$result"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/DRAVOVIK.Tests.dll -xml "$result" -noshadow
+rc=$?
+if [ ! -f "$result" ]; then echo "0 passed, 1 failed"; exit 1; fi
+passed=$(grep -o 'passed="[0-9]*"' "$result" | head -1 | tr -dc 0-9)
+failed=$(grep -o 'failed="[0-9]*"' "$result" | head -1 | tr -dc 0-9)
+echo "${passed:-0} passed, ${failed:-0} failed"
+[ "$rc" -eq 0 ] && [ "${failed:-1}" -eq 0 ]
