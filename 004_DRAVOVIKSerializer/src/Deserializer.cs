@@ -487,33 +487,33 @@ namespace DRAVOVIK.Serializer {
                     // Typ is compared as an integer against the ObjektTypen values, so the stored
                     // number must match the enum's numeric value.
                     switch (int.Parse(doc.DocumentElement.Attributes.GetNamedItem("Typ").Value, Konstanten.NumberFormatInfo)) {
-                        case (int)ObjektTypen.cmd:
+                        case (int)ObjektTypen.Command:
                             // Nested deserializers get the same created-handler as this one, so
                             // the listener is told about objects created at any nesting depth.
                             des = new CmdDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
-                        case (int)ObjektTypen.cls:
+                        case (int)ObjektTypen.Control:
                             // Only the control deserializer also receives the image-list lookup
                             // delegate.
                             des = new CtrlDeserializer(doc.DocumentElement, this.getImagelist, registeredITSTESerializableCreatedHandler);
                             break;
-                        case (int)ObjektTypen.evt:
+                        case (int)ObjektTypen.Event:
                             des = new EventDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
-                        case (int)ObjektTypen.eveMgr:
+                        case (int)ObjektTypen.EventManager:
                             des = new EventManagerDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
-                        // For gbl and imgList no deserializer is built. des stays null, the
+                        // For Menu and MenuItem no deserializer is built. des stays null, the
                         // Element access below throws, and the catch turns that into a null
                         // result.
-                        case (int)ObjektTypen.gbl:
+                        case (int)ObjektTypen.Menu:
                             break;
-                        case (int)ObjektTypen.imgList:
+                        case (int)ObjektTypen.MenuItem:
                             break;
-                        case (int)ObjektTypen.seite:
+                        case (int)ObjektTypen.Page:
                             des = new PageDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
-                        case (int)ObjektTypen.scriptItem:
+                        case (int)ObjektTypen.Script:
                             des = new ScriptDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
                         // Any Typ value not listed here, including unknown numbers, falls back to

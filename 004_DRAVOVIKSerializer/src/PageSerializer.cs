@@ -34,7 +34,7 @@ namespace DRAVOVIK.Serializer
 
         private PageSerializer(XmlNode Root, ISerializableCtrl Panel, string NodeName):base(Root,Panel,NodeName)
         {
-            addImageList = new DRAVOVIK.Serializer.addIL(addILHandler);
+            addImageList = new Serializer.addIL(addILHandler);
             nodRoot = Root;
             nodAttribs = doc.CreateElement("Attribs");
             // "Attribs" and "Scripts" are appended in this order right after the base constructor

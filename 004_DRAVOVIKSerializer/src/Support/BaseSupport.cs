@@ -5,7 +5,6 @@ using System.IO;
 using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
-using DRAVOVIK.Serializer.Support.Objekte;
 using System.Text;
 using System.Xml.Schema;
 using System.Xml;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DRAVOVIK.Serializer.Support.Objekte;
 using System.Xml.Schema;
 
 namespace DRAVOVIK.Serializer.Support

@@ -93,7 +93,7 @@ namespace DRAVOVIK.Serializer.Support
 					{
 						// An unknown version is reported, but the file is still read with the
 						// version 1 rules.
-						fireTypeNotFoundEvent(BaseSupport.TypeNotFoundID.FileErrorNotReadable,"Die Version " + Version + " der Ressource '" + TextFile + " ' ist unbekannt. Wir empfehlen die aktuelle Version anzufordern.");
+						fireTypeNotFoundEvent(BaseSupport.TypeNotFoundID.UnknownRessourceVersion,"Die Version " + Version + " der Ressource '" + TextFile + " ' ist unbekannt. Wir empfehlen die aktuelle Version anzufordern.");
 						while(xr.Read())
 						{
 							if(xr.NodeType == XmlNodeType.Element)

@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
 using System.IO;
-using nobj.bereich;
-using nobj;
 
 namespace DRAVOVIK.NOD
 {
