@@ -16,18 +16,18 @@ namespace GaltaVan
         private bool bolEnableEnabled = true;
         private bool bolEnableHover = true;
         private System.Drawing.Color colNotificationColor = System.Drawing.Color.Transparent;
-        private GaltaVan.DRAVOVIKButton.BorderStates BorderStyleIntern;
+        private GaltaVan.BorderStates BorderStyleIntern;
         /// <summary>
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.Container components = null;
-        private GaltaVan.DRAVOVIKButton.BorderStates enumBorderStyle;
-        private GaltaVan.DRAVOVIKButton.PrimärElementStates enumPrimärElement;
+        private GaltaVan.BorderStates enumBorderStyle;
+        private GaltaVan.PrimärElementStates enumPrimärElement;
         private DRAVOVIK.Serializer.ISerializableEventManager eventmanager;
         private System.Drawing.Image imgActionImage;
         private System.Drawing.Image imgImage;
         private System.Drawing.Image imgRollOverImage;
-        private GaltaVan.DRAVOVIKButton.NotifacationStates Notifacation;
+        private GaltaVan.NotifacationStates Notifacation;
 
         #region constructor und destructor
 
@@ -103,50 +103,50 @@ namespace GaltaVan
                     }
             }
         }
-        private GaltaVan.DRAVOVIKButton.PrimärElementStates loadPrimärElement(DRAVOVIK.Serializer.CtrlDeserializer Deserializer)
+        private GaltaVan.PrimärElementStates loadPrimärElement(DRAVOVIK.Serializer.CtrlDeserializer Deserializer)
         {
-            GaltaVan.DRAVOVIKButton.PrimärElementStates enumReturn = GaltaVan.DRAVOVIKButton.PrimärElementStates.Text;
+            GaltaVan.PrimärElementStates enumReturn = GaltaVan.PrimärElementStates.Text;
             switch (Deserializer.getInt ("PrimärElement"))
             {
                 case 0:
                     {
-                        return GaltaVan.DRAVOVIKButton.PrimärElementStates.Image;
+                        return GaltaVan.PrimärElementStates.Image;
                     }
                 case 1:
                     {
-                        return GaltaVan.DRAVOVIKButton.PrimärElementStates.Text;
+                        return GaltaVan.PrimärElementStates.Text;
                     }
             }
             return enumReturn;
         }
-        private GaltaVan.DRAVOVIKButton.BorderStates loadBorderStatest(DRAVOVIK.Serializer.CtrlDeserializer Deserializer)
+        private GaltaVan.BorderStates loadBorderStatest(DRAVOVIK.Serializer.CtrlDeserializer Deserializer)
         {
-            GaltaVan.DRAVOVIKButton.BorderStates enumReturn = GaltaVan.DRAVOVIKButton.BorderStates.einfach;
+            GaltaVan.BorderStates enumReturn = GaltaVan.BorderStates.einfach;
             switch (Deserializer.getInt ("BorderStyle"))
             {
                 case 0:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.abgesenkt;
+                        return GaltaVan.BorderStates.abgesenkt;
                     }
                 case 1:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.angehoben;
+                        return GaltaVan.BorderStates.angehoben;
                     }
                 case 2:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.einfach;
+                        return GaltaVan.BorderStates.einfach;
                     }
                 case 3:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.erhaben;
+                        return GaltaVan.BorderStates.erhaben;
                     }
                 case 4:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.keinen;
+                        return GaltaVan.BorderStates.keinen;
                     }
                 case 5:
                     {
-                        return GaltaVan.DRAVOVIKButton.BorderStates.vertieft;
+                        return GaltaVan.BorderStates.vertieft;
                     }
             }
             return enumReturn;
@@ -311,7 +311,7 @@ namespace GaltaVan
             System.Drawing.RectangleF rectSpielraum;
             System.Drawing.RectangleF rectReturn = rectBelegt;
             //Wenn das Primärelement Image ist oder eine Direction gesetzt ist, muss die Methode aktiv werden
-            if ((this.PrimärElement == GaltaVan.DRAVOVIKButton.PrimärElementStates.Image) ||
+            if ((this.PrimärElement == GaltaVan.PrimärElementStates.Image) ||
                 (this.Direction != System.Windows.Forms.DockStyle.None))
             {
                 rectSpielraum = this.BenutzbarerPlatz(rectBelegt, Bordergroesse);
@@ -451,17 +451,17 @@ namespace GaltaVan
             //Feststellen des Bildes ausgehend von Notification.
             switch (this.Notifacation)
             {
-                case GaltaVan.DRAVOVIKButton.NotifacationStates.normal:
+                case GaltaVan.NotifacationStates.normal:
                     {
                         imgSource = this.Image;
                         break;
                     }
-                case GaltaVan.DRAVOVIKButton.NotifacationStates.hover:
+                case GaltaVan.NotifacationStates.hover:
                     {
                         imgSource = this.RollOverImage;
                         break;
                     }
-                case GaltaVan.DRAVOVIKButton.NotifacationStates.down:
+                case GaltaVan.NotifacationStates.down:
                     {
                         imgSource = this.ActionImage;
                         break;
@@ -873,8 +873,8 @@ namespace GaltaVan
         /// <summary>
         /// Das Primärelement ist unabhängig von Größe und Positionierung des Sekundärelements immer sichtbar.
         /// </summary>
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always), System.ComponentModel.Browsable(true), System.ComponentModel.DefaultValue(typeof (GaltaVan.DRAVOVIKButton.PrimärElementStates)), System.ComponentModel.Category("Appearance"), System.ComponentModel.Description("Das Primärelement ist unabhängig von Größe und Positionierung des Sekundärelements immer sichtbar.")]
-        public GaltaVan.DRAVOVIKButton.PrimärElementStates PrimärElement
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always), System.ComponentModel.Browsable(true), System.ComponentModel.DefaultValue(typeof (GaltaVan.PrimärElementStates)), System.ComponentModel.Category("Appearance"), System.ComponentModel.Description("Das Primärelement ist unabhängig von Größe und Positionierung des Sekundärelements immer sichtbar.")]
+        public GaltaVan.PrimärElementStates PrimärElement
         {
             get
             {

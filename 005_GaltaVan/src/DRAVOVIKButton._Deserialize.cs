@@ -36,7 +36,7 @@ namespace GaltaVan
                         // The stored int is cast straight to the enum, so the stored numbers must
                         // match the declared BorderStates values. The setter also resets the
                         // internal border used while painting.
-                        this.BorderStyle = (GaltaVan.DRAVOVIKButton.BorderStates)deSerializerObjekt.getInt("BorderStyle");
+                        this.BorderStyle = (GaltaVan.BorderStates)deSerializerObjekt.getInt("BorderStyle");
                     }
                     if (deSerializerObjekt.existsAttribut("Direction"))
                     {
@@ -84,7 +84,7 @@ namespace GaltaVan
                     {
                         // Same rule as above: this must match the (int)PrimärElement written by
                         // Serialize.
-                        this.PrimärElement = (GaltaVan.DRAVOVIKButton.PrimärElementStates)deSerializerObjekt.getInt("PrimärElement");
+                        this.PrimärElement = (GaltaVan.PrimärElementStates)deSerializerObjekt.getInt("PrimärElement");
                     }
                     if (deSerializerObjekt.existsAttribut("RollOverImage"))
                     {

@@ -11,7 +11,7 @@ namespace GaltaVan
 {
     [ToolboxBitmap(typeof(DRAVOVIKProgressUhr), "ProgressUhr.bmp")] 
     [DefaultEvent("Tick")]
-    public class DRAVOVIKProgressUhr : UserControl, ISerializableCtrl, DataSerializer.IData  
+    public class DRAVOVIKProgressUhr : UserControl, ISerializableCtrl, DRAVOVIK.Serializer.DataSerializer.IData  
     {
         /// <summary>
         /// Milliseconds between ticks. It matches the Windows Forms timer default of 100.

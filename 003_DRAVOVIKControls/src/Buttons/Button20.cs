@@ -190,7 +190,7 @@ namespace DRAVOVIK.Controls.Buttons
 		/// value produces no key and the reader keeps whatever the control already has. Returns
 		/// false if the data is not a CtrlSerializer or the shared attributes fail.
 		/// </summary>
-		public bool Serialize(Serializer Data)
+		public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
 		{
 			bool retval = false;
 			CtrlSerializer data = Data as CtrlSerializer;

@@ -133,7 +133,7 @@ namespace DRAVOVIK.Controls.Buttons
         /// </summary>
         /// <param name="Data">Serialisierungsdaten</param>
         /// <returns>Ergebnis der Serialisierung</returns>
-        public virtual bool Serialize(Serializer Data)
+        public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             bool result = false;
             // For any type other than CtrlSerializer nothing is written and false is returned.

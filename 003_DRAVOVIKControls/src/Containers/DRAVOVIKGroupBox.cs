@@ -70,7 +70,7 @@ namespace DRAVOVIK.Controls.Containers
         /// <returns>
         /// Ein Serilat.
         /// </returns>
-        public virtual bool Serialize(Serializer Data)
+        public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             // Stays false when Data is not a CtrlSerializer.
             bool Return = false;

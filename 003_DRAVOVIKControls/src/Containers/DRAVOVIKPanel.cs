@@ -41,7 +41,7 @@ namespace DRAVOVIK.Controls.Containers
 		/// BorderStyle is written whenever it differs from a new panel, even when the shared
 		/// attributes return false. The result is that of the shared attributes.
 		/// </summary>
-		public virtual bool Serialize(Serializer Data)
+		public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
 		{
 			bool retval = false;
 			CtrlSerializer data = Data as CtrlSerializer;

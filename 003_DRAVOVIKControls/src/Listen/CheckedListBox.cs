@@ -115,7 +115,7 @@ namespace DRAVOVIK.Controls.Listen
         /// nothing more. When the default attributes fail, no specific setting is written and false
         /// is returned.
         /// </summary>
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             CtrlSerializer data = Data as CtrlSerializer;
             // A new CheckedListBox supplies the baseline values, and the same instance is handed

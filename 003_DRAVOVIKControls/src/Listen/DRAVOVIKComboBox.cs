@@ -93,7 +93,7 @@ namespace DRAVOVIK.Controls.Listen
         /// Returns false without writing anything when Data is not a CtrlSerializer. Otherwise the
         /// specific properties are written whatever the default-attribute result.
         /// </summary>
-        public virtual bool Serialize(Serializer Data)
+        public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             bool erfolg = false;
             CtrlSerializer cData = Data as CtrlSerializer;

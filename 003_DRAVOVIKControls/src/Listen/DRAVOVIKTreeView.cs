@@ -148,7 +148,7 @@ namespace DRAVOVIK.Controls.Listen
         /// Liste abspeichert
         /// </summary>
         /// <param name="Data"></param>
-        public virtual bool Serialize(Serializer Data)
+        public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
 
             DRAVOVIK.Serializer.CtrlSerializer CtrlData = (DRAVOVIK.Serializer.CtrlSerializer)Data;

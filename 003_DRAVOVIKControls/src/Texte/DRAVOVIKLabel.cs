@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DRAVOVIK.Controls.Collections;
 using System.ComponentModel.Design.Serialization;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Drawing;
-using DRAVOVIK.Types;
-using DRAVOVIK.Graphics;
 using DRAVOVIK.Serializer;
 using DRAVOVIK.Serializer.DataSerializer;
 
@@ -70,7 +67,7 @@ namespace DRAVOVIK.Controls.Texte
 
         #endregion
 
-        public virtual bool Serialize(Serializer Data)
+        public virtual bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             bool b = false;
             // A serializer of any other type writes nothing and returns false.

@@ -11,8 +11,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DRAVOVIK.Controls.Designers;
-using DRAVOVIK.Types;
-using DRAVOVIK.Graphics;
 using DRAVOVIK.Serializer;
 
 namespace DRAVOVIK.Controls.ToolStrips
@@ -61,7 +59,7 @@ namespace DRAVOVIK.Controls.ToolStrips
 	        
 	        return base.GetService(service);
         }
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             CtrlSerializer cs = Data as CtrlSerializer;
             // A new instance supplies the default values that every stored setting is compared

@@ -67,7 +67,7 @@ namespace DRAVOVIK.Controls.ToolStrips
             return base.GetService(service);
         }
 
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
 
             CtrlSerializer CtrlData = Data as CtrlSerializer;

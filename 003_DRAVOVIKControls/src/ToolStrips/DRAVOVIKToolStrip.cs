@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
 
 using System.Windows;
 using System.Windows.Forms;
@@ -104,7 +105,7 @@ namespace DRAVOVIK.Controls.ToolStrips
         /// </summary>
         /// <param name="Data">Serialisierungsdaten</param>
         /// <returns>Ergebnis der Serialisierung</returns>
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             CtrlSerializer serialize = Data as CtrlSerializer;
             // The fresh toolstrip is the default baseline the serializer compares against, so

@@ -156,7 +156,7 @@ namespace DRAVOVIK.Controls.ToolStrips
         /// </summary>
         /// <param name="Data">Serialisierungsdaten</param>
         /// <returns>Ergebnis der Serialisierung</returns>
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             // The cast yields null for any other serializer type, and the call below then throws;
             // callers must pass a CtrlSerializer.

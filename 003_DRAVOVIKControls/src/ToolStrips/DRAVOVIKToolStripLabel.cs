@@ -181,7 +181,7 @@ namespace DRAVOVIK.Controls.ToolStrips
         /// <returns>
         /// True, wenn erfolgreich, wenn nicht sollte keine änderung stattfinden.
         /// </returns>
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             ComponentSerializer DataComponent = Data as ComponentSerializer;
 

@@ -73,7 +73,7 @@ namespace DRAVOVIK.Controls.ToolStrips
             return erfolg;
         }
 
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             ComponentSerializer cData = Data as ComponentSerializer;
 

@@ -96,7 +96,7 @@ namespace DRAVOVIK.Controls.ToolStrips
         /// A fresh instance provides the baseline and is also handed to serializeToolStripItem for
         /// the common settings.
         /// </summary>
-        public bool Serialize(Serializer Data)
+        public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             ComponentSerializer cData = Data as ComponentSerializer;
 
