@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DRAVOVIK.ML.Languages;
+using DRAVOVIK.ML;
+using static DRAVOVIK.ML.Languages;
 using GaltaVan;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
@@ -32,11 +33,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             // Labels are set once for the current language before subscribing, so the dialog is
             // translated even if no change event ever comes.
-            if (MLLanguages.Instance != null)
+            if (MLLanguages != null)
             {
-                setSprache(MLLanguages.Instance, "", MLLanguages.Instance.Sprache);
+                setSprache(MLLanguages, "", MLLanguages.Sprache);
                 _LangChangedHandler = new LangChangeHandler(setSprache);
-                MLLanguages.Instance.addLangChangeListener(_LangChangedHandler);
+                MLLanguages.addLangChangeListener(_LangChangedHandler);
             }
 
             // The designer creates these boxes disabled, so only administrators can edit them. The
@@ -283,13 +284,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         #endregion
 
         #region Sprache
-        private void setSprache(MLLanguages Source, string oldLang, string newLang)
+        private void setSprache(Languages Source, string oldLang, string newLang)
         {
             // The resource set is reloaded only when the active one belongs to the language being
             // left. Otherwise only the labels are refreshed from the current set.
             if (Program.Sprache.Sprache.Equals(oldLang))
             {
-                Program.Sprache = MLLanguages.Instance.getRessource(true);
+                Program.Sprache = MLLanguages.getRessource(true);
             }
 
             this.Text = Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info");
@@ -321,7 +322,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
                 // The language singleton holds this handler. Removing it stops a closed dialog
                 // from receiving further language-change calls.
-                MLLanguages.Instance.removeLangChangeListener(_LangChangedHandler);
+                MLLanguages.removeLangChangeListener(_LangChangedHandler);
             }
         }
         #endregion Sprache
@@ -622,7 +623,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_err_up_limit.Name = "txt_err_up_limit";
             this.txt_err_up_limit.Size = new System.Drawing.Size(120, 20);
             this.txt_err_up_limit.TabIndex = 8;
-            this.txt_err_up_limit.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_err_up_limit.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_err_up_limit.TextChanged += new System.EventHandler(this.txt_err_up_limit_TextChanged);
             this.txt_err_up_limit.Leave += new System.EventHandler(this.txt_err_up_limit_Leave);
             // 
@@ -638,7 +639,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_err_low_limit.Name = "txt_err_low_limit";
             this.txt_err_low_limit.Size = new System.Drawing.Size(120, 20);
             this.txt_err_low_limit.TabIndex = 9;
-            this.txt_err_low_limit.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_err_low_limit.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_err_low_limit.TextChanged += new System.EventHandler(this.txt_err_low_limit_TextChanged);
             this.txt_err_low_limit.Leave += new System.EventHandler(this.txt_err_low_limit_Leave);
             // 
@@ -654,7 +655,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_err_off_time.Name = "txt_err_off_time";
             this.txt_err_off_time.Size = new System.Drawing.Size(120, 20);
             this.txt_err_off_time.TabIndex = 10;
-            this.txt_err_off_time.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_err_off_time.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_err_off_time.TextChanged += new System.EventHandler(this.txt_err_off_time_TextChanged);
             this.txt_err_off_time.Leave += new System.EventHandler(this.txt_err_off_time_Leave);
             // 
@@ -670,7 +671,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_refuel_timeout.Name = "txt_refuel_timeout";
             this.txt_refuel_timeout.Size = new System.Drawing.Size(120, 20);
             this.txt_refuel_timeout.TabIndex = 11;
-            this.txt_refuel_timeout.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_refuel_timeout.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_refuel_timeout.TextChanged += new System.EventHandler(this.txt_refuel_timeout_TextChanged);
             this.txt_refuel_timeout.Leave += new System.EventHandler(this.txt_refuel_timeout_Leave);
             // 
@@ -686,7 +687,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_min_pet_flow.Name = "txt_min_pet_flow";
             this.txt_min_pet_flow.Size = new System.Drawing.Size(120, 20);
             this.txt_min_pet_flow.TabIndex = 12;
-            this.txt_min_pet_flow.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_min_pet_flow.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_min_pet_flow.TextChanged += new System.EventHandler(this.txt_min_pet_flow_TextChanged);
             this.txt_min_pet_flow.Leave += new System.EventHandler(this.txt_min_pet_flow_Leave);
             // 
@@ -702,7 +703,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_min_duration.Name = "txt_min_duration";
             this.txt_min_duration.Size = new System.Drawing.Size(120, 20);
             this.txt_min_duration.TabIndex = 13;
-            this.txt_min_duration.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_min_duration.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_min_duration.TextChanged += new System.EventHandler(this.txt_min_duration_TextChanged);
             this.txt_min_duration.Leave += new System.EventHandler(this.txt_min_duration_Leave);
             // 
@@ -718,7 +719,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_max_err_count.Name = "txt_max_err_count";
             this.txt_max_err_count.Size = new System.Drawing.Size(120, 20);
             this.txt_max_err_count.TabIndex = 14;
-            this.txt_max_err_count.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_max_err_count.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_max_err_count.TextChanged += new System.EventHandler(this.txt_max_err_count_TextChanged);
             this.txt_max_err_count.Leave += new System.EventHandler(this.txt_max_err_count_Leave);
             // 
@@ -734,7 +735,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_valve_frequenz.Name = "txt_valve_frequenz";
             this.txt_valve_frequenz.Size = new System.Drawing.Size(120, 20);
             this.txt_valve_frequenz.TabIndex = 15;
-            this.txt_valve_frequenz.Validation = GaltaVan.ValidationStates.AlleMitDezimalzeichen;
+            this.txt_valve_frequenz.Validation = GaltaVan.ValidationStates.Zahl;
             this.txt_valve_frequenz.TextChanged += new System.EventHandler(this.txt_valve_frequenz_TextChanged);
             this.txt_valve_frequenz.Leave += new System.EventHandler(this.txt_valve_frequenz_Leave);
             // 
@@ -752,14 +753,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnSave
             // 
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnSave.BorderStyle = GaltaVan.BorderStates.Erhöht;
+            this.btnSave.BorderStyle = GaltaVan.BorderStates.erhaben;
             this.btnSave.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSave.EnableClick = true;
             this.btnSave.EnableEnabled = true;
             this.btnSave.EnableHover = true;
             this.btnSave.EventManager = null;
             this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnSave.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.btnSave.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.btnSave.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSave.Location = new System.Drawing.Point(155, 365);
             this.btnSave.Name = "btnSave";
@@ -774,14 +775,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnClose
             // 
             this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClose.BorderStyle = GaltaVan.BorderStates.Erhöht;
+            this.btnClose.BorderStyle = GaltaVan.BorderStates.erhaben;
             this.btnClose.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnClose.EnableClick = true;
             this.btnClose.EnableEnabled = true;
             this.btnClose.EnableHover = true;
             this.btnClose.EventManager = null;
             this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnClose.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.btnClose.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.btnClose.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnClose.Location = new System.Drawing.Point(275, 365);
             this.btnClose.Name = "btnClose";
@@ -805,7 +806,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtCountryCode.Name = "txtCountryCode";
             this.txtCountryCode.Size = new System.Drawing.Size(120, 20);
             this.txtCountryCode.TabIndex = 20;
-            this.txtCountryCode.Validation = GaltaVan.ValidationStates.AlleMitBuchstaben;
+            this.txtCountryCode.Validation = GaltaVan.ValidationStates.Text;
             this.txtCountryCode.TextChanged += new System.EventHandler(this.txtCountryCode_TextChanged);
             this.txtCountryCode.Leave += new System.EventHandler(this.txtCountryCode_Leave);
             // 
@@ -829,7 +830,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_over_corr_fac.Name = "txt_over_corr_fac";
             this.txt_over_corr_fac.Size = new System.Drawing.Size(120, 20);
             this.txt_over_corr_fac.TabIndex = 24;
-            this.txt_over_corr_fac.Validation = GaltaVan.ValidationStates.AlleMitBuchstaben;
+            this.txt_over_corr_fac.Validation = GaltaVan.ValidationStates.Text;
             this.txt_over_corr_fac.Leave += new System.EventHandler(this.txt_over_corr_fac_Leave);
             this.txt_over_corr_fac.MouseHover += new System.EventHandler(this.txt_over_corr_fac_MouseHover);
             // 
@@ -866,7 +867,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.k_fac_cali_a.Size = new System.Drawing.Size(120, 20);
             this.k_fac_cali_a.TabIndex = 33;
             this.k_fac_cali_a.Text = "0";
-            this.k_fac_cali_a.Validation = GaltaVan.ValidationStates.NurNummern;
+            this.k_fac_cali_a.Validation = GaltaVan.ValidationStates.Integer;
             this.k_fac_cali_a.Leave += new System.EventHandler(this.k_fac_cali_a_Leave);
             this.k_fac_cali_a.MouseHover += new System.EventHandler(this.k_fac_cali_a_MouseHover);
             // 
@@ -882,7 +883,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.k_fac_cali_b.Size = new System.Drawing.Size(120, 20);
             this.k_fac_cali_b.TabIndex = 34;
             this.k_fac_cali_b.Text = "0";
-            this.k_fac_cali_b.Validation = GaltaVan.ValidationStates.NurNummern;
+            this.k_fac_cali_b.Validation = GaltaVan.ValidationStates.Integer;
             this.k_fac_cali_b.Leave += new System.EventHandler(this.k_fac_cali_b_Leave);
             this.k_fac_cali_b.MouseHover += new System.EventHandler(this.k_fac_cali_b_MouseHover);
             // 

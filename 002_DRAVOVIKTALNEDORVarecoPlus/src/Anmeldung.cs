@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DRAVOVIK.Controls.DRAVOVIKExceptions;
-using DRAVOVIK.ML.Languages;
-using DRAVOVIK.TALNEDOR.VarecoPlus.Properties;
-using DRAVOVIK.TALNEDOR.ComProtocol;
+using DRAVOVIK.ML;
+using static DRAVOVIK.ML.Languages;
+using DRAVOVIK.TSS.DataBase;
 using GaltaVan;
 using System.Collections;
 using System.ComponentModel;
@@ -478,27 +477,27 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtBenutzer.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtBenutzer.AutoMarkieren = true;
             this.txtBenutzer.BackColor = System.Drawing.SystemColors.Window;
-            this.txtBenutzer.DezimalZeichen = GaltaVan.DezimalZeichenStates.KOMMA;
+            this.txtBenutzer.DezimalZeichen = GaltaVan.DezimalZeichenStates.Komma;
             this.txtBenutzer.EventManager = null;
             this.txtBenutzer.Location = new System.Drawing.Point(170, 26);
             this.txtBenutzer.Name = "txtBenutzer";
             this.txtBenutzer.Size = new System.Drawing.Size(109, 20);
             this.txtBenutzer.TabIndex = 0;
-            this.txtBenutzer.Validation = GaltaVan.ValidationStates.NONE;
+            this.txtBenutzer.Validation = GaltaVan.ValidationStates.Text;
             // 
             // txtPasswort
             // 
             this.txtPasswort.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtPasswort.AutoMarkieren = true;
             this.txtPasswort.BackColor = System.Drawing.SystemColors.Window;
-            this.txtPasswort.DezimalZeichen = GaltaVan.DezimalZeichenStates.KOMMA;
+            this.txtPasswort.DezimalZeichen = GaltaVan.DezimalZeichenStates.Komma;
             this.txtPasswort.EventManager = null;
             this.txtPasswort.Location = new System.Drawing.Point(170, 52);
             this.txtPasswort.Name = "txtPasswort";
             this.txtPasswort.Size = new System.Drawing.Size(109, 20);
             this.txtPasswort.TabIndex = 1;
             this.txtPasswort.UseSystemPasswordChar = true;
-            this.txtPasswort.Validation = GaltaVan.ValidationStates.NONE;
+            this.txtPasswort.Validation = GaltaVan.ValidationStates.Text;
             // 
             // veldaNiaLabel1
             // 
@@ -522,18 +521,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnAnmelden
             // 
-            this.btnAnmelden.BorderStyle = GaltaVan.BorderStates.FLAT_WITHOUT_BORDER;
+            this.btnAnmelden.BorderStyle = GaltaVan.BorderStates.keinen;
             this.btnAnmelden.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnAnmelden.EnableClick = true;
             this.btnAnmelden.EnableEnabled = true;
             this.btnAnmelden.EnableHover = true;
             this.btnAnmelden.EventManager = null;
-            this.btnAnmelden.ImageAppearance = GaltaVan.ImageAppearanceStates.CONTENT_TO_BUTTON;
+            this.btnAnmelden.ImageAppearance = GaltaVan.ImageAppearanceStates.passend;
             this.btnAnmelden.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnAnmelden.Location = new System.Drawing.Point(55, 78);
             this.btnAnmelden.Name = "btnAnmelden";
             this.btnAnmelden.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnAnmelden.PrimärElement = GaltaVan.PrimärElementStates.IMAGE;
+            this.btnAnmelden.PrimärElement = GaltaVan.PrimärElementStates.Image;
             this.btnAnmelden.Size = new System.Drawing.Size(109, 23);
             this.btnAnmelden.TabIndex = 4;
             this.btnAnmelden.Text = "Anmelden";
@@ -542,18 +541,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnBeenden
             // 
-            this.btnBeenden.BorderStyle = GaltaVan.BorderStates.FLAT_WITHOUT_BORDER;
+            this.btnBeenden.BorderStyle = GaltaVan.BorderStates.keinen;
             this.btnBeenden.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnBeenden.EnableClick = true;
             this.btnBeenden.EnableEnabled = true;
             this.btnBeenden.EnableHover = true;
             this.btnBeenden.EventManager = null;
-            this.btnBeenden.ImageAppearance = GaltaVan.ImageAppearanceStates.CONTENT_TO_BUTTON;
+            this.btnBeenden.ImageAppearance = GaltaVan.ImageAppearanceStates.passend;
             this.btnBeenden.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnBeenden.Location = new System.Drawing.Point(170, 78);
             this.btnBeenden.Name = "btnBeenden";
             this.btnBeenden.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnBeenden.PrimärElement = GaltaVan.PrimärElementStates.IMAGE;
+            this.btnBeenden.PrimärElement = GaltaVan.PrimärElementStates.Image;
             this.btnBeenden.Size = new System.Drawing.Size(109, 23);
             this.btnBeenden.TabIndex = 5;
             this.btnBeenden.Text = "Beenden";
@@ -604,7 +603,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         #region Multilanguage
 
-        private void setSprache(MLLanguages Source, String oldLang, String newLang)
+        private void setSprache(Languages Source, String oldLang, String newLang)
         {
             // The language resource is reloaded only while the current one is still the old
             // language. The texts are refreshed on every call.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.IO.Ports;
-using DRAVOVIK.XML;
 using DRAVOVIK.Core;
 using System.Threading;
 using System.Xml;
@@ -198,7 +196,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                     serialConnector.SendDataToSerialPort(sReq);
                     serialConnector.readDataFromSerialPort(SLEEP);
-                    resp = serialConnector.DataReceived;
+                    resp = getResponse(serialConnector.DataReceived);
                 }
                 //falsche Antwort empfangen
                 if (resp.Equals("\0"))

@@ -7,6 +7,7 @@ using System.ComponentModel;
 
 using System.Data;
 using System.Drawing;
+using DRAVOVIK.TSS.DataBase;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -1015,13 +1016,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnAcualizeDispensers
             // 
-            this.btnAcualizeDispensers.BorderStyle = GaltaVan.BorderStates.All;
+            this.btnAcualizeDispensers.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnAcualizeDispensers.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnAcualizeDispensers.EnableClick = true;
             this.btnAcualizeDispensers.EnableEnabled = true;
             this.btnAcualizeDispensers.EnableHover = true;
             this.btnAcualizeDispensers.EventManager = null;
-            this.btnAcualizeDispensers.ImageAppearance = GaltaVan.ImageAppearanceStates.Both;
+            this.btnAcualizeDispensers.ImageAppearance = GaltaVan.ImageAppearanceStates.passend;
             this.btnAcualizeDispensers.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnAcualizeDispensers.Location = new System.Drawing.Point(12, 12);
             this.btnAcualizeDispensers.Name = "btnAcualizeDispensers";
@@ -1046,13 +1047,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnReports
             // 
-            this.btnReports.BorderStyle = GaltaVan.BorderStates.All;
+            this.btnReports.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnReports.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnReports.EnableClick = true;
             this.btnReports.EnableEnabled = true;
             this.btnReports.EnableHover = true;
             this.btnReports.EventManager = null;
-            this.btnReports.ImageAppearance = GaltaVan.ImageAppearanceStates.Both;
+            this.btnReports.ImageAppearance = GaltaVan.ImageAppearanceStates.passend;
             this.btnReports.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnReports.Location = new System.Drawing.Point(152, 12);
             this.btnReports.Name = "btnReports";
@@ -1067,13 +1068,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnReconnect
             // 
-            this.btnReconnect.BorderStyle = GaltaVan.BorderStates.All;
+            this.btnReconnect.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnReconnect.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnReconnect.EnableClick = true;
             this.btnReconnect.EnableEnabled = true;
             this.btnReconnect.EnableHover = true;
             this.btnReconnect.EventManager = null;
-            this.btnReconnect.ImageAppearance = GaltaVan.ImageAppearanceStates.Both;
+            this.btnReconnect.ImageAppearance = GaltaVan.ImageAppearanceStates.passend;
             this.btnReconnect.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnReconnect.Location = new System.Drawing.Point(292, 12);
             this.btnReconnect.Name = "btnReconnect";

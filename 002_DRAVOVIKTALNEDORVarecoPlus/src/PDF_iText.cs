@@ -1,7 +1,6 @@
 using System;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
-using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {

@@ -1000,25 +1000,25 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtBenzinGeber_A.Name = "txtBenzinGeber_A";
             this.txtBenzinGeber_A.Size = new System.Drawing.Size(50, 20);
             this.txtBenzinGeber_A.TabIndex = 1;
-            this.txtBenzinGeber_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PosFloat;
+            this.txtBenzinGeber_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl_positiv;
             this.txtBenzinGeber_A.Enter += new System.EventHandler(this.txtBenzinGeber_A_Enter);
             this.txtBenzinGeber_A.Leave += new System.EventHandler(this.txtBenzinGeber_A_Leave);
             // 
             // btnBenzinGeber_A
             // 
-            this.btnBenzinGeber_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnBenzinGeber_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnBenzinGeber_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnBenzinGeber_A.EnableClick = true;
             this.btnBenzinGeber_A.EnableEnabled = true;
             this.btnBenzinGeber_A.EnableHover = true;
             this.btnBenzinGeber_A.EventManager = null;
             this.btnBenzinGeber_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnBenzinGeber_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnBenzinGeber_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnBenzinGeber_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnBenzinGeber_A.Location = new System.Drawing.Point(199, 50);
             this.btnBenzinGeber_A.Name = "btnBenzinGeber_A";
             this.btnBenzinGeber_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnBenzinGeber_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnBenzinGeber_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnBenzinGeber_A.Size = new System.Drawing.Size(60, 20);
             this.btnBenzinGeber_A.TabIndex = 2;
             this.btnBenzinGeber_A.Text = "setzen";
@@ -1091,25 +1091,25 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtGasGeber_A.Name = "txtGasGeber_A";
             this.txtGasGeber_A.Size = new System.Drawing.Size(50, 20);
             this.txtGasGeber_A.TabIndex = 3;
-            this.txtGasGeber_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PosFloat;
+            this.txtGasGeber_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl_positiv;
             this.txtGasGeber_A.Enter += new System.EventHandler(this.txtGasGeber_A_Enter);
             this.txtGasGeber_A.Leave += new System.EventHandler(this.txtGasGeber_A_Leave);
             // 
             // btnGasGeber_A
             // 
-            this.btnGasGeber_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnGasGeber_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnGasGeber_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnGasGeber_A.EnableClick = true;
             this.btnGasGeber_A.EnableEnabled = true;
             this.btnGasGeber_A.EnableHover = true;
             this.btnGasGeber_A.EventManager = null;
             this.btnGasGeber_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnGasGeber_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnGasGeber_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnGasGeber_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnGasGeber_A.Location = new System.Drawing.Point(192, 50);
             this.btnGasGeber_A.Name = "btnGasGeber_A";
             this.btnGasGeber_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnGasGeber_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnGasGeber_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnGasGeber_A.Size = new System.Drawing.Size(60, 20);
             this.btnGasGeber_A.TabIndex = 4;
             this.btnGasGeber_A.Text = "setzen";
@@ -1201,24 +1201,24 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtFehleranzahl_A.ReadOnly = true;
             this.txtFehleranzahl_A.Size = new System.Drawing.Size(50, 20);
             this.txtFehleranzahl_A.TabIndex = 5;
-            this.txtFehleranzahl_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.AllNumbers;
+            this.txtFehleranzahl_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl;
             this.txtFehleranzahl_A.Enter += new System.EventHandler(this.txtFehleranzahl_A_Enter);
             // 
             // btnFehleranzahlsetzen_A
             // 
-            this.btnFehleranzahlsetzen_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehleranzahlsetzen_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehleranzahlsetzen_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehleranzahlsetzen_A.EnableClick = true;
             this.btnFehleranzahlsetzen_A.EnableEnabled = true;
             this.btnFehleranzahlsetzen_A.EnableHover = true;
             this.btnFehleranzahlsetzen_A.EventManager = null;
             this.btnFehleranzahlsetzen_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehleranzahlsetzen_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehleranzahlsetzen_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehleranzahlsetzen_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehleranzahlsetzen_A.Location = new System.Drawing.Point(199, 24);
             this.btnFehleranzahlsetzen_A.Name = "btnFehleranzahlsetzen_A";
             this.btnFehleranzahlsetzen_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehleranzahlsetzen_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehleranzahlsetzen_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehleranzahlsetzen_A.Size = new System.Drawing.Size(60, 20);
             this.btnFehleranzahlsetzen_A.TabIndex = 6;
             this.btnFehleranzahlsetzen_A.Text = "setzen";
@@ -1294,19 +1294,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnFehleranzahlreset_A
             // 
-            this.btnFehleranzahlreset_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehleranzahlreset_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehleranzahlreset_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehleranzahlreset_A.EnableClick = true;
             this.btnFehleranzahlreset_A.EnableEnabled = true;
             this.btnFehleranzahlreset_A.EnableHover = true;
             this.btnFehleranzahlreset_A.EventManager = null;
             this.btnFehleranzahlreset_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehleranzahlreset_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehleranzahlreset_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehleranzahlreset_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehleranzahlreset_A.Location = new System.Drawing.Point(265, 24);
             this.btnFehleranzahlreset_A.Name = "btnFehleranzahlreset_A";
             this.btnFehleranzahlreset_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehleranzahlreset_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehleranzahlreset_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehleranzahlreset_A.Size = new System.Drawing.Size(78, 20);
             this.btnFehleranzahlreset_A.TabIndex = 7;
             this.btnFehleranzahlreset_A.Text = "reset";
@@ -1328,19 +1328,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnFehlerzeit_A
             // 
-            this.btnFehlerzeit_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehlerzeit_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehlerzeit_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehlerzeit_A.EnableClick = true;
             this.btnFehlerzeit_A.EnableEnabled = true;
             this.btnFehlerzeit_A.EnableHover = true;
             this.btnFehlerzeit_A.EventManager = null;
             this.btnFehlerzeit_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehlerzeit_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehlerzeit_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehlerzeit_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehlerzeit_A.Location = new System.Drawing.Point(483, 24);
             this.btnFehlerzeit_A.Name = "btnFehlerzeit_A";
             this.btnFehlerzeit_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehlerzeit_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehlerzeit_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehlerzeit_A.Size = new System.Drawing.Size(62, 20);
             this.btnFehlerzeit_A.TabIndex = 8;
             this.btnFehlerzeit_A.Text = "ändern";
@@ -1399,19 +1399,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnFehleranzahlsetzen_B
             // 
-            this.btnFehleranzahlsetzen_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehleranzahlsetzen_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehleranzahlsetzen_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehleranzahlsetzen_B.EnableClick = true;
             this.btnFehleranzahlsetzen_B.EnableEnabled = true;
             this.btnFehleranzahlsetzen_B.EnableHover = true;
             this.btnFehleranzahlsetzen_B.EventManager = null;
             this.btnFehleranzahlsetzen_B.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehleranzahlsetzen_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehleranzahlsetzen_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehleranzahlsetzen_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehleranzahlsetzen_B.Location = new System.Drawing.Point(199, 24);
             this.btnFehleranzahlsetzen_B.Name = "btnFehleranzahlsetzen_B";
             this.btnFehleranzahlsetzen_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehleranzahlsetzen_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehleranzahlsetzen_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehleranzahlsetzen_B.Size = new System.Drawing.Size(60, 20);
             this.btnFehleranzahlsetzen_B.TabIndex = 6;
             this.btnFehleranzahlsetzen_B.Text = "setzen";
@@ -1445,7 +1445,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtFehleranzahl_B.ReadOnly = true;
             this.txtFehleranzahl_B.Size = new System.Drawing.Size(50, 20);
             this.txtFehleranzahl_B.TabIndex = 5;
-            this.txtFehleranzahl_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.AllNumbers;
+            this.txtFehleranzahl_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl;
             this.txtFehleranzahl_B.Enter += new System.EventHandler(this.txtFehleranzahl_B_Enter);
             // 
             // lblZeit_B
@@ -1504,19 +1504,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnFehleranzahlreset_B
             // 
-            this.btnFehleranzahlreset_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehleranzahlreset_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehleranzahlreset_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehleranzahlreset_B.EnableClick = true;
             this.btnFehleranzahlreset_B.EnableEnabled = true;
             this.btnFehleranzahlreset_B.EnableHover = true;
             this.btnFehleranzahlreset_B.EventManager = null;
             this.btnFehleranzahlreset_B.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehleranzahlreset_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehleranzahlreset_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehleranzahlreset_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehleranzahlreset_B.Location = new System.Drawing.Point(265, 24);
             this.btnFehleranzahlreset_B.Name = "btnFehleranzahlreset_B";
             this.btnFehleranzahlreset_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehleranzahlreset_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehleranzahlreset_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehleranzahlreset_B.Size = new System.Drawing.Size(78, 20);
             this.btnFehleranzahlreset_B.TabIndex = 7;
             this.btnFehleranzahlreset_B.Text = "reset";
@@ -1538,19 +1538,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnFehlerzeit_B
             // 
-            this.btnFehlerzeit_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnFehlerzeit_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnFehlerzeit_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnFehlerzeit_B.EnableClick = true;
             this.btnFehlerzeit_B.EnableEnabled = true;
             this.btnFehlerzeit_B.EnableHover = true;
             this.btnFehlerzeit_B.EventManager = null;
             this.btnFehlerzeit_B.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnFehlerzeit_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnFehlerzeit_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnFehlerzeit_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnFehlerzeit_B.Location = new System.Drawing.Point(483, 24);
             this.btnFehlerzeit_B.Name = "btnFehlerzeit_B";
             this.btnFehlerzeit_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnFehlerzeit_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnFehlerzeit_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnFehlerzeit_B.Size = new System.Drawing.Size(62, 20);
             this.btnFehlerzeit_B.TabIndex = 8;
             this.btnFehlerzeit_B.Text = "ändern";
@@ -1579,19 +1579,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnBezingeber_B
             // 
-            this.btnBezingeber_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnBezingeber_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnBezingeber_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnBezingeber_B.EnableClick = true;
             this.btnBezingeber_B.EnableEnabled = true;
             this.btnBezingeber_B.EnableHover = true;
             this.btnBezingeber_B.EventManager = null;
             this.btnBezingeber_B.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnBezingeber_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnBezingeber_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnBezingeber_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnBezingeber_B.Location = new System.Drawing.Point(199, 50);
             this.btnBezingeber_B.Name = "btnBezingeber_B";
             this.btnBezingeber_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnBezingeber_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnBezingeber_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnBezingeber_B.Size = new System.Drawing.Size(60, 20);
             this.btnBezingeber_B.TabIndex = 2;
             this.btnBezingeber_B.Text = "setzen";
@@ -1624,7 +1624,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtBenzinGeber_B.Name = "txtBenzinGeber_B";
             this.txtBenzinGeber_B.Size = new System.Drawing.Size(50, 20);
             this.txtBenzinGeber_B.TabIndex = 1;
-            this.txtBenzinGeber_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PosFloat;
+            this.txtBenzinGeber_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl_positiv;
             this.txtBenzinGeber_B.Enter += new System.EventHandler(this.txtBenzinGeber_B_Enter);
             this.txtBenzinGeber_B.Leave += new System.EventHandler(this.txtBenzinGeber_B_Leave);
             // 
@@ -1714,25 +1714,25 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtGasGeber_B.Name = "txtGasGeber_B";
             this.txtGasGeber_B.Size = new System.Drawing.Size(50, 20);
             this.txtGasGeber_B.TabIndex = 3;
-            this.txtGasGeber_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PosFloat;
+            this.txtGasGeber_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Zahl_positiv;
             this.txtGasGeber_B.Enter += new System.EventHandler(this.txtGasGeber_B_Enter);
             this.txtGasGeber_B.Leave += new System.EventHandler(this.txtGasGeber_B_Leave);
             // 
             // btnGasgeber_B
             // 
-            this.btnGasgeber_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Update;
+            this.btnGasgeber_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.erhaben;
             this.btnGasgeber_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnGasgeber_B.EnableClick = true;
             this.btnGasgeber_B.EnableEnabled = true;
             this.btnGasgeber_B.EnableHover = true;
             this.btnGasgeber_B.EventManager = null;
             this.btnGasgeber_B.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnGasgeber_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Colored;
+            this.btnGasgeber_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnGasgeber_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnGasgeber_B.Location = new System.Drawing.Point(192, 50);
             this.btnGasgeber_B.Name = "btnGasgeber_B";
             this.btnGasgeber_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnGasgeber_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnGasgeber_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnGasgeber_B.Size = new System.Drawing.Size(60, 20);
             this.btnGasgeber_B.TabIndex = 4;
             this.btnGasgeber_B.Text = "setzen";

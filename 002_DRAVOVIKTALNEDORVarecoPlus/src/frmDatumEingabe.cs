@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
@@ -66,19 +64,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnBenzinGeber_A
             // 
-            this.btnBenzinGeber_A.BorderStyle = GaltaVan.BorderStates.Rounded;
+            this.btnBenzinGeber_A.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnBenzinGeber_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnBenzinGeber_A.EnableClick = true;
             this.btnBenzinGeber_A.EnableEnabled = true;
             this.btnBenzinGeber_A.EnableHover = true;
             this.btnBenzinGeber_A.EventManager = null;
             this.btnBenzinGeber_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnBenzinGeber_A.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.btnBenzinGeber_A.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.btnBenzinGeber_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnBenzinGeber_A.Location = new System.Drawing.Point(63, 50);
             this.btnBenzinGeber_A.Name = "btnBenzinGeber_A";
             this.btnBenzinGeber_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnBenzinGeber_A.PrimärElement = GaltaVan.PrimärElementStates.None;
+            this.btnBenzinGeber_A.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.btnBenzinGeber_A.Size = new System.Drawing.Size(100, 25);
             this.btnBenzinGeber_A.TabIndex = 11;
             this.btnBenzinGeber_A.Text = "Setzen";
@@ -87,19 +85,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // dravovikButton1
             // 
-            this.dravovikButton1.BorderStyle = GaltaVan.BorderStates.Rounded;
+            this.dravovikButton1.BorderStyle = GaltaVan.BorderStates.einfach;
             this.dravovikButton1.Direction = System.Windows.Forms.DockStyle.Top;
             this.dravovikButton1.EnableClick = true;
             this.dravovikButton1.EnableEnabled = true;
             this.dravovikButton1.EnableHover = true;
             this.dravovikButton1.EventManager = null;
             this.dravovikButton1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.dravovikButton1.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.dravovikButton1.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.dravovikButton1.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.dravovikButton1.Location = new System.Drawing.Point(189, 50);
             this.dravovikButton1.Name = "dravovikButton1";
             this.dravovikButton1.NotificationColor = System.Drawing.Color.Transparent;
-            this.dravovikButton1.PrimärElement = GaltaVan.PrimärElementStates.None;
+            this.dravovikButton1.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.dravovikButton1.Size = new System.Drawing.Size(100, 25);
             this.dravovikButton1.TabIndex = 12;
             this.dravovikButton1.Text = "Abbrechen";

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using DRAVOVIK.Controls;
 using DRAVOVIK.Controls.Buttons;
 using DRAVOVIK.ML;
 using DRAVOVIK.Controls.Texte;
@@ -474,18 +473,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
       // btnGenerate
       // 
       this.btnGenerate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnGenerate.BorderStyle = GaltaVan.BorderStates.RoundedRectangle;
+      this.btnGenerate.BorderStyle = GaltaVan.BorderStates.einfach;
       this.btnGenerate.Direction = System.Windows.Forms.DockStyle.Top;
       this.btnGenerate.EnableClick = true;
       this.btnGenerate.EnableEnabled = true;
       this.btnGenerate.EnableHover = true;
       this.btnGenerate.EventManager = null;
-      this.btnGenerate.ImageAppearance = GaltaVan.ImageAppearanceStates.Image_None;
+      this.btnGenerate.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
       this.btnGenerate.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
       this.btnGenerate.Location = new System.Drawing.Point(560, 2);
       this.btnGenerate.Name = "btnGenerate";
       this.btnGenerate.NotificationColor = System.Drawing.Color.Transparent;
-      this.btnGenerate.PrimärElement = GaltaVan.PrimärElementStates.Button;
+      this.btnGenerate.PrimärElement = GaltaVan.PrimärElementStates.Text;
       this.btnGenerate.Size = new System.Drawing.Size(75, 23);
       this.btnGenerate.TabIndex = 9;
       this.btnGenerate.Text = "OK";
@@ -504,7 +503,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
       this.textRefuelCount.Name = "textRefuelCount";
       this.textRefuelCount.Size = new System.Drawing.Size(80, 20);
       this.textRefuelCount.TabIndex = 8;
-      this.textRefuelCount.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Int_VZ_Postive;
+      this.textRefuelCount.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer_positiv;
       // 
       // lblRefuelCount
       // 
@@ -563,7 +562,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
       this.textLastRefuels.Name = "textLastRefuels";
       this.textLastRefuels.Size = new System.Drawing.Size(80, 20);
       this.textLastRefuels.TabIndex = 7;
-      this.textLastRefuels.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Int_VZ_Postive;
+      this.textLastRefuels.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer_positiv;
       // 
       // dtpRefuelDateTo
       // 
@@ -590,19 +589,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
       // btnGenerateByDate
       // 
       this.btnGenerateByDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnGenerateByDate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.RoundedRectangle;
+      this.btnGenerateByDate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
       this.btnGenerateByDate.Direction = System.Windows.Forms.DockStyle.Top;
       this.btnGenerateByDate.EnableClick = true;
       this.btnGenerateByDate.EnableEnabled = true;
       this.btnGenerateByDate.EnableHover = true;
       this.btnGenerateByDate.EventManager = null;
       this.btnGenerateByDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.btnGenerateByDate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Image_None;
+      this.btnGenerateByDate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
       this.btnGenerateByDate.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
       this.btnGenerateByDate.Location = new System.Drawing.Point(560, 47);
       this.btnGenerateByDate.Name = "btnGenerateByDate";
       this.btnGenerateByDate.NotificationColor = System.Drawing.Color.Transparent;
-      this.btnGenerateByDate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Button;
+      this.btnGenerateByDate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
       this.btnGenerateByDate.Size = new System.Drawing.Size(75, 23);
       this.btnGenerateByDate.TabIndex = 4;
       this.btnGenerateByDate.Text = "OK";

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -40,18 +39,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnClose.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.btnClose.BorderStyle = GaltaVan.BorderStates.Down;
+            this.btnClose.BorderStyle = GaltaVan.BorderStates.abgesenkt;
             this.btnClose.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnClose.EnableClick = true;
             this.btnClose.EnableEnabled = true;
             this.btnClose.EnableHover = true;
             this.btnClose.EventManager = null;
-            this.btnClose.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.btnClose.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.btnClose.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnClose.Location = new System.Drawing.Point(93, 98);
             this.btnClose.Name = "btnClose";
             this.btnClose.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnClose.PrimärElement = GaltaVan.PrimärElementStates.False;
+            this.btnClose.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.btnClose.Size = new System.Drawing.Size(100, 25);
             this.btnClose.TabIndex = 1;
             this.btnClose.Text = "OK";
@@ -61,18 +60,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnCancel
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.BorderStyle = GaltaVan.BorderStates.Down;
+            this.btnCancel.BorderStyle = GaltaVan.BorderStates.abgesenkt;
             this.btnCancel.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnCancel.EnableClick = true;
             this.btnCancel.EnableEnabled = true;
             this.btnCancel.EnableHover = true;
             this.btnCancel.EventManager = null;
-            this.btnCancel.ImageAppearance = GaltaVan.ImageAppearanceStates.Normal;
+            this.btnCancel.ImageAppearance = GaltaVan.ImageAppearanceStates.einfach;
             this.btnCancel.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnCancel.Location = new System.Drawing.Point(213, 98);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnCancel.PrimärElement = GaltaVan.PrimärElementStates.False;
+            this.btnCancel.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.btnCancel.Size = new System.Drawing.Size(100, 25);
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
@@ -85,13 +84,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtDispenserCount.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtDispenserCount.AutoMarkieren = true;
             this.txtDispenserCount.BackColor = System.Drawing.SystemColors.Window;
-            this.txtDispenserCount.DezimalZeichen = GaltaVan.DezimalZeichenStates.Comma;
+            this.txtDispenserCount.DezimalZeichen = GaltaVan.DezimalZeichenStates.Komma;
             this.txtDispenserCount.EventManager = null;
             this.txtDispenserCount.Location = new System.Drawing.Point(213, 57);
             this.txtDispenserCount.Name = "txtDispenserCount";
             this.txtDispenserCount.Size = new System.Drawing.Size(100, 20);
             this.txtDispenserCount.TabIndex = 0;
-            this.txtDispenserCount.Validation = GaltaVan.ValidationStates.PositivGanzeZahlen;
+            this.txtDispenserCount.Validation = GaltaVan.ValidationStates.Integer_positiv;
             // 
             // lblDispenserCount
             // 

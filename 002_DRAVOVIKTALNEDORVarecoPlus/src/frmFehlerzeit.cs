@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
@@ -84,19 +83,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 			// 
 			// btnFehlerzeit_A
 			// 
-			this.btnFehlerzeit_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Down;
+			this.btnFehlerzeit_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.abgesenkt;
 			this.btnFehlerzeit_A.Direction = System.Windows.Forms.DockStyle.Top;
 			this.btnFehlerzeit_A.EnableClick = true;
 			this.btnFehlerzeit_A.EnableEnabled = true;
 			this.btnFehlerzeit_A.EnableHover = true;
 			this.btnFehlerzeit_A.EventManager = null;
 			this.btnFehlerzeit_A.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnFehlerzeit_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Normal;
+			this.btnFehlerzeit_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
 			this.btnFehlerzeit_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
 			this.btnFehlerzeit_A.Location = new System.Drawing.Point(12, 41);
 			this.btnFehlerzeit_A.Name = "btnFehlerzeit_A";
 			this.btnFehlerzeit_A.NotificationColor = System.Drawing.Color.Transparent;
-			this.btnFehlerzeit_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.False;
+			this.btnFehlerzeit_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
 			this.btnFehlerzeit_A.Size = new System.Drawing.Size(80, 25);
 			this.btnFehlerzeit_A.TabIndex = 30;
 			this.btnFehlerzeit_A.Text = "setzen";
@@ -116,19 +115,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 			// 
 			// aCoMButton1
 			// 
-			this.aCoMButton1.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Down;
+			this.aCoMButton1.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.abgesenkt;
 			this.aCoMButton1.Direction = System.Windows.Forms.DockStyle.Top;
 			this.aCoMButton1.EnableClick = true;
 			this.aCoMButton1.EnableEnabled = true;
 			this.aCoMButton1.EnableHover = true;
 			this.aCoMButton1.EventManager = null;
 			this.aCoMButton1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.aCoMButton1.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Normal;
+			this.aCoMButton1.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
 			this.aCoMButton1.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
 			this.aCoMButton1.Location = new System.Drawing.Point(101, 41);
 			this.aCoMButton1.Name = "aCoMButton1";
 			this.aCoMButton1.NotificationColor = System.Drawing.Color.Transparent;
-			this.aCoMButton1.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.False;
+			this.aCoMButton1.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
 			this.aCoMButton1.Size = new System.Drawing.Size(80, 25);
 			this.aCoMButton1.TabIndex = 32;
 			this.aCoMButton1.Text = "Abbbrechen";

@@ -1,14 +1,8 @@
 #define DEBUG
 
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
-using DRAVOVIK.TALNEDOR.VarecoPlus.General_Classes;
-using DRAVOVIK.Serializer;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -667,18 +661,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnZeitaendern
             // 
-            this.btnZeitaendern.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.OutlineShaded;
+            this.btnZeitaendern.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.vertieft;
             this.btnZeitaendern.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnZeitaendern.EnableClick = true;
             this.btnZeitaendern.EnableEnabled = true;
             this.btnZeitaendern.EnableHover = true;
             this.btnZeitaendern.EventManager = null;
-            this.btnZeitaendern.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Default;
+            this.btnZeitaendern.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.passend;
             this.btnZeitaendern.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnZeitaendern.Location = new System.Drawing.Point(8, 155);
             this.btnZeitaendern.Name = "btnZeitaendern";
             this.btnZeitaendern.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnZeitaendern.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Button;
+            this.btnZeitaendern.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnZeitaendern.Size = new System.Drawing.Size(160, 25);
             this.btnZeitaendern.TabIndex = 0;
             this.btnZeitaendern.Text = "Zeit / Datum ändern";
@@ -731,14 +725,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtSerialNo.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtSerialNo.AutoMarkieren = true;
             this.txtSerialNo.BackColor = System.Drawing.SystemColors.Window;
-            this.txtSerialNo.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtSerialNo.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtSerialNo.EventManager = null;
             this.txtSerialNo.Location = new System.Drawing.Point(126, 50);
             this.txtSerialNo.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtSerialNo.Name = "txtSerialNo";
             this.txtSerialNo.Size = new System.Drawing.Size(154, 20);
             this.txtSerialNo.TabIndex = 11;
-            this.txtSerialNo.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtSerialNo.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtSerialNo.TextChanged += new System.EventHandler(this.txtSerialNo_TextChanged);
             // 
             // lblSerial
@@ -780,14 +774,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtOrt.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtOrt.AutoMarkieren = true;
             this.txtOrt.BackColor = System.Drawing.SystemColors.Window;
-            this.txtOrt.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtOrt.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtOrt.EventManager = null;
             this.txtOrt.Location = new System.Drawing.Point(187, 100);
             this.txtOrt.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtOrt.Name = "txtOrt";
             this.txtOrt.Size = new System.Drawing.Size(93, 20);
             this.txtOrt.TabIndex = 10;
-            this.txtOrt.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtOrt.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtOrt.TextChanged += new System.EventHandler(this.txtOrt_TextChanged);
             // 
             // lblBahjahr
@@ -804,14 +798,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtBezeichnung.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtBezeichnung.AutoMarkieren = true;
             this.txtBezeichnung.BackColor = System.Drawing.SystemColors.Window;
-            this.txtBezeichnung.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtBezeichnung.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtBezeichnung.EventManager = null;
             this.txtBezeichnung.Location = new System.Drawing.Point(126, 150);
             this.txtBezeichnung.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtBezeichnung.Name = "txtBezeichnung";
             this.txtBezeichnung.Size = new System.Drawing.Size(154, 20);
             this.txtBezeichnung.TabIndex = 5;
-            this.txtBezeichnung.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtBezeichnung.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtBezeichnung.TextChanged += new System.EventHandler(this.txtBezeichnung_TextChanged);
             // 
             // txtStrasse
@@ -819,14 +813,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtStrasse.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtStrasse.AutoMarkieren = true;
             this.txtStrasse.BackColor = System.Drawing.SystemColors.Window;
-            this.txtStrasse.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtStrasse.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtStrasse.EventManager = null;
             this.txtStrasse.Location = new System.Drawing.Point(126, 125);
             this.txtStrasse.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtStrasse.Name = "txtStrasse";
             this.txtStrasse.Size = new System.Drawing.Size(154, 20);
             this.txtStrasse.TabIndex = 4;
-            this.txtStrasse.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtStrasse.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtStrasse.TextChanged += new System.EventHandler(this.txtStrasse_TextChanged);
             // 
             // txtPLZ
@@ -834,14 +828,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtPLZ.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtPLZ.AutoMarkieren = true;
             this.txtPLZ.BackColor = System.Drawing.SystemColors.Window;
-            this.txtPLZ.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtPLZ.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtPLZ.EventManager = null;
             this.txtPLZ.Location = new System.Drawing.Point(126, 100);
             this.txtPLZ.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtPLZ.Name = "txtPLZ";
             this.txtPLZ.Size = new System.Drawing.Size(55, 20);
             this.txtPLZ.TabIndex = 3;
-            this.txtPLZ.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtPLZ.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtPLZ.TextChanged += new System.EventHandler(this.txtPLZ_TextChanged);
             // 
             // txtBAujahr
@@ -849,14 +843,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtBAujahr.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtBAujahr.AutoMarkieren = true;
             this.txtBAujahr.BackColor = System.Drawing.SystemColors.Window;
-            this.txtBAujahr.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtBAujahr.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtBAujahr.EventManager = null;
             this.txtBAujahr.Location = new System.Drawing.Point(126, 75);
             this.txtBAujahr.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtBAujahr.Name = "txtBAujahr";
             this.txtBAujahr.Size = new System.Drawing.Size(154, 20);
             this.txtBAujahr.TabIndex = 2;
-            this.txtBAujahr.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Numeric;
+            this.txtBAujahr.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer;
             this.txtBAujahr.TextChanged += new System.EventHandler(this.txtBAujahr_TextChanged);
             // 
             // txtTyp
@@ -864,14 +858,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtTyp.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtTyp.AutoMarkieren = true;
             this.txtTyp.BackColor = System.Drawing.SystemColors.Window;
-            this.txtTyp.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtTyp.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtTyp.EventManager = null;
             this.txtTyp.Location = new System.Drawing.Point(126, 25);
             this.txtTyp.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtTyp.Name = "txtTyp";
             this.txtTyp.Size = new System.Drawing.Size(154, 20);
             this.txtTyp.TabIndex = 0;
-            this.txtTyp.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtTyp.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtTyp.TextChanged += new System.EventHandler(this.txtTyp_TextChanged);
             // 
             // lblBezeichnung
@@ -951,13 +945,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtSeiteA.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtSeiteA.AutoMarkieren = true;
             this.txtSeiteA.BackColor = System.Drawing.SystemColors.Window;
-            this.txtSeiteA.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtSeiteA.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtSeiteA.EventManager = null;
             this.txtSeiteA.Location = new System.Drawing.Point(110, 17);
             this.txtSeiteA.Name = "txtSeiteA";
             this.txtSeiteA.Size = new System.Drawing.Size(149, 20);
             this.txtSeiteA.TabIndex = 1;
-            this.txtSeiteA.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtSeiteA.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtSeiteA.TextChanged += new System.EventHandler(this.txtSeiteA_TextChanged);
             // 
             // lblSeiteA
@@ -974,13 +968,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtSeiteB.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtSeiteB.AutoMarkieren = true;
             this.txtSeiteB.BackColor = System.Drawing.SystemColors.Window;
-            this.txtSeiteB.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtSeiteB.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtSeiteB.EventManager = null;
             this.txtSeiteB.Location = new System.Drawing.Point(110, 46);
             this.txtSeiteB.Name = "txtSeiteB";
             this.txtSeiteB.Size = new System.Drawing.Size(149, 20);
             this.txtSeiteB.TabIndex = 0;
-            this.txtSeiteB.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtSeiteB.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtSeiteB.TextChanged += new System.EventHandler(this.txtSeiteB_TextChanged);
             // 
             // grpSignale
@@ -1165,14 +1159,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtNachlaufGaspumpe.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtNachlaufGaspumpe.AutoMarkieren = true;
             this.txtNachlaufGaspumpe.BackColor = System.Drawing.SystemColors.Window;
-            this.txtNachlaufGaspumpe.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtNachlaufGaspumpe.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtNachlaufGaspumpe.EventManager = null;
             this.txtNachlaufGaspumpe.Location = new System.Drawing.Point(173, 198);
             this.txtNachlaufGaspumpe.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtNachlaufGaspumpe.Name = "txtNachlaufGaspumpe";
             this.txtNachlaufGaspumpe.Size = new System.Drawing.Size(107, 20);
             this.txtNachlaufGaspumpe.TabIndex = 11;
-            this.txtNachlaufGaspumpe.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.txtNachlaufGaspumpe.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.txtNachlaufGaspumpe.TextChanged += new System.EventHandler(this.txtNachlaufGaspumpe_TextChanged);
             // 
             // lblGaspumpNachlauf
@@ -1205,14 +1199,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.aCoMTextKFaktor.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.aCoMTextKFaktor.AutoMarkieren = true;
             this.aCoMTextKFaktor.BackColor = System.Drawing.SystemColors.Window;
-            this.aCoMTextKFaktor.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.aCoMTextKFaktor.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.aCoMTextKFaktor.EventManager = null;
             this.aCoMTextKFaktor.Location = new System.Drawing.Point(110, 45);
             this.aCoMTextKFaktor.MaxLength = 3;
             this.aCoMTextKFaktor.Name = "aCoMTextKFaktor";
             this.aCoMTextKFaktor.Size = new System.Drawing.Size(149, 20);
             this.aCoMTextKFaktor.TabIndex = 0;
-            this.aCoMTextKFaktor.Validation = DRAVOVIK.Controls.Texte.ValidationStates.None;
+            this.aCoMTextKFaktor.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Text;
             this.aCoMTextKFaktor.TextChanged += new System.EventHandler(this.aCoMTextKFaktor_TextChanged);
             this.aCoMTextKFaktor.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aCoMTextKFaktor_KeyDown);
             this.aCoMTextKFaktor.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.aCoMTextKFaktor_KeyPress);
@@ -1222,13 +1216,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.aCoMTextImpulsWertigkeit.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.aCoMTextImpulsWertigkeit.AutoMarkieren = true;
             this.aCoMTextImpulsWertigkeit.BackColor = System.Drawing.SystemColors.Window;
-            this.aCoMTextImpulsWertigkeit.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.aCoMTextImpulsWertigkeit.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.aCoMTextImpulsWertigkeit.EventManager = null;
             this.aCoMTextImpulsWertigkeit.Location = new System.Drawing.Point(110, 17);
             this.aCoMTextImpulsWertigkeit.Name = "aCoMTextImpulsWertigkeit";
             this.aCoMTextImpulsWertigkeit.Size = new System.Drawing.Size(149, 20);
             this.aCoMTextImpulsWertigkeit.TabIndex = 1;
-            this.aCoMTextImpulsWertigkeit.Validation = (DRAVOVIK.Controls.Texte.ValidationStates)(DRAVOVIK.Controls.Texte.ValidationStates.Numeric | DRAVOVIK.Controls.Texte.ValidationStates.PositiveValue);
+            this.aCoMTextImpulsWertigkeit.Validation = (DRAVOVIK.Controls.Texte.ValidationStates)(DRAVOVIK.Controls.Texte.ValidationStates.Integer | DRAVOVIK.Controls.Texte.ValidationStates.Integer_positiv);
             this.aCoMTextImpulsWertigkeit.TextChanged += new System.EventHandler(this.aCoMTextImpulsWertigkeit_TextChanged);
             // 
             // lblK_Faktor
@@ -1259,7 +1253,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnSave
             // 
-            this.btnSave.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.OutlineShaded;
+            this.btnSave.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.vertieft;
             this.btnSave.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSave.EnableClick = true;
             this.btnSave.Enabled = false;
@@ -1267,12 +1261,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.btnSave.EnableHover = true;
             this.btnSave.EventManager = null;
             this.btnSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnSave.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Default;
+            this.btnSave.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.passend;
             this.btnSave.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSave.Location = new System.Drawing.Point(477, 482);
             this.btnSave.Name = "btnSave";
             this.btnSave.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnSave.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Button;
+            this.btnSave.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnSave.Size = new System.Drawing.Size(100, 25);
             this.btnSave.TabIndex = 6;
             this.btnSave.Text = "Speichern";
@@ -1281,19 +1275,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnLSVariablen
             // 
-            this.btnLSVariablen.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.OutlineShaded;
+            this.btnLSVariablen.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.vertieft;
             this.btnLSVariablen.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnLSVariablen.EnableClick = true;
             this.btnLSVariablen.EnableEnabled = true;
             this.btnLSVariablen.EnableHover = true;
             this.btnLSVariablen.EventManager = null;
             this.btnLSVariablen.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnLSVariablen.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Default;
+            this.btnLSVariablen.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.passend;
             this.btnLSVariablen.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnLSVariablen.Location = new System.Drawing.Point(8, 482);
             this.btnLSVariablen.Name = "btnLSVariablen";
             this.btnLSVariablen.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnLSVariablen.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Button;
+            this.btnLSVariablen.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnLSVariablen.Size = new System.Drawing.Size(260, 25);
             this.btnLSVariablen.TabIndex = 7;
             this.btnLSVariablen.Text = "Länderspezifische Einstellungen ...";
@@ -1322,14 +1316,14 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtPaketLength.ActiveBackgroundColor = System.Drawing.Color.LightYellow;
             this.txtPaketLength.AutoMarkieren = true;
             this.txtPaketLength.BackColor = System.Drawing.SystemColors.Window;
-            this.txtPaketLength.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Comma;
+            this.txtPaketLength.DezimalZeichen = DRAVOVIK.Controls.Texte.DezimalZeichenStates.Komma;
             this.txtPaketLength.EventManager = null;
             this.txtPaketLength.Location = new System.Drawing.Point(178, 67);
             this.txtPaketLength.MinimumSize = new System.Drawing.Size(30, 20);
             this.txtPaketLength.Name = "txtPaketLength";
             this.txtPaketLength.Size = new System.Drawing.Size(81, 20);
             this.txtPaketLength.TabIndex = 13;
-            this.txtPaketLength.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Numeric;
+            this.txtPaketLength.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer;
             this.txtPaketLength.TextChanged += new System.EventHandler(this.txtPaketLength_TextChanged);
             this.txtPaketLength.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtPaketLength_KeyUp);
             this.txtPaketLength.Leave += new System.EventHandler(this.txtPaketLength_Leave);

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Microsoft.Win32;
 using System.Reflection;
 using DRAVOVIK.ML;
 

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using DRAVOVIK.ML.Languages;
+using DRAVOVIK.ML;
+using static DRAVOVIK.ML.Languages;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -723,19 +723,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnSpeichern_B
             // 
             this.btnSpeichern_B.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnSpeichern_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnSpeichern_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnSpeichern_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSpeichern_B.EnableClick = true;
             this.btnSpeichern_B.EnableEnabled = true;
             this.btnSpeichern_B.EnableHover = true;
             this.btnSpeichern_B.EventManager = null;
             this.btnSpeichern_B.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnSpeichern_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnSpeichern_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnSpeichern_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSpeichern_B.Location = new System.Drawing.Point(507, 6);
             this.btnSpeichern_B.Name = "btnSpeichern_B";
             this.btnSpeichern_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnSpeichern_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnSpeichern_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnSpeichern_B.Size = new System.Drawing.Size(110, 27);
             this.btnSpeichern_B.TabIndex = 1;
             this.btnSpeichern_B.Text = "Speichern";
@@ -745,19 +745,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnDrucken_B
             // 
             this.btnDrucken_B.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDrucken_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnDrucken_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnDrucken_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnDrucken_B.EnableClick = true;
             this.btnDrucken_B.EnableEnabled = true;
             this.btnDrucken_B.EnableHover = true;
             this.btnDrucken_B.EventManager = null;
             this.btnDrucken_B.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnDrucken_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnDrucken_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnDrucken_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnDrucken_B.Location = new System.Drawing.Point(391, 6);
             this.btnDrucken_B.Name = "btnDrucken_B";
             this.btnDrucken_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnDrucken_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnDrucken_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnDrucken_B.Size = new System.Drawing.Size(110, 27);
             this.btnDrucken_B.TabIndex = 2;
             this.btnDrucken_B.Text = "Drucken";
@@ -811,19 +811,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnDrucken_A
             // 
             this.btnDrucken_A.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDrucken_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnDrucken_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnDrucken_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnDrucken_A.EnableClick = true;
             this.btnDrucken_A.EnableEnabled = true;
             this.btnDrucken_A.EnableHover = true;
             this.btnDrucken_A.EventManager = null;
             this.btnDrucken_A.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnDrucken_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnDrucken_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnDrucken_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnDrucken_A.Location = new System.Drawing.Point(391, 6);
             this.btnDrucken_A.Name = "btnDrucken_A";
             this.btnDrucken_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnDrucken_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnDrucken_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnDrucken_A.Size = new System.Drawing.Size(110, 27);
             this.btnDrucken_A.TabIndex = 5;
             this.btnDrucken_A.Text = "Drucken";
@@ -833,19 +833,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnSpeichern_A
             // 
             this.btnSpeichern_A.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnSpeichern_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnSpeichern_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnSpeichern_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSpeichern_A.EnableClick = true;
             this.btnSpeichern_A.EnableEnabled = true;
             this.btnSpeichern_A.EnableHover = true;
             this.btnSpeichern_A.EventManager = null;
             this.btnSpeichern_A.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnSpeichern_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnSpeichern_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnSpeichern_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSpeichern_A.Location = new System.Drawing.Point(507, 6);
             this.btnSpeichern_A.Name = "btnSpeichern_A";
             this.btnSpeichern_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnSpeichern_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnSpeichern_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnSpeichern_A.Size = new System.Drawing.Size(110, 27);
             this.btnSpeichern_A.TabIndex = 4;
             this.btnSpeichern_A.Text = "Speichern";
@@ -892,23 +892,23 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.textRefuelCount.Name = "textRefuelCount";
             this.textRefuelCount.Size = new System.Drawing.Size(80, 20);
             this.textRefuelCount.TabIndex = 5;
-            this.textRefuelCount.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Ganzzahl;
+            this.textRefuelCount.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer;
             // 
             // btnGenerate
             // 
             this.btnGenerate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnGenerate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnGenerate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnGenerate.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnGenerate.EnableClick = true;
             this.btnGenerate.EnableEnabled = true;
             this.btnGenerate.EnableHover = true;
             this.btnGenerate.EventManager = null;
-            this.btnGenerate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnGenerate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnGenerate.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnGenerate.Location = new System.Drawing.Point(560, 2);
             this.btnGenerate.Name = "btnGenerate";
             this.btnGenerate.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnGenerate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnGenerate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnGenerate.Size = new System.Drawing.Size(75, 23);
             this.btnGenerate.TabIndex = 6;
             this.btnGenerate.Text = "OK";
@@ -974,7 +974,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.textLastRefuels.Name = "textLastRefuels";
             this.textLastRefuels.Size = new System.Drawing.Size(80, 20);
             this.textLastRefuels.TabIndex = 7;
-            this.textLastRefuels.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Ganzzahl;
+            this.textLastRefuels.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer;
             // 
             // dtpRefuelDateTo
             // 
@@ -1001,19 +1001,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnGenerateByDate
             // 
             this.btnGenerateByDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnGenerateByDate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Single;
+            this.btnGenerateByDate.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnGenerateByDate.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnGenerateByDate.EnableClick = true;
             this.btnGenerateByDate.EnableEnabled = true;
             this.btnGenerateByDate.EnableHover = true;
             this.btnGenerateByDate.EventManager = null;
             this.btnGenerateByDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-            this.btnGenerateByDate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Top;
+            this.btnGenerateByDate.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnGenerateByDate.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnGenerateByDate.Location = new System.Drawing.Point(560, 47);
             this.btnGenerateByDate.Name = "btnGenerateByDate";
             this.btnGenerateByDate.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnGenerateByDate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Normal;
+            this.btnGenerateByDate.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnGenerateByDate.Size = new System.Drawing.Size(75, 23);
             this.btnGenerateByDate.TabIndex = 4;
             this.btnGenerateByDate.Text = "OK";
@@ -1108,7 +1108,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// <summary>
         /// Sprachumschaltung
         /// </summary>
-        private void setSprache(MLLanguages Source, String oldLang, String newLang)
+        private void setSprache(Languages Source, String oldLang, String newLang)
         {
             // Program.Sprache is swapped only while it still holds the old language. With several
             // forms listening, only the first one reloads it.

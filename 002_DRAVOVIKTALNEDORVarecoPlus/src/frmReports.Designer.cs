@@ -22,18 +22,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnDataLoad
             // 
-            this.btnDataLoad.BorderStyle = GaltaVan.BorderStates.Rounded;
+            this.btnDataLoad.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnDataLoad.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnDataLoad.EnableClick = true;
             this.btnDataLoad.EnableEnabled = true;
             this.btnDataLoad.EnableHover = true;
             this.btnDataLoad.EventManager = null;
-            this.btnDataLoad.ImageAppearance = GaltaVan.ImageAppearanceStates.Stretch;
+            this.btnDataLoad.ImageAppearance = GaltaVan.ImageAppearanceStates.gestreckt;
             this.btnDataLoad.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnDataLoad.Location = new System.Drawing.Point(372, 37);
             this.btnDataLoad.Name = "btnDataLoad";
             this.btnDataLoad.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnDataLoad.PrimärElement = GaltaVan.PrimärElementStates.None;
+            this.btnDataLoad.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.btnDataLoad.Size = new System.Drawing.Size(150, 25);
             this.btnDataLoad.TabIndex = 0;
             this.btnDataLoad.Text = "Daten laden";
@@ -90,18 +90,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnGenerateReport
             // 
-            this.btnGenerateReport.BorderStyle = GaltaVan.BorderStates.Rounded;
+            this.btnGenerateReport.BorderStyle = GaltaVan.BorderStates.einfach;
             this.btnGenerateReport.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnGenerateReport.EnableClick = true;
             this.btnGenerateReport.EnableEnabled = true;
             this.btnGenerateReport.EnableHover = true;
             this.btnGenerateReport.EventManager = null;
-            this.btnGenerateReport.ImageAppearance = GaltaVan.ImageAppearanceStates.Stretch;
+            this.btnGenerateReport.ImageAppearance = GaltaVan.ImageAppearanceStates.gestreckt;
             this.btnGenerateReport.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnGenerateReport.Location = new System.Drawing.Point(542, 37);
             this.btnGenerateReport.Name = "btnGenerateReport";
             this.btnGenerateReport.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnGenerateReport.PrimärElement = GaltaVan.PrimärElementStates.None;
+            this.btnGenerateReport.PrimärElement = GaltaVan.PrimärElementStates.Text;
             this.btnGenerateReport.Size = new System.Drawing.Size(120, 25);
             this.btnGenerateReport.TabIndex = 13;
             this.btnGenerateReport.Text = "Bericht erstellen";

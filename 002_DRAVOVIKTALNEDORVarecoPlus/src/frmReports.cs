@@ -1,14 +1,9 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using DRAVOVIK.AcomCrypt;
-using DRAVOVIK.ML.Languages;
+using static DRAVOVIK.ML.Languages;
 
-using DRAVOVIK.TALNEDOR.VarecoPlus.Serial;
 using DRAVOVIK.TSS.DataBase;
-using System.Threading;
 
 
 using iTextSharp.text;
@@ -39,9 +34,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
                 // The empty old language never equals the current one, so the first call only
                 // applies the texts and does not reload the resource.
-                this.setSprache(Program.Sprache, "", Program.Sprache.Sprache);
+                this.setSprache(MLLanguages, "", Program.Sprache.Sprache);
                 _LangChangedHandler = new LangChangeHandler(this.setSprache);
-                Program.Sprache.addLangChangeListener(_LangChangedHandler);
+                MLLanguages.addLangChangeListener(_LangChangedHandler);
             }
         }
 
@@ -216,7 +211,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // result.
             byte[] bytes = System.IO.File.ReadAllBytes(sPdfFilename);
 
-            iTextSharp.text.Font footerFont = FontFactory.GetFont("Arial", 8, BaseColor.BLACK);
+            iTextSharp.text.Font footerFont = FontFactory.GetFont("Arial", 8, BaseColor.Black);
             using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
             {
                 PdfReader reader = new PdfReader(bytes);
@@ -441,7 +436,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
                 // Without this, the language object keeps a reference to the closed form and keeps
                 // calling setSprache on it.
-                Program.Sprache.removeLangChangeListener(_LangChangedHandler);
+                MLLanguages.removeLangChangeListener(_LangChangedHandler);
             }
         }
 

@@ -229,18 +229,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnSaveKFaktorA
             // 
-            this.btnSaveKFaktorA.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnSaveKFaktorA.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnSaveKFaktorA.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSaveKFaktorA.EnableClick = true;
             this.btnSaveKFaktorA.EnableEnabled = true;
             this.btnSaveKFaktorA.EnableHover = true;
             this.btnSaveKFaktorA.EventManager = null;
-            this.btnSaveKFaktorA.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnSaveKFaktorA.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnSaveKFaktorA.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSaveKFaktorA.Location = new System.Drawing.Point(270, 68);
             this.btnSaveKFaktorA.Name = "btnSaveKFaktorA";
             this.btnSaveKFaktorA.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnSaveKFaktorA.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnSaveKFaktorA.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnSaveKFaktorA.Size = new System.Drawing.Size(75, 23);
             this.btnSaveKFaktorA.TabIndex = 61;
             this.btnSaveKFaktorA.Text = "Save";
@@ -267,7 +267,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_mf_a_k_dry.Size = new System.Drawing.Size(75, 20);
             this.txt_mf_a_k_dry.TabIndex = 25;
             this.txt_mf_a_k_dry.Text = "0";
-            this.txt_mf_a_k_dry.Validation = GaltaVan.ValidationStates.PositiveDecimal;
+            this.txt_mf_a_k_dry.Validation = GaltaVan.ValidationStates.Zahl_positiv;
             this.txt_mf_a_k_dry.TextChanged += new System.EventHandler(this.txt_mf_a_k_dry_TextChanged);
             this.txt_mf_a_k_dry.Leave += new System.EventHandler(this.txt_mf_a_k_dry_Leave);
             this.txt_mf_a_k_dry.MouseHover += new System.EventHandler(this.txt_mf_a_k_dry_MouseHover);
@@ -292,7 +292,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_fc_a_k.Size = new System.Drawing.Size(75, 20);
             this.txt_fc_a_k.TabIndex = 29;
             this.txt_fc_a_k.Text = "0";
-            this.txt_fc_a_k.Validation = GaltaVan.ValidationStates.PositiveDecimal;
+            this.txt_fc_a_k.Validation = GaltaVan.ValidationStates.Zahl_positiv;
             this.txt_fc_a_k.TextChanged += new System.EventHandler(this.txt_fc_a_k_TextChanged);
             this.txt_fc_a_k.Leave += new System.EventHandler(this.txt_fc_a_k_Leave);
             this.txt_fc_a_k.MouseHover += new System.EventHandler(this.txt_fc_a_k_MouseHover);
@@ -337,7 +337,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtKFaktor_A.Name = "txtKFaktor_A";
             this.txtKFaktor_A.Size = new System.Drawing.Size(46, 20);
             this.txtKFaktor_A.TabIndex = 56;
-            this.txtKFaktor_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PositiveIntNumber;
+            this.txtKFaktor_A.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer_positiv;
             this.txtKFaktor_A.Leave += new System.EventHandler(this.txtKFaktor_A_Leave);
             // 
             // lblK_Faktor_A
@@ -410,19 +410,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnStartA
             // 
             this.btnStartA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(132)))), ((int)(((byte)(132)))));
-            this.btnStartA.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnStartA.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnStartA.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnStartA.EnableClick = true;
             this.btnStartA.EnableEnabled = false;
             this.btnStartA.EnableHover = false;
             this.btnStartA.EventManager = null;
             this.btnStartA.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnStartA.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnStartA.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnStartA.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnStartA.Location = new System.Drawing.Point(244, 45);
             this.btnStartA.Name = "btnStartA";
             this.btnStartA.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnStartA.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnStartA.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnStartA.Size = new System.Drawing.Size(90, 30);
             this.btnStartA.TabIndex = 19;
             this.btnStartA.Text = "Start";
@@ -631,7 +631,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnStartEinmessen_A
             // 
             this.btnStartEinmessen_A.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(132)))), ((int)(((byte)(132)))));
-            this.btnStartEinmessen_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnStartEinmessen_A.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnStartEinmessen_A.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnStartEinmessen_A.EnableClick = true;
             this.btnStartEinmessen_A.Enabled = false;
@@ -639,12 +639,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.btnStartEinmessen_A.EnableHover = false;
             this.btnStartEinmessen_A.EventManager = null;
             this.btnStartEinmessen_A.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnStartEinmessen_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnStartEinmessen_A.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnStartEinmessen_A.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnStartEinmessen_A.Location = new System.Drawing.Point(165, 34);
             this.btnStartEinmessen_A.Name = "btnStartEinmessen_A";
             this.btnStartEinmessen_A.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnStartEinmessen_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnStartEinmessen_A.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnStartEinmessen_A.Size = new System.Drawing.Size(90, 30);
             this.btnStartEinmessen_A.TabIndex = 19;
             this.btnStartEinmessen_A.Text = "Start";
@@ -1123,18 +1123,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // 
             // btnSaveKFaktorB
             // 
-            this.btnSaveKFaktorB.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnSaveKFaktorB.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnSaveKFaktorB.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnSaveKFaktorB.EnableClick = true;
             this.btnSaveKFaktorB.EnableEnabled = true;
             this.btnSaveKFaktorB.EnableHover = true;
             this.btnSaveKFaktorB.EventManager = null;
-            this.btnSaveKFaktorB.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnSaveKFaktorB.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnSaveKFaktorB.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnSaveKFaktorB.Location = new System.Drawing.Point(270, 68);
             this.btnSaveKFaktorB.Name = "btnSaveKFaktorB";
             this.btnSaveKFaktorB.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnSaveKFaktorB.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnSaveKFaktorB.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnSaveKFaktorB.Size = new System.Drawing.Size(75, 23);
             this.btnSaveKFaktorB.TabIndex = 61;
             this.btnSaveKFaktorB.Text = "Save";
@@ -1161,7 +1161,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_mf_b_k_dry.Size = new System.Drawing.Size(75, 20);
             this.txt_mf_b_k_dry.TabIndex = 25;
             this.txt_mf_b_k_dry.Text = "0";
-            this.txt_mf_b_k_dry.Validation = GaltaVan.ValidationStates.PositiveDecimal;
+            this.txt_mf_b_k_dry.Validation = GaltaVan.ValidationStates.Zahl_positiv;
             this.txt_mf_b_k_dry.TextChanged += new System.EventHandler(this.txt_mf_b_k_dry_TextChanged);
             this.txt_mf_b_k_dry.Leave += new System.EventHandler(this.txt_mf_b_k_dry_Leave);
             this.txt_mf_b_k_dry.MouseHover += new System.EventHandler(this.txt_mf_b_k_dry_MouseHover);
@@ -1186,7 +1186,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txt_fc_b_k.Size = new System.Drawing.Size(75, 20);
             this.txt_fc_b_k.TabIndex = 29;
             this.txt_fc_b_k.Text = "0";
-            this.txt_fc_b_k.Validation = GaltaVan.ValidationStates.PositiveDecimal;
+            this.txt_fc_b_k.Validation = GaltaVan.ValidationStates.Zahl_positiv;
             this.txt_fc_b_k.TextChanged += new System.EventHandler(this.txt_fc_b_k_TextChanged);
             this.txt_fc_b_k.Leave += new System.EventHandler(this.txt_fc_b_k_Leave);
             this.txt_fc_b_k.MouseHover += new System.EventHandler(this.txt_fc_b_k_MouseHover);
@@ -1231,7 +1231,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.txtKFaktor_B.Name = "txtKFaktor_B";
             this.txtKFaktor_B.Size = new System.Drawing.Size(46, 20);
             this.txtKFaktor_B.TabIndex = 55;
-            this.txtKFaktor_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.PositiveIntNumber;
+            this.txtKFaktor_B.Validation = DRAVOVIK.Controls.Texte.ValidationStates.Integer_positiv;
             this.txtKFaktor_B.Leave += new System.EventHandler(this.txtKFaktor_B_Leave);
             // 
             // lblK_Faktor_B
@@ -1304,19 +1304,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnStartB
             // 
             this.btnStartB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(206)))), ((int)(((byte)(254)))), ((int)(((byte)(186)))));
-            this.btnStartB.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnStartB.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnStartB.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnStartB.EnableClick = true;
             this.btnStartB.EnableEnabled = false;
             this.btnStartB.EnableHover = false;
             this.btnStartB.EventManager = null;
             this.btnStartB.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnStartB.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnStartB.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnStartB.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnStartB.Location = new System.Drawing.Point(244, 45);
             this.btnStartB.Name = "btnStartB";
             this.btnStartB.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnStartB.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnStartB.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnStartB.Size = new System.Drawing.Size(90, 30);
             this.btnStartB.TabIndex = 9;
             this.btnStartB.Text = "Start";
@@ -1514,7 +1514,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // btnStartEinmessen_B
             // 
             this.btnStartEinmessen_B.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(132)))), ((int)(((byte)(132)))));
-            this.btnStartEinmessen_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.Rounded;
+            this.btnStartEinmessen_B.BorderStyle = DRAVOVIK.Controls.Buttons.BorderStates.einfach;
             this.btnStartEinmessen_B.Direction = System.Windows.Forms.DockStyle.Top;
             this.btnStartEinmessen_B.EnableClick = true;
             this.btnStartEinmessen_B.Enabled = false;
@@ -1522,12 +1522,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.btnStartEinmessen_B.EnableHover = false;
             this.btnStartEinmessen_B.EventManager = null;
             this.btnStartEinmessen_B.Font = new System.Drawing.Font("Arial", 12F);
-            this.btnStartEinmessen_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.Original;
+            this.btnStartEinmessen_B.ImageAppearance = DRAVOVIK.Controls.Buttons.ImageAppearanceStates.einfach;
             this.btnStartEinmessen_B.ImagePosition = System.Drawing.ContentAlignment.TopCenter;
             this.btnStartEinmessen_B.Location = new System.Drawing.Point(165, 34);
             this.btnStartEinmessen_B.Name = "btnStartEinmessen_B";
             this.btnStartEinmessen_B.NotificationColor = System.Drawing.Color.Transparent;
-            this.btnStartEinmessen_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.None;
+            this.btnStartEinmessen_B.PrimärElement = DRAVOVIK.Controls.Buttons.PrimärElementStates.Text;
             this.btnStartEinmessen_B.Size = new System.Drawing.Size(90, 30);
             this.btnStartEinmessen_B.TabIndex = 19;
             this.btnStartEinmessen_B.Text = "Start";

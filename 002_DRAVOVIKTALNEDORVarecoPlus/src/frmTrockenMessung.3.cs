@@ -26,7 +26,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 // to lock the tabs.
                 if (!button.Name.Equals("btnStartEinmessen_A") && !button.Name.Equals("btnStartEinmessen_B"))
                 {
-                    button.BorderStyle = BorderStates.BorderRaised;
+                    button.BorderStyle = BorderStates.erhaben;
                     button.Enabled = false;
                 }
                 else
@@ -43,7 +43,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 // Idle state: every button is flat and enabled again, and the calibration start
                 // buttons get their start caption back.
                 button.BackColor = colorOK;
-                button.BorderStyle = BorderStates.BorderFlatbordernochecking;
+                button.BorderStyle = BorderStates.keinen;
                 button.Enabled = true;
                 if (button.Name.Equals("btnStartEinmessen_A") || button.Name.Equals("btnStartEinmessen_B"))
                 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using DRAVOVIK.ST;
 using System.ComponentModel;
-using DRAVOVIK.Forms;
 
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus

@@ -1,12 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Timers;
-using DRAVOVIK.Controls.ButtonBars;
-using DRAVOVIK.SERIALISATION;
-using DRAVOVIK.TALNEDOR.VarecoPlus.TSVAE;
-using DRAVOVIK.Controls.Buttons;
 
-using System.Management;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
-using GaltaVan;
 using DRAVOVIK.Controls.Buttons;
 using DRAVOVIK.Controls.Containers;
-using DRAVOVIK.Controls.Texte;
-using DRAVOVIK.ML.Languages;
+using static DRAVOVIK.ML.Languages;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -197,11 +195,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.bDeviceConnected = true;
             // The listener is registered only when a language table exists; _FormClosed relies on
             // _LangChangedHandler staying null otherwise.
-            if (MLLanguages.MLLanguages != null)
+            if (MLLanguages != null)
             {
-                this.setSprache(MLLanguages.MLLanguages, "", MLLanguages.Sprache);
+                this.setSprache(MLLanguages, "", MLLanguages.Sprache);
                 this._LangChangedHandler = new LangChangeHandler(this.setSprache);
-                MLLanguages.MLLanguages.addLangChangeListener(this._LangChangedHandler);
+                MLLanguages.addLangChangeListener(this._LangChangedHandler);
             }
         }
 
@@ -210,7 +208,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // Matches the constructor: there is nothing to remove when no listener was registered.
             if (this._LangChangedHandler == null)
                 return;
-            MLLanguages.MLLanguages.removeLangChangeListener(this._LangChangedHandler);
+            MLLanguages.removeLangChangeListener(this._LangChangedHandler);
         }
 
         private void frmTrockenMessung_Load(object sender, EventArgs e)

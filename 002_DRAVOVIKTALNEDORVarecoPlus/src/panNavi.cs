@@ -131,20 +131,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnGInfo.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnGInfo.BackColor = SystemColors.Control;
-            this.btnGInfo.BorderStyle = BorderStates.Released;
+            this.btnGInfo.BorderStyle = BorderStates.angehoben;
             this.btnGInfo.Direction = DockStyle.Top;
             this.btnGInfo.EnableClick = true;
             this.btnGInfo.EnableEnabled = true;
             this.btnGInfo.EnableHover = false;
             this.btnGInfo.EventManager = null;
             this.btnGInfo.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnGInfo.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnGInfo.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnGInfo.ImagePosition = ContentAlignment.TopCenter;
             this.btnGInfo.Location = new Point(9, 63);
             this.btnGInfo.MinimumSize = new Size(133, 34);
             this.btnGInfo.Name = "btnGInfo";
             this.btnGInfo.NotificationColor = Color.Transparent;
-            this.btnGInfo.PrimärElement = PrimärElementStates.None;
+            this.btnGInfo.PrimärElement = PrimärElementStates.Text;
             this.btnGInfo.Size = new Size(0xf5, 0x26);
             this.btnGInfo.TabIndex = 1;
             this.btnGInfo.Text = "Geräteinfo";
@@ -153,20 +153,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnTALNEDOR.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnTALNEDOR.BackColor = SystemColors.Control;
-            this.btnTALNEDOR.BorderStyle = BorderStates.Released;
+            this.btnTALNEDOR.BorderStyle = BorderStates.angehoben;
             this.btnTALNEDOR.Direction = DockStyle.Top;
             this.btnTALNEDOR.EnableClick = true;
             this.btnTALNEDOR.EnableEnabled = true;
             this.btnTALNEDOR.EnableHover = false;
             this.btnTALNEDOR.EventManager = null;
             this.btnTALNEDOR.Font = new Font("Arial", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.btnTALNEDOR.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnTALNEDOR.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnTALNEDOR.ImagePosition = ContentAlignment.TopCenter;
             this.btnTALNEDOR.Location = new Point(9, 107);
             this.btnTALNEDOR.MinimumSize = new Size(133, 34);
             this.btnTALNEDOR.Name = "btnTALNEDOR";
             this.btnTALNEDOR.NotificationColor = Color.Transparent;
-            this.btnTALNEDOR.PrimärElement = PrimärElementStates.None;
+            this.btnTALNEDOR.PrimärElement = PrimärElementStates.Text;
             this.btnTALNEDOR.Size = new Size(0xf5, 0x26);
             this.btnTALNEDOR.TabIndex = 2;
             this.btnTALNEDOR.Text = "TALNEDOR-Messung";
@@ -177,20 +177,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnTrocken.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnTrocken.BackColor = SystemColors.Control;
-            this.btnTrocken.BorderStyle = BorderStates.Released;
+            this.btnTrocken.BorderStyle = BorderStates.angehoben;
             this.btnTrocken.Direction = DockStyle.Top;
             this.btnTrocken.EnableClick = true;
             this.btnTrocken.EnableEnabled = true;
             this.btnTrocken.EnableHover = false;
             this.btnTrocken.EventManager = null;
             this.btnTrocken.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnTrocken.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnTrocken.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnTrocken.ImagePosition = ContentAlignment.TopCenter;
             this.btnTrocken.Location = new Point(9, 263);
             this.btnTrocken.MinimumSize = new Size(133, 34);
             this.btnTrocken.Name = "btnTrocken";
             this.btnTrocken.NotificationColor = Color.Transparent;
-            this.btnTrocken.PrimärElement = PrimärElementStates.None;
+            this.btnTrocken.PrimärElement = PrimärElementStates.Text;
             this.btnTrocken.Size = new Size(0xf5, 0x26);
             this.btnTrocken.TabIndex = 3;
             this.btnTrocken.Text = "Trockenmessung";
@@ -200,20 +200,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnNass.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnNass.BackColor = SystemColors.Control;
-            this.btnNass.BorderStyle = BorderStates.Released;
+            this.btnNass.BorderStyle = BorderStates.angehoben;
             this.btnNass.Direction = DockStyle.Top;
             this.btnNass.EnableClick = true;
             this.btnNass.EnableEnabled = true;
             this.btnNass.EnableHover = false;
             this.btnNass.EventManager = null;
             this.btnNass.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnNass.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnNass.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnNass.ImagePosition = ContentAlignment.TopCenter;
             this.btnNass.Location = new Point(9, 313);
             this.btnNass.MinimumSize = new Size(133, 34);
             this.btnNass.Name = "btnNass";
             this.btnNass.NotificationColor = Color.Transparent;
-            this.btnNass.PrimärElement = PrimärElementStates.None;
+            this.btnNass.PrimärElement = PrimärElementStates.Text;
             this.btnNass.Size = new Size(0xf5, 0x26);
             this.btnNass.TabIndex = 4;
             this.btnNass.Text = "Nassmessung";
@@ -222,19 +222,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnDiagramm.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnDiagramm.BackColor = SystemColors.Control;
-            this.btnDiagramm.BorderStyle = BorderStates.Released;
+            this.btnDiagramm.BorderStyle = BorderStates.angehoben;
             this.btnDiagramm.Direction = DockStyle.Top;
             this.btnDiagramm.EnableClick = true;
             this.btnDiagramm.EnableEnabled = true;
             this.btnDiagramm.EnableHover = false;
             this.btnDiagramm.EventManager = null;
             this.btnDiagramm.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnDiagramm.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnDiagramm.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnDiagramm.ImagePosition = ContentAlignment.TopCenter;
             this.btnDiagramm.Location = new Point(9, 213);
             this.btnDiagramm.Name = "btnDiagramm";
             this.btnDiagramm.NotificationColor = Color.Transparent;
-            this.btnDiagramm.PrimärElement = PrimärElementStates.None;
+            this.btnDiagramm.PrimärElement = PrimärElementStates.Text;
             this.btnDiagramm.Size = new Size(0xf5, 0x26);
             this.btnDiagramm.TabIndex = 6;
             this.btnDiagramm.Text = "Diagramm";
@@ -243,19 +243,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnLogData.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnLogData.BackColor = SystemColors.Control;
-            this.btnLogData.BorderStyle = BorderStates.Released;
+            this.btnLogData.BorderStyle = BorderStates.angehoben;
             this.btnLogData.Direction = DockStyle.Top;
             this.btnLogData.EnableClick = true;
             this.btnLogData.EnableEnabled = true;
             this.btnLogData.EnableHover = false;
             this.btnLogData.EventManager = null;
             this.btnLogData.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnLogData.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnLogData.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnLogData.ImagePosition = ContentAlignment.TopCenter;
             this.btnLogData.Location = new Point(9, 163);
             this.btnLogData.Name = "btnLogData";
             this.btnLogData.NotificationColor = Color.Transparent;
-            this.btnLogData.PrimärElement = PrimärElementStates.None;
+            this.btnLogData.PrimärElement = PrimärElementStates.Text;
             this.btnLogData.Size = new Size(0xf5, 0x26);
             this.btnLogData.TabIndex = 5;
             this.btnLogData.Text = "Log-Data";
@@ -264,19 +264,19 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnAktuell.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnAktuell.BackColor = SystemColors.Control;
-            this.btnAktuell.BorderStyle = BorderStates.Released;
+            this.btnAktuell.BorderStyle = BorderStates.angehoben;
             this.btnAktuell.Direction = DockStyle.Top;
             this.btnAktuell.EnableClick = true;
             this.btnAktuell.EnableEnabled = true;
             this.btnAktuell.EnableHover = false;
             this.btnAktuell.EventManager = null;
             this.btnAktuell.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnAktuell.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnAktuell.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnAktuell.ImagePosition = ContentAlignment.TopCenter;
             this.btnAktuell.Location = new Point(9, 113);
             this.btnAktuell.Name = "btnAktuell";
             this.btnAktuell.NotificationColor = Color.Transparent;
-            this.btnAktuell.PrimärElement = PrimärElementStates.None;
+            this.btnAktuell.PrimärElement = PrimärElementStates.Text;
             this.btnAktuell.Size = new Size(0xf5, 0x26);
             this.btnAktuell.TabIndex = 5;
             this.btnAktuell.Text = "Aktuell";
@@ -285,20 +285,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnInfo.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnInfo.BackColor = SystemColors.Control;
-            this.btnInfo.BorderStyle = BorderStates.Released;
+            this.btnInfo.BorderStyle = BorderStates.angehoben;
             this.btnInfo.Direction = DockStyle.Top;
             this.btnInfo.EnableClick = true;
             this.btnInfo.EnableEnabled = true;
             this.btnInfo.EnableHover = false;
             this.btnInfo.EventManager = null;
             this.btnInfo.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnInfo.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnInfo.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnInfo.ImagePosition = ContentAlignment.TopCenter;
             this.btnInfo.Location = new Point(9, 478);
             this.btnInfo.MinimumSize = new Size(133, 34);
             this.btnInfo.Name = "btnInfo";
             this.btnInfo.NotificationColor = Color.Transparent;
-            this.btnInfo.PrimärElement = PrimärElementStates.None;
+            this.btnInfo.PrimärElement = PrimärElementStates.Text;
             this.btnInfo.Size = new Size(0xf5, 0x26);
             this.btnInfo.TabIndex = 7;
             this.btnInfo.Text = "Info";
@@ -307,20 +307,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnDispensers.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnDispensers.BackColor = SystemColors.Control;
-            this.btnDispensers.BorderStyle = BorderStates.Released;
+            this.btnDispensers.BorderStyle = BorderStates.angehoben;
             this.btnDispensers.Direction = DockStyle.Top;
             this.btnDispensers.EnableClick = true;
             this.btnDispensers.EnableEnabled = true;
             this.btnDispensers.EnableHover = false;
             this.btnDispensers.EventManager = null;
             this.btnDispensers.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnDispensers.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnDispensers.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnDispensers.ImagePosition = ContentAlignment.TopCenter;
             this.btnDispensers.Location = new Point(9, 13);
             this.btnDispensers.MinimumSize = new Size(133, 34);
             this.btnDispensers.Name = "btnDispensers";
             this.btnDispensers.NotificationColor = Color.Transparent;
-            this.btnDispensers.PrimärElement = PrimärElementStates.None;
+            this.btnDispensers.PrimärElement = PrimärElementStates.Text;
             this.btnDispensers.Size = new Size(0xf5, 0x26);
             this.btnDispensers.TabIndex = 0;
             this.btnDispensers.Text = "Dispensers";
@@ -329,20 +329,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnReports.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnReports.BackColor = SystemColors.Control;
-            this.btnReports.BorderStyle = BorderStates.Released;
+            this.btnReports.BorderStyle = BorderStates.angehoben;
             this.btnReports.Direction = DockStyle.Top;
             this.btnReports.EnableClick = true;
             this.btnReports.EnableEnabled = true;
             this.btnReports.EnableHover = false;
             this.btnReports.EventManager = null;
             this.btnReports.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnReports.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnReports.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnReports.ImagePosition = ContentAlignment.TopCenter;
             this.btnReports.Location = new Point(9, 413);
             this.btnReports.MinimumSize = new Size(133, 34);
             this.btnReports.Name = "btnReports";
             this.btnReports.NotificationColor = Color.Transparent;
-            this.btnReports.PrimärElement = PrimärElementStates.None;
+            this.btnReports.PrimärElement = PrimärElementStates.Text;
             this.btnReports.Size = new Size(0xf5, 0x26);
             this.btnReports.TabIndex = 8;
             this.btnReports.Text = "Berichte";
@@ -351,20 +351,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             this.btnMeldungen.Anchor = ((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right);
             this.btnMeldungen.BackColor = SystemColors.Control;
-            this.btnMeldungen.BorderStyle = BorderStates.Released;
+            this.btnMeldungen.BorderStyle = BorderStates.angehoben;
             this.btnMeldungen.Direction = DockStyle.Top;
             this.btnMeldungen.EnableClick = true;
             this.btnMeldungen.EnableEnabled = true;
             this.btnMeldungen.EnableHover = false;
             this.btnMeldungen.EventManager = null;
             this.btnMeldungen.Font = new Font("Microsoft Sans Serif", 9.75f);
-            this.btnMeldungen.ImageAppearance = ImageAppearanceStates.Normal;
+            this.btnMeldungen.ImageAppearance = ImageAppearanceStates.einfach;
             this.btnMeldungen.ImagePosition = ContentAlignment.TopCenter;
             this.btnMeldungen.Location = new Point(9, 363);
             this.btnMeldungen.MinimumSize = new Size(133, 34);
             this.btnMeldungen.Name = "btnMeldungen";
             this.btnMeldungen.NotificationColor = Color.Transparent;
-            this.btnMeldungen.PrimärElement = PrimärElementStates.None;
+            this.btnMeldungen.PrimärElement = PrimärElementStates.Text;
             this.btnMeldungen.Size = new Size(0xf5, 0x26);
             this.btnMeldungen.TabIndex = 9;
             this.btnMeldungen.Text = "Meldungen";
@@ -401,11 +401,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             if (pressed)
             {
-                button.BorderStyle = BorderStates.Pressed;
+                button.BorderStyle = BorderStates.abgesenkt;
             }
             else
             {
-                button.BorderStyle = BorderStates.Released;
+                button.BorderStyle = BorderStates.angehoben;
             }
         }
 
@@ -490,21 +490,21 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // match wins, which only matters if more than one was pressed outside the setter.
             get
             {
-                if (btnDispensers.BorderStyle == BorderStates.Pressed)
+                if (btnDispensers.BorderStyle == BorderStates.abgesenkt)
                     return Seiten.MainForm;
-                if (btnGInfo.BorderStyle == BorderStates.Pressed)
+                if (btnGInfo.BorderStyle == BorderStates.abgesenkt)
                     return Seiten.GInfo;
-                if (btnTALNEDOR.BorderStyle == BorderStates.Pressed)
+                if (btnTALNEDOR.BorderStyle == BorderStates.abgesenkt)
                     return Seiten.TALNEDORMessung;
-                if (btnTrocken.BorderStyle == BorderStates.Pressed)
+                if (btnTrocken.BorderStyle == BorderStates.abgesenkt)
                     return Seiten.TrockenMessung;
 
                 Seiten seite = Seiten.None;
-                if (btnNass.BorderStyle == BorderStates.Pressed)
+                if (btnNass.BorderStyle == BorderStates.abgesenkt)
                     seite = Seiten.Nassmessung;
-                if (btnMeldungen.BorderStyle == BorderStates.Pressed)
+                if (btnMeldungen.BorderStyle == BorderStates.abgesenkt)
                     seite = Seiten.Meldungen;
-                if (btnReports.BorderStyle == BorderStates.Pressed)
+                if (btnReports.BorderStyle == BorderStates.abgesenkt)
                     seite = Seiten.Reports;
                 return seite;
             }
