@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,6 +36,17 @@ namespace DRAVOVIK.Tests
                 Assert.Equal( "Anmelden", Hauptfenster.Finde<Control>( seite, "btnAnmelden" ).Text );
                 Assert.NotEqual( "", hf.Text );
                 Assert.Contains( hf.panVarecoProNavi, hf.Controls.Cast<Control>() );
+            }
+        }
+
+        [Fact]
+        public void AnmeldenMitLeeremBenutzerZeigtDenHinweis() {
+            using( ST_VarecoPro hf = Hauptfenster.Erstellen() ) {
+                hf.Show();
+                Form seite = hf.MdiChildren.Single();
+                List<String> texte = Oberflaeche.Meldungen( () => Oberflaeche.Klicken( seite, "btnAnmelden" ) );
+                Assert.Equal( new[] { Program.Sprache.getText( "btnAnmelden_Click.Msg_01.Text", "Anmeldung" ) }, texte );
+                Assert.Same( seite, hf.MdiChildren.Single() );
             }
         }
     }

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// Die Seiten teilen den Zustand in Program und die Schnittstelle: Tests laufen nacheinander.
+[assembly: CollectionBehavior( DisableTestParallelization = true )]
+
+namespace DRAVOVIK.Tests
+{
+    /// <summary>
+    /// Startet einmal für alle Tests der Sammlung "Geraet" den Geräte-Stand-in (stubs/start-device.sh:
+    /// socat und stubs/Device mit stubs/Device/device.xml) und beendet ihn am Ende. Port ist die
+    /// Schnittstelle, die das Programm öffnet (der Testlauf setzt LD_PRELOAD auf stubs/ptyshim).
+    /// </summary>
+    public class Geraet : IDisposable
+    {
+        public static readonly String Wurzel = Path.GetFullPath( Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".." ) );
+        private readonly String tty = Path.Combine( Path.GetTempPath(), "ttyVARECOTEST" + Process.GetCurrentProcess().Id );
+        public readonly String Port;
+
+        public Geraet() {
+            ProcessStartInfo psi = new ProcessStartInfo( "sh", "\"" + Path.Combine( Wurzel, "stubs", "start-device.sh" ) + "\" --speed 20" );
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.EnvironmentVariables["VARECO_TTY"] = tty;
+            using( Process p = Process.Start( psi ) ) {
+                Port = p.StandardOutput.ReadLine();
+                p.WaitForExit();
+            }
+            Assert.Equal( tty + "0", Port );
+        }
+
+        public void Dispose() {
+            foreach( String pid in File.ReadAllLines( tty + ".pids" ) ) {
+                try { Process.GetProcessById( int.Parse( pid ) ).Kill(); } catch( Exception ) { }
+            }
+        }
+    }
+
+    [CollectionDefinition( "Geraet" )]
+    public class GeraetSammlung : ICollectionFixture<Geraet> { }
+
+    /// <summary>
+    /// Hilfen für Tests durch die Fenster: Nachrichten verarbeiten, bis eine Bedingung gilt, und
+    /// Meldungsfenster (MessageBox) mitlesen und schließen, statt auf einen Klick zu warten.
+    /// </summary>
+    public static class Oberflaeche
+    {
+        public static void Warten( Func<bool> bedingung, int ms = 20000 ) {
+            DateTime ende = DateTime.Now.AddMilliseconds( ms );
+            while( !bedingung() ) {
+                Assert.True( DateTime.Now < ende, "Zeit abgelaufen" );
+                Application.DoEvents();
+                System.Threading.Thread.Sleep( 20 );
+            }
+        }
+
+        /// <summary>
+        /// Löst den Click des Steuerelements name auf fenster aus, wie ein Mausklick.
+        /// </summary>
+        public static void Klicken( Control fenster, String name ) {
+            Control c = fenster.Controls.Find( name, true ).Single();
+            typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( c, new object[] { EventArgs.Empty } );
+        }
+
+        /// <summary>
+        /// Führt aktion aus; jedes Meldungsfenster, das sich dabei öffnet, wird mit seinem Text
+        /// festgehalten und mit antwort geschlossen. Gibt die Texte zurück.
+        /// </summary>
+        public static List<String> Meldungen( Action aktion, DialogResult antwort = DialogResult.OK ) {
+            List<String> texte = new List<String>();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate {
+                foreach( Form f in Application.OpenForms.Cast<Form>().ToList() ) {
+                    if( f.GetType().Name == "MessageBoxForm" && f.Visible ) {
+                        FieldInfo fi = f.GetType().GetField( "msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic );
+                        texte.Add( (String)fi.GetValue( f ) );
+                        f.DialogResult = antwort;
+                    }
+                }
+            };
+            t.Start();
+            try {
+                aktion();
+            }
+            finally {
+                t.Stop();
+                t.Dispose();
+            }
+            return texte;
+        }
+    }
+}
