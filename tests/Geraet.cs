@@ -70,17 +70,25 @@ namespace DRAVOVIK.Tests
 
         /// <summary>
         /// Führt aktion aus; jedes Meldungsfenster, das sich dabei öffnet, wird mit seinem Text
-        /// festgehalten und mit antwort geschlossen. Gibt die Texte zurück.
+        /// festgehalten und mit antwort geschlossen, jeder andere modale Dialog einmal an dialog
+        /// gegeben. Gibt die Texte der Meldungen zurück.
         /// </summary>
-        public static List<String> Meldungen( Action aktion, DialogResult antwort = DialogResult.OK ) {
+        public static List<String> Meldungen( Action aktion, DialogResult antwort = DialogResult.OK, Action<Form> dialog = null ) {
             List<String> texte = new List<String>();
+            HashSet<Form> gesehen = new HashSet<Form>();
             Timer t = new Timer { Interval = 100 };
             t.Tick += delegate {
                 foreach( Form f in Application.OpenForms.Cast<Form>().ToList() ) {
-                    if( f.GetType().Name == "MessageBoxForm" && f.Visible ) {
+                    if( !f.Visible || !f.Modal || !gesehen.Add( f ) ) {
+                        continue;
+                    }
+                    if( f.GetType().Name == "MessageBoxForm" ) {
                         FieldInfo fi = f.GetType().GetField( "msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic );
                         texte.Add( (String)fi.GetValue( f ) );
                         f.DialogResult = antwort;
+                    }
+                    else if( dialog != null ) {
+                        dialog( f );
                     }
                 }
             };

@@ -21,13 +21,52 @@ namespace DRAVOVIK.Tests
             return Program.createHauptfenster( ports );
         }
 
+        /// <summary>
+        /// Erster Start gegen den Stand-in: Hauptfenster mit dessen Schnittstelle, Anmeldung mit
+        /// benutzer/passwort; der Dialog fragt nach der Zahl der Zapfpunkte (der Stand-in hat 4).
+        /// Gibt das Fenster und die Meldungen der Anmeldung zurück.
+        /// </summary>
+        public static ST_VarecoPro Anmelden( Geraet g, out List<String> meldungen, String benutzer = "admin", String passwort = "admin" ) {
+            ST_VarecoPro hf = Erstellen( g.Port );
+            hf.Show();
+            Form seite = hf.MdiChildren.Single();
+            Finde<Control>( seite, "txtBenutzer" ).Text = benutzer;
+            Finde<Control>( seite, "txtPasswort" ).Text = passwort;
+            meldungen = Oberflaeche.Meldungen( () => Oberflaeche.Klicken( seite, "btnAnmelden" ), dialog: f => {
+                if( f is frmDispenserCount ) {
+                    Finde<Control>( f, "txtDispenserCount" ).Text = "4";
+                    Oberflaeche.Klicken( f, "btnClose" );
+                }
+            } );
+            return hf;
+        }
+
         public static T Finde<T>( Control c, String name ) where T : Control {
             return (T)c.Controls.Find( name, true ).Single();
         }
     }
 
+    [Collection( "Geraet" )]
     public class ProgramTests
     {
+        private readonly Geraet geraet;
+
+        public ProgramTests( Geraet g ) {
+            geraet = g;
+        }
+
+        [Fact]
+        public void AnmeldungFindetDieZapfpunkteUndOeffnetDieUebersicht() {
+            List<String> meldungen;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out meldungen ) ) {
+                // Beim ersten Start meldet die Anmeldung, dass noch keine Schnittstelle gespeichert ist.
+                Assert.Equal( new[] { "Cannot find saved port name in the database" }, meldungen );
+                Assert.IsType<MainForm>( hf.MdiChildren.Single() );
+                Assert.Equal( new[] { "VP000101", "VP000102" }, Program.hComPorts.Keys );
+                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["VP000102"] );
+            }
+        }
+
         [Fact]
         public void HauptfensterZeigtDieAnmeldungMitTexten() {
             using( ST_VarecoPro hf = Hauptfenster.Erstellen() ) {
