@@ -3,6 +3,7 @@
 # Gibt am Ende die Zeile "N passed, N failed" aus; Exit-Code ungleich 0 bei Fehlern.
 set -u
 cd "$(dirname "$0")/.."
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 dotnet build DRAVOVIK.slnx -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=tests/bin/TestResults.xml

@@ -309,7 +309,7 @@ namespace DRAVOVIK.Serializer
                 // XmlReader overloads leave resolution to the reader's own settings.
                 doc.XmlResolver = null;
                 doc.Load(textReader);
-                return new AttributDeserializer(doc,Handler);
+                return new AttributDeserializer(doc.DocumentElement,Handler);
             }
 
             public static AttributDeserializer open(string xmlDateiPfadName, ITSTESerializableCreatedHandler Handler)
@@ -321,7 +321,7 @@ namespace DRAVOVIK.Serializer
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(xmlReader);
-                return new AttributDeserializer(doc,Handler);
+                return new AttributDeserializer(doc.DocumentElement,Handler);
             }
     
             /// <summary>

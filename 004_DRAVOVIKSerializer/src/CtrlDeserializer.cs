@@ -17,6 +17,7 @@ namespace DRAVOVIK.Serializer
     }
     public CtrlDeserializer(XmlNode nodCtrl, Deserializer.getIL Handler, ITSTESerializableCreatedHandler CreateHandler) : this(nodCtrl, "Ctrl",CreateHandler)
     {
+      getImagelist = Handler;
     }
     protected internal CtrlDeserializer(XmlNode nodCtrl, string NodeName, ITSTESerializableCreatedHandler Handler):base(nodCtrl, NodeName,Handler)
     {

@@ -316,7 +316,7 @@ namespace DRAVOVIK.Serializer
                     this.addAttribut("Text", ctrl.Text);
                 }
 
-                if (!defCtrl.Visible.Equals( defCtrl.Visible))     
+                if (!ctrl.Visible.Equals( defCtrl.Visible))     
                 {
                     this.addAttribut("Visible", ctrl.Visible);
                 }

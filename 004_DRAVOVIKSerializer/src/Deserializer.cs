@@ -466,7 +466,7 @@ namespace DRAVOVIK.Serializer {
         }
         /// <summary>
         /// Reads the value as a nested XML document and builds a deserializer for the object type
-        /// given by the numeric Typ attribute on its root. Any parse, decode or construction
+        /// given by the Typ attribute on its root. Any parse, decode or construction
         /// failure returns null instead of throwing.
         /// </summary>
         protected ITSTESerializable toITSTESerializable(XmlNode Parent, string NodeName, string Name) {
@@ -484,9 +484,8 @@ namespace DRAVOVIK.Serializer {
 
                     Deserializer des = null;
 
-                    // Typ is compared as an integer against the ObjektTypen values, so the stored
-                    // number must match the enum's numeric value.
-                    switch (int.Parse(doc.DocumentElement.Attributes.GetNamedItem("Typ").Value, Konstanten.NumberFormatInfo)) {
+                    // Typ holds the ObjektTypen name the Serializer writes (a number is read too).
+                    switch ((int)Enum.Parse(typeof(ObjektTypen), doc.DocumentElement.Attributes.GetNamedItem("Typ").Value, true)) {
                         case (int)ObjektTypen.Command:
                             // Nested deserializers get the same created-handler as this one, so
                             // the listener is told about objects created at any nesting depth.
@@ -522,8 +521,8 @@ namespace DRAVOVIK.Serializer {
                             des = new DRAVOVIKSerializableDeserializer(doc.DocumentElement, registeredITSTESerializableCreatedHandler);
                             break;
                     }
-                    // Returns whatever object the nested deserializer holds after construction.
-                    // This method does not call Deserialize on it.
+                    // The others deserialize in their constructor; a CtrlDeserializer leaves it to the caller.
+                    if (des is CtrlDeserializer) des.Deserialize();
                     ret = des.Element;
 
                 }

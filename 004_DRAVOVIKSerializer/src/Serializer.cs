@@ -20,13 +20,13 @@ namespace DRAVOVIK.Serializer
         protected Support.Versionen VersionsNr;
         /// <summary>
         /// Creates ElementName under Parent and appends it straight away, so every later value is
-        /// written inside that element. Parent must belong to a document that has a root element,
-        /// or the version lookup throws.
+        /// written inside that element. Parent is either a node of a document that has a root
+        /// element, or an XmlDocument without root (nested objects), whose root the element becomes.
         /// </summary>
         protected internal Serializer(System.Xml.XmlNode Parent, string ElementName)
         {
             VersionsNr = Support.Versionen.Seite_V3;
-            this.doc = Parent.OwnerDocument;
+            this.doc = Parent as XmlDocument ?? Parent.OwnerDocument;
             this.nodParent = Parent;
             this.nodElement = this.doc.CreateElement(ElementName);
             this.nodParent.AppendChild(this.nodElement);

@@ -159,8 +159,8 @@ namespace DRAVOVIK.Controls.ToolStrips
         public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             // The cast yields null for any other serializer type, and the call below then throws;
-            // callers must pass a CtrlSerializer.
-            CtrlSerializer serialize = Data as CtrlSerializer;
+            // callers must pass a ComponentSerializer.
+            ComponentSerializer serialize = Data as ComponentSerializer;
             // A new combo box provides the default for every property, so only changed values are
             // written.
             DRAVOVIKToolStripComboBox refObj = new DRAVOVIKToolStripComboBox();

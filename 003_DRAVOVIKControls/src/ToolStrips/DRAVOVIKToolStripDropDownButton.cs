@@ -93,8 +93,8 @@ namespace DRAVOVIK.Controls.ToolStrips
         public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
             // The cast yields null for any other serializer type, and the call below then throws;
-            // callers must pass a CtrlSerializer.
-            CtrlSerializer serialize = Data as CtrlSerializer;
+            // callers must pass a ComponentSerializer.
+            ComponentSerializer serialize = Data as ComponentSerializer;
             // A freshly constructed button supplies the default values, so only settings that
             // differ from a new control are written.
             DRAVOVIKToolStripDropDownButton refObj = new DRAVOVIKToolStripDropDownButton();

@@ -162,13 +162,12 @@ namespace DRAVOVIK.Controls.ToolStrips
         }
 
         /// <summary>
-        /// The serializer used here is a CtrlSerializer, whereas the button and menu item use
-        /// ComponentSerializer; the host settings are written through it before the text-box
-        /// settings.
+        /// The serializer used here is a ComponentSerializer, as for the button and menu item; the
+        /// host settings are written through it before the text-box settings.
         /// </summary>
         public bool Serialize(DRAVOVIK.Serializer.Serializer Data)
         {
-            CtrlSerializer s = Data as CtrlSerializer;
+            ComponentSerializer s = Data as ComponentSerializer;
 
             // A fresh text box provides the defaults; only settings whose values differ from it
             // are written.

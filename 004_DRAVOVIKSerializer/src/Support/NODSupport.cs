@@ -12,14 +12,14 @@ namespace DRAVOVIK.Serializer.Support
 	/// </summary>
 	public class NODSupport:BaseSupport
 	{
+        private static string[] benoetigteTypen = new string[] {"DRAVOVIK.NOD.if_NachrichtenObjekt"};
+        private static string SchemaFile="tfc.xsd";
+        private static string TextFile="nod.tfc";
         /// <summary>
         /// Created once, when the class is first used. An invalid installation file therefore makes
         /// the type initializer fail, and every later use of NODSupport fails too.
         /// </summary>
         private static NODSupport nodSupport = new NODSupport();
-        private static string[] benoetigteTypen = new string[] {"DRAVOVIK.NOD.if_NachrichtenObjekt"};
-        private static string SchemaFile="tfc.xsd";
-        private static string TextFile="nod.tfc";
         
         StringDictionary sdVQJavaKlassennameKennung;
 

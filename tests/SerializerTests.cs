@@ -1,0 +1,144 @@
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Schema;
+using DRAVOVIK.Controls.Buttons;
+using DRAVOVIK.Controls.Containers;
+using DRAVOVIK.Controls.Texte;
+using DRAVOVIK.Controls.ToolStrips;
+using DRAVOVIK.Serializer;
+using DRAVOVIK.Serializer.Support;
+using Xunit;
+
+namespace DRAVOVIK.Tests
+{
+    /// <summary>
+    /// Eine Seite aus Controls von DRAVOVIK.Controls und GaltaVan über PageSerializer und
+    /// PageDeserializer hin und zurück.
+    /// </summary>
+    public class SerializerTests
+    {
+        private static readonly StringBuilder Meldungen = new StringBuilder();
+
+        /// <summary>
+        /// Der erste Zugriff auf BaseSupport kommt von hier: es merkt sich die Assemblies, die die
+        /// aufrufende Assembly referenziert, und findet so DRAVOVIK.Controls.dll und GaltaVan.dll
+        /// des Katalogs (der Test-Host ist nicht deren Programmordner).
+        /// </summary>
+        static SerializerTests()
+        {
+            BaseSupport.TypeNotFoundEvent += ( o, id, text ) => Meldungen.AppendLine( id + ": " + text );
+        }
+
+        private static DRAVOVIKPanel Seite()
+        {
+            DRAVOVIKPanel seite = new DRAVOVIKPanel();
+            seite.Name = "Seite"; seite.Size = new Size( 320, 240 );
+            DRAVOVIKLabel label = new DRAVOVIKLabel();
+            label.Name = "lbl"; label.Text = "Name:"; label.Location = new Point( 10, 12 ); label.TextAlign = ContentAlignment.MiddleRight;
+            GaltaVan.DRAVOVIKTextBox text = new GaltaVan.DRAVOVIKTextBox();
+            text.Name = "txt"; text.Text = "Muster"; text.Location = new Point( 80, 10 ); text.MaxLength = 12; text.ReadOnly = true;
+            Button20 knopf = new Button20();
+            knopf.Name = "btn"; knopf.Text = "OK"; knopf.Location = new Point( 220, 200 ); knopf.Enabled = false; knopf.Visible = false;
+            DRAVOVIKGroupBox gruppe = new DRAVOVIKGroupBox();
+            gruppe.Name = "grp"; gruppe.Text = "Optionen"; gruppe.Location = new Point( 10, 50 ); gruppe.Size = new Size( 200, 80 );
+            GaltaVan.DRAVOVIKCheckBox check = new GaltaVan.DRAVOVIKCheckBox();
+            check.Name = "chk"; check.Text = "aktiv"; check.Checked = true; check.Location = new Point( 10, 25 );
+            gruppe.Controls.Add( check );
+            DRAVOVIKToolStrip leiste = new DRAVOVIKToolStrip();
+            leiste.Name = "ts";
+            DRAVOVIKToolStripComboBox combo = new DRAVOVIKToolStripComboBox();
+            combo.Name = "tsCombo"; combo.Text = "eins";
+            DRAVOVIKToolStripDropDownButton drop = new DRAVOVIKToolStripDropDownButton();
+            drop.Name = "tsDrop"; drop.Text = "Mehr";
+            DRAVOVIKToolStripTextBox tsText = new DRAVOVIKToolStripTextBox();
+            tsText.Name = "tsText"; tsText.Text = "Suche";
+            leiste.Items.AddRange( new ToolStripItem[] { combo, drop, tsText } );
+            seite.Controls.AddRange( new Control[] { leiste, label, text, knopf, gruppe } );
+            return seite;
+        }
+
+        private static string Xml( PageSerializer ps )
+        {
+            MemoryStream ms = new MemoryStream();
+            Assert.True( ps.Save( ms ) );
+            return Encoding.UTF8.GetString( ms.ToArray() );
+        }
+
+        private static PageDeserializer Oeffne( string xml )
+        {
+            return PageDeserializer.openPage( new MemoryStream( Encoding.UTF8.GetBytes( xml ) ) );
+        }
+
+        private static void Gleich( Control a, Control b )
+        {
+            Assert.Equal( a.Name, b.Name );
+            Assert.Equal( a.Text, b.Text );
+            Assert.Equal( a.Location, b.Location );
+            Assert.Equal( a.Size, b.Size );
+            Assert.Equal( a.Enabled, b.Enabled );
+            Assert.Equal( a.Visible, b.Visible );
+            // Die Controls einer ToolStrip gehören zu ihren Items, nicht zur Seite.
+            if( a is ToolStrip ) return;
+            Assert.Equal( a.Controls.Count, b.Controls.Count );
+            for( int i = 0; i < a.Controls.Count; i++ )
+                Gleich( a.Controls[i], b.Controls[i] );
+        }
+
+        [Fact]
+        public void Seite_KommtMitAllenEinstellungenZurueck()
+        {
+            DRAVOVIKPanel seite = Seite();
+            PageSerializer ps = PageSerializer.createPage( seite );
+            Assert.True( ps != null, Meldungen.ToString() );
+            // Ein verschachteltes Objekt: ein Label als Seitenattribut des Panels.
+            DRAVOVIKLabel extra = new DRAVOVIKLabel();
+            extra.Name = "extra"; extra.Text = "verschachtelt"; extra.Location = new Point( 3, 4 );
+            Assert.True( ps.addAttribut( "Extra", extra ) );
+
+            // Mono schreibt keinen ImageListStreamer (BinaryFormatter); eine leere Bildliste der Seite
+            // zeigt, dass die Controls der Seite ihre Bildliste über die Seite finden.
+            string xml = Xml( ps ).Replace( "<Panel ", "<ImageLists><IL ID=\"il1\" /></ImageLists><Panel " )
+                .Replace( "<Attrib Bez=\"Name\" Wert=\"ts\" />", "<Attrib Bez=\"Name\" Wert=\"ts\" /><Attrib Bez=\"ImageList\" Wert=\"il1\" />" );
+            PageDeserializer pd = Oeffne( xml );
+            Control neu = pd.Ctrl;
+            Assert.IsType<DRAVOVIKPanel>( neu );
+            Gleich( seite, neu );
+            Assert.Equal( ContentAlignment.MiddleRight, ((Label)neu.Controls["lbl"]).TextAlign );
+            TextBox text = Assert.IsAssignableFrom<GaltaVan.DRAVOVIKTextBox>( neu.Controls["txt"] );
+            Assert.Equal( 12, text.MaxLength );
+            Assert.True( text.ReadOnly );
+            Assert.True( ((CheckBox)neu.Controls["grp"].Controls["chk"]).Checked );
+            ToolStrip leiste = (ToolStrip)neu.Controls["ts"];
+            Assert.Equal( new[] { "tsCombo", "tsDrop", "tsText" }, new[] { leiste.Items[0].Name, leiste.Items[1].Name, leiste.Items[2].Name } );
+            Assert.Equal( "Suche", leiste.Items[2].Text );
+            Assert.NotNull( leiste.ImageList );
+
+            Control verschachtelt = Assert.IsAssignableFrom<Control>( pd.getITSTESerializabel( "Extra" ) );
+            Assert.Equal( "verschachtelt", verschachtelt.Text );
+            Assert.Equal( new Point( 3, 4 ), verschachtelt.Location );
+        }
+
+        [Fact]
+        public void Attributdokument_KommtZurueck()
+        {
+            AttributSerializer a = AttributSerializer.create();
+            Assert.True( a.addAttribut( "Zahl", 42 ) );
+            StringWriter sw = new StringWriter();
+            a.Save( sw );
+            Assert.Equal( 42, AttributDeserializer.open( new StringReader( sw.ToString() ), null ).getInt( "Zahl" ) );
+        }
+
+        [Fact]
+        public void Seite_OhneSchema_WirdAbgelehnt()
+        {
+            string xml = Xml( PageSerializer.createPage( Seite() ) );
+            Assert.NotNull( Oeffne( xml ) );
+            // Ein Control ohne Class verletzt Seite_V3.xsd.
+            string falsch = xml.Replace( "<Ctrl Class=\"DRAVOVIKLabel\">", "<Ctrl>" );
+            Assert.NotEqual( xml, falsch );
+            Assert.ThrowsAny<XmlSchemaException>( () => Oeffne( falsch ) );
+        }
+    }
+}
