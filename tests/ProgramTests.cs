@@ -79,6 +79,23 @@ namespace DRAVOVIK.Tests
         }
 
         [Fact]
+        public void InfoKnopfZeigtNameUndVersion() {
+            using( ST_VarecoPro hf = Hauptfenster.Erstellen() ) {
+                hf.Show();
+                String titel = null, version = null;
+                Oberflaeche.Meldungen( () => Oberflaeche.Klicken( hf.panVarecoProNavi, "btnInfo" ), dialog: f => {
+                    titel = Hauptfenster.Finde<Label>( f, "lblTitel" ).Text;
+                    version = Hauptfenster.Finde<Label>( f, "lblVersion" ).Text;
+                    f.Close();
+                } );
+                Assert.Equal( Program.Sprache.getText( "Main.Msg_01.Titel", "Program" ), titel );
+                Assert.NotEqual( "", titel );
+                Assert.Equal( "Version " + typeof( Program ).Assembly.GetName().Version, version );
+                Assert.NotEqual( "Version 0.0.0.0", version );
+            }
+        }
+
+        [Fact]
         public void AnmeldenMitLeeremBenutzerZeigtDenHinweis() {
             using( ST_VarecoPro hf = Hauptfenster.Erstellen() ) {
                 hf.Show();
