@@ -243,14 +243,16 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // The proposed name is "Report_<start date>_<end date>.pdf" in the log folder. The
             // date part is the text before the first space, and callers always append " 00:00:00"
             // or " 23:59:59".
-            saveFile.FileName = Program.logPath + "\\Report_" + startDate.Substring(0, startDate.IndexOf(" ")) + "_" + endDate.Substring(0, endDate.IndexOf(" ")) + ".pdf";
+            saveFile.FileName = System.IO.Path.Combine(Program.logPath, "Report_" + startDate.Substring(0, startDate.IndexOf(" ")) + "_" + endDate.Substring(0, endDate.IndexOf(" ")) + ".pdf");
             saveFile.ShowDialog();
             // The dialog result is not checked. After a cancel, FileName still holds the proposed
             // path.
             sPdfDatei = saveFile.FileName;
            
-            // The writer takes over the file stream, which is closed when the document is closed.
-            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, new System.IO.FileStream(sPdfDatei, System.IO.FileMode.Create));
+            // The writer does not close the file stream when the document is closed; it is closed
+            // after pdfDoc.Close() below.
+            System.IO.FileStream pdfStream = new System.IO.FileStream(sPdfDatei, System.IO.FileMode.Create);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDoc, pdfStream);
             pdfDoc.Open();
             
             PdfContentByte cb = writer.DirectContent;
@@ -270,8 +272,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             cell = PDF_iText.createStandardPhrase("Monitor Plus - Report", PDF_iText.title, 0, Element.ALIGN_CENTER);
             headTable.AddCell(cell);
 
-            // A relative path like this is resolved against the current working directory.
-            iTextSharp.text.Image talnedorLogo = iTextSharp.text.Image.GetInstance("TALNEDOR-LOGO-R-klein.png");
+            // The name is resolved against the current working directory. GetInstance itself
+            // would turn a relative name into a file URI with the name as host.
+            iTextSharp.text.Image talnedorLogo = iTextSharp.text.Image.GetInstance(System.IO.Path.GetFullPath("TALNEDOR-LOGO-R-klein.png"));
             cell = PDF_iText.createImageCell(2, 2, talnedorLogo, true);
             cell.Rowspan = 2;
             cell.FixedHeight = 40;
@@ -377,6 +380,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             // Closing flushes the file to disk so that addPageNumber can read it.
             pdfDoc.Close();
+            pdfStream.Close();
 
             return sPdfDatei;
         }
