@@ -239,11 +239,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     cbVentilType.SelectedIndex = Convert.ToInt16(Program.hSettings1["valve_typ"]);
                     cbVentilType.Invalidate();
 
-                    // The device delivers cont_typ as text. "2" is frequency control, "1" is
+                    // cont_typ comes as text from the device and as a number once this form has set
+                    // it, so it is compared as text. "2" is frequency control, "1" is
                     // proportional control, and any other value leaves the radio buttons as they
                     // are. bFreq remembers the mode so that switching "without regulation" off can
                     // go back to frequency control.
-                    if (Program.hSettings1["cont_typ"].Equals("2"))
+                    if (Program.hSettings1["cont_typ"].ToString().Equals("2"))
                     {
                         Program.bWithoutVRMonitoring = false;
                         chkWithoutMonitoring.Checked = false;
@@ -252,7 +253,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         this.cbVentilType.Enabled = false;
                         bFreq = true;
                     }
-                    else if (Program.hSettings1["cont_typ"].Equals("1"))
+                    else if (Program.hSettings1["cont_typ"].ToString().Equals("1"))
                     {
                         Program.bWithoutVRMonitoring = false;
                         chkWithoutMonitoring.Checked = false;
@@ -379,9 +380,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 }
 
                 // datum holds seconds, minutes and hours at 0..2 and day, month and year at 3..5.
-                // The string is built as day/month/year hour:min:sec and parsed with the current
-                // culture.
-                DateTime dt = DateTime.Parse(String.Empty + datum[3] + "/" + datum[4] + "/" + datum[5] + " " + datum[2] + ":" + datum[1] + ":" + datum[0]);
+                DateTime dt = new DateTime(datum[5], datum[4], datum[3], datum[2], datum[1], datum[0]);
                 // A picker the user is working in is not overwritten.
                 if (!dateTimePicker2.Focused)
                 {
@@ -430,7 +429,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             if (Program.hState.Count > 0)
             {
                 // An empty hState keeps the previous values. Before the first state reply they are
-                // all zero, which Parse rejects, and the catch below logs that.
+                // all zero, which DateTime rejects, and the catch below logs that.
                 this.datum[3] = Convert.ToInt16(Program.hState["date_day"]);
                 this.datum[4] = Convert.ToInt16(Program.hState["date_month"]);
                 this.datum[5] = Convert.ToInt16(Program.hState["date_year"]);
@@ -441,7 +440,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
             try
             {
-                DateTime dt = DateTime.Parse(String.Empty + this.datum[3] + "/" + this.datum[4] + "/" + this.datum[5] + " " + this.datum[2] + ":" + this.datum[1] + ":" + this.datum[0]);
+                DateTime dt = new DateTime(this.datum[5], this.datum[4], this.datum[3], this.datum[2], this.datum[1], this.datum[0]);
                 if (!dateTimePicker2.Focused)
                 {
                     dateTimePicker2.Value = dt;
