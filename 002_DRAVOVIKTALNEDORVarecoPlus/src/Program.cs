@@ -293,11 +293,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         /// <summary>
         /// Ordnet die Tankungen nach Datum (älteste zuerst); bei refuelCount > 0 bleiben nur die
-        /// neuesten refuelCount.
+        /// neuesten refuelCount. Einträge ohne gültiges Datum (leere Plätze im Protokoll, z. B.
+        /// Monat 0) werden verworfen.
         /// </summary>
         public static List<ProtokollEintrag> ProtokollAufrauemen(List<ProtokollEintrag> data, int refuelCount)
         {
-            List<ProtokollEintrag> liste = data.OrderBy(p => p.getDatum()).ToList();
+            List<ProtokollEintrag> liste = data.Where(p => p.DatumGueltig).OrderBy(p => p.getDatum()).ToList();
             if (refuelCount > 0 && liste.Count > refuelCount)
             {
                 liste.RemoveRange(0, liste.Count - refuelCount);

@@ -44,6 +44,25 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         }
 
         /// <summary>
+        /// Falsch bei einem Datum, das es nicht gibt (z. B. ein leerer Platz im Protokoll mit Monat 0).
+        /// </summary>
+        public bool DatumGueltig
+        {
+            get
+            {
+                try
+                {
+                    getDatum();
+                    return true;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
         /// Eine Zeile der Tankungstabelle in frmLogData: Datum, Benzin Menge und Durchfluss, Gas
         /// Menge und Durchfluss, Fehlerquote, Druck Start und Ende, Temperatur Start und Ende.
         /// </summary>

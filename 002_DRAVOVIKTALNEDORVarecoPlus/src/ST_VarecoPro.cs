@@ -77,6 +77,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
 
             neueSeite.MdiParent = this;
+            // frmDiagramm maximiert sich beim Einhängen selbst; maximiert und mit Dock.Fill wird die
+            // Seite unter Mono endlos um den Rand größer und kleiner und nie gezeichnet. Dock.Fill
+            // allein füllt den Bereich schon.
+            neueSeite.WindowState = FormWindowState.Normal;
             neueSeite.FormBorderStyle = FormBorderStyle.None;
             neueSeite.Dock = DockStyle.Fill;
             neueSeite.Show();

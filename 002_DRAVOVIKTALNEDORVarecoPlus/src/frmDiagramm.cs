@@ -117,7 +117,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
               Program.hRefuelLogA = comm.sendGetRefuelLogRequest("a", Convert.ToString(i));
 
-              if (Program.hRefuelLogA == null)
+              if (Program.hRefuelLogA.Count == 0)
               {
                 continue;
               }
@@ -187,7 +187,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
               Program.hRefuelLogB = comm.sendGetRefuelLogRequest("b", Convert.ToString(i));
 
-              if (Program.hRefuelLogB == null)
+              if (Program.hRefuelLogB.Count == 0)
               {
                 continue;
               }

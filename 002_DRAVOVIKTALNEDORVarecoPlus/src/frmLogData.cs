@@ -22,6 +22,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private int FehlerzaehlerA = 0;
         private int FehlerzaehlerB = 0;
+        /// <summary>
+        /// Die zuletzt je Seite erstellte HTML-Seite; Speichern schreibt sie.
+        /// </summary>
+        private string sHtmlA = "";
+        private string sHtmlB = "";
 		private CommunicationManager comm;
 
         // Progress-Anzeige.
@@ -369,9 +374,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void btnSpeichern_A_Click(object sender, EventArgs e)
         {
-            // Saves exactly the HTML currently held by the browser, including its header
-            // timestamp.
-            dateispeichern(webBrowser_A.DocumentText);
+            // Saves exactly the HTML the page last built for this side, including its header
+            // timestamp. The browser's DocumentText is not used: without an HTML engine it is empty.
+            dateispeichern(sHtmlA);
         }
 
         /// <summary>
@@ -379,7 +384,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void btnSpeichern_B_Click(object sender, EventArgs e)
         {
-            dateispeichern(webBrowser_B.DocumentText);
+            dateispeichern(sHtmlB);
         }
 
         /// <summary>
@@ -506,6 +511,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Console.WriteLine("createHTML benötigt: {0} Millisekunden", iEnd3 - iStart3);
             }
             sb.Append("</table></body></html>");
+            if (SeiteA)
+                sHtmlA = sb.ToString();
+            else
+                sHtmlB = sb.ToString();
             return sb.ToString();
         }
 
@@ -627,6 +636,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 }
             }
             sb.Append("</table></body></html>");
+            if (SeiteA)
+                sHtmlA = sb.ToString();
+            else
+                sHtmlB = sb.ToString();
             return sb.ToString();
         }
 
