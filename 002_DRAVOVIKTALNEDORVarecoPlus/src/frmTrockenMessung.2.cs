@@ -517,6 +517,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.cbFlowrateEnd_A.Name = "cbFlowrateEnd_A";
             this.cbFlowrateEnd_A.Size = new System.Drawing.Size(55, 21);
             this.cbFlowrateEnd_A.TabIndex = 51;
+            this.cbFlowrateEnd_A.SelectedIndexChanged += new System.EventHandler(this.cbFlowrateEnd_A_SelectedIndexChanged);
             // 
             // cbFlowrateStart_A
             // 
@@ -536,6 +537,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.cbFlowrateStart_A.Name = "cbFlowrateStart_A";
             this.cbFlowrateStart_A.Size = new System.Drawing.Size(55, 21);
             this.cbFlowrateStart_A.TabIndex = 50;
+            this.cbFlowrateStart_A.SelectedIndexChanged += new System.EventHandler(this.cbFlowrateStart_A_SelectedIndexChanged);
             // 
             // label39
             // 
@@ -649,6 +651,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.btnStartEinmessen_A.TabIndex = 19;
             this.btnStartEinmessen_A.Text = "Start";
             this.btnStartEinmessen_A.TextPosition = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btnStartEinmessen_A.Click += new System.EventHandler(this.btnStartEinmessen_A_Click);
             // 
             // grpTempPressureA
             // 
@@ -1400,6 +1403,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.cbFlowrateEnd_B.Name = "cbFlowrateEnd_B";
             this.cbFlowrateEnd_B.Size = new System.Drawing.Size(55, 21);
             this.cbFlowrateEnd_B.TabIndex = 55;
+            this.cbFlowrateEnd_B.SelectedIndexChanged += new System.EventHandler(this.cbFlowrateEnd_B_SelectedIndexChanged);
             // 
             // cbFlowrateStart_B
             // 
@@ -1419,6 +1423,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.cbFlowrateStart_B.Name = "cbFlowrateStart_B";
             this.cbFlowrateStart_B.Size = new System.Drawing.Size(55, 21);
             this.cbFlowrateStart_B.TabIndex = 54;
+            this.cbFlowrateStart_B.SelectedIndexChanged += new System.EventHandler(this.cbFlowrateStart_B_SelectedIndexChanged);
             // 
             // label38
             // 
@@ -1532,6 +1537,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.btnStartEinmessen_B.TabIndex = 19;
             this.btnStartEinmessen_B.Text = "Start";
             this.btnStartEinmessen_B.TextPosition = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btnStartEinmessen_B.Click += new System.EventHandler(this.btnStartEinmessen_B_Click);
             // 
             // lblMessage_B
             // 

@@ -205,7 +205,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         txtKFaktor_A.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsA["dry_corr_40"]));
                         break;
                     case 8:
-                        txtKFaktor_A.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsA["dry_corr_40"]));
+                        txtKFaktor_A.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsA["dry_corr_45"]));
                         break;
                     case 9:
                         txtKFaktor_A.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsA["dry_corr_45"]));
@@ -251,13 +251,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         txtKFaktor_B.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsB["dry_corr_40"]));
                         break;
                     case 8:
-                        txtKFaktor_B.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsB["dry_corr_40"]));
+                        txtKFaktor_B.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsB["dry_corr_45"]));
                         break;
                     case 9:
                         txtKFaktor_B.Text = String.Format("{0}", Convert.ToInt16(Program.hCorrFactorsB["dry_corr_45"]));
                         break;
                 }
-                txtKFaktor_A.Invalidate();
+                txtKFaktor_B.Invalidate();
             }
         }
 
@@ -344,8 +344,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     // conversion throws and the error is logged below.
                     if (Program.VersionID > 10)
                     {
-                        // The flow-rate index selects the dry_corr_* key for that rate. Indexes 7
-                        // and 8 both read dry_corr_40.
+                        // The flow-rate index selects the dry_corr_* key for that rate.
                         switch (cbFlowRate_A.SelectedIndex)
                         {
                             case 0:
@@ -373,7 +372,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                 iAmount = Convert.ToInt16(Program.hCorrFactorsA["dry_corr_40"]);
                                 break;
                             case 8:
-                                iAmount = Convert.ToInt16(Program.hCorrFactorsA["dry_corr_40"]);
+                                iAmount = Convert.ToInt16(Program.hCorrFactorsA["dry_corr_45"]);
                                 break;
                             case 9:
                                 iAmount = Convert.ToInt16(Program.hCorrFactorsA["dry_corr_45"]);
@@ -478,7 +477,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                 iAmount = Convert.ToInt16(Program.hCorrFactorsB["dry_corr_40"]);
                                 break;
                             case 8:
-                                iAmount = Convert.ToInt16(Program.hCorrFactorsB["dry_corr_40"]);
+                                iAmount = Convert.ToInt16(Program.hCorrFactorsB["dry_corr_45"]);
                                 break;
                             case 9:
                                 iAmount = Convert.ToInt16(Program.hCorrFactorsB["dry_corr_45"]);

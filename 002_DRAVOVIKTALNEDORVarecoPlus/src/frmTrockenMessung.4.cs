@@ -456,7 +456,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     if (lblStatusEinmessenSollwert_Value_A.InvokeRequired)
                     {
                         setSollwertInvoker d = new setSollwertInvoker(setSollwert);
-                        this.Invoke(d, new object[] { Program.hAutoCaliState["state"].ToString() });
+                        this.Invoke(d, new object[] { string.Format("{0:0.00}", dValue) });
                     }
                     else
                     {
@@ -480,7 +480,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     if (lblStatusEinmessenIstwert_Value_A.InvokeRequired)
                     {
                         setIstwertInvoker d = new setIstwertInvoker(setIstwert);
-                        this.Invoke(d, new object[] { Program.hAutoCaliState["state"].ToString() });
+                        this.Invoke(d, new object[] { string.Format("{0:0.00}", dValue), lblStatusEinmessenIstwert_Value_A });
                     }
                     else
                     {
@@ -535,7 +535,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     if (lblStatusEinmessenSollwert_Value_B.InvokeRequired)
                     {
                         setSollwertInvoker d = new setSollwertInvoker(setSollwert);
-                        this.Invoke(d, new object[] { Program.hAutoCaliState["state"].ToString() });
+                        this.Invoke(d, new object[] { string.Format("{0:0.00}", dValue) });
                     }
                     else
                     {
@@ -557,7 +557,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     if (lblStatusEinmessenIstwert_Value_B.InvokeRequired)
                     {
                         setIstwertInvoker d = new setIstwertInvoker(setIstwert);
-                        this.Invoke(d, new object[] { Program.hAutoCaliState["state"].ToString() });
+                        this.Invoke(d, new object[] { string.Format("{0:0.00}", dValue), lblStatusEinmessenIstwert_Value_B });
                     }
                     else
                     {
@@ -830,7 +830,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         Program.hCorrFactorsA["dry_corr_40"] = Convert.ToInt16(txtKFaktor_A.Text);
                         break;
                     case 8:
-                        Program.hCorrFactorsA["dry_corr_40"] = Convert.ToInt16(txtKFaktor_A.Text);
+                        Program.hCorrFactorsA["dry_corr_45"] = Convert.ToInt16(txtKFaktor_A.Text);
                         break;
                     case 9:
                         Program.hCorrFactorsA["dry_corr_45"] = Convert.ToInt16(txtKFaktor_A.Text);
@@ -878,7 +878,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         Program.hCorrFactorsB["dry_corr_40"] = Convert.ToInt16(txtKFaktor_B.Text);
                         break;
                     case 8:
-                        Program.hCorrFactorsB["dry_corr_40"] = Convert.ToInt16(txtKFaktor_B.Text);
+                        Program.hCorrFactorsB["dry_corr_45"] = Convert.ToInt16(txtKFaktor_B.Text);
                         break;
                     case 9:
                         Program.hCorrFactorsB["dry_corr_45"] = Convert.ToInt16(txtKFaktor_B.Text);
