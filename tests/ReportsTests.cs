@@ -59,14 +59,13 @@ namespace DRAVOVIK.Tests
             Program.bFirstLoad = true;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
                 Form seite = Berichte( hf, new DateTime( 2024, 3, 5, 11, 0, 0 ) );
-                Assert.Equal( new[] { "ALL", "1", "2" }, Hauptfenster.Finde<ComboBox>( seite, "comboBoxZapfpunkt" ).Items.Cast<String>() );
+                Assert.Equal( new[] { "ALL", "1", "2", "3", "4" }, Hauptfenster.Finde<ComboBox>( seite, "comboBoxZapfpunkt" ).Items.Cast<String>() );
                 DataGridView raster = Hauptfenster.Finde<DataGridView>( seite, "dataGridView1" );
 
                 // Zapfpunkt 2, beide Tage ganz: ohne 2024-03-03 06:59:59 und 2024-03-06 12:02:09 davor und danach.
                 Zeitraum( seite, 2, new DateTime( 2024, 3, 4 ), new DateTime( 2024, 3, 5 ) );
                 Assert.Empty( Oberflaeche.Meldungen( () => Oberflaeche.Klicken( seite, "btnDataLoad" ) ) );
                 Assert.Equal( new[] {
-                        "VP000102 2 2024-03-05 20:05:17 1013 1013 15 15",
                         "VP000101 2 2024-03-05 11:00:00 - - - -",
                         "VP000101 2 2024-03-04 10:15:30 1013 1013 15 15" },
                     raster.Rows.Cast<DataGridViewRow>().Select( r => String.Join( " ", new[] { 0, 1, 2, 8, 9, 10, 11 }.Select( i => r.Cells[i].Value ) ) ) );

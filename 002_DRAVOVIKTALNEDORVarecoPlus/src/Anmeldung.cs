@@ -255,9 +255,6 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     // the whole search and the full scan never runs.
                     comm.serialConnector.CreateAndOpenSerialPort();
                     int iCounter = 0;
-                    // The full scan below reuses Program.VersionID. It is only refreshed here, in
-                    // the saved-port branch.
-                    Program.VersionID = Program.setVersion(comm);
 
                     foreach (int i in savedList)
                     {
@@ -270,6 +267,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         // Set before each request, because the request itself carries no point
                         // number.
                         Program.sReceiver = string.Format("{0}", i);
+                        // The full scan below reuses Program.VersionID. It is only refreshed here, in
+                        // the saved-port branch, at the first saved point.
+                        if (iCounter == 1)
+                        {
+                            Program.VersionID = Program.setVersion(comm);
+                        }
                         int iError = comm.sendAccessRequest(Program.UserName, Program.UserPassword, Program.VersionID);
                         if (iError == CommunicationManager.SUCCESSFUL)
                         {

@@ -198,10 +198,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         #region Eventhandler
         private void dynamicTextBox_DoubleClick(object sender, EventArgs e)
         {
-            // The timer is disposed and the worker asked to stop, so no status pass uses the
-            // serial port while the device page opens.
+            // The timer is stopped and the worker asked to stop, so no status pass uses the
+            // serial port while the device page opens. A cancelled login starts the timer again.
             timer1.Stop();
-            timer1.Dispose();
             //Wenn Backgroundworker noch läuft, beenden
             if (thWorker.IsBusy)
             {
@@ -213,6 +212,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             fLogin.ShowDialog(this);
             if (!fLogin.BLoggedIn)
             {
+                timer1.Start();
                 return;
             }
 
@@ -630,8 +630,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         {
                             Program.bDeviceConnected = true;
                             Program.hState = cm.sendStateRequest();
-                            // Program.hSettings1 is kept between runs and fetched only while it is
-                            // empty. The request repeats until the device returns settings.
+                            // Program.hSettings1 is fetched for each point, because zs_nbr_a/b belong
+                            // to its device. The request repeats until the device returns settings.
+                            Program.hSettings1 = cm.sendGetSettings1Request();
                             while (Program.hSettings1.Count == 0) // Singleton hSettings fehlerhaft, dann neu abholen
                             {
                                 Program.hSettings1 = cm.sendGetSettings1Request();
@@ -894,7 +895,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// <summary>
         /// Bound to btnReconnect. After confirmation and login the stored PortName is cleared and
         /// the password page is shown. The finally block restarts timer1 even on a cancelled login,
-        /// because return inside try still runs it. Exceptions are ignored here.
+        /// because return inside try still runs it, but not once the page has been closed.
+        /// Exceptions are ignored here.
         /// </summary>
         private void btnDeleteSettings_Click(object sender, EventArgs e)
         {
@@ -926,7 +928,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
             finally
             {
-                timer1.Start();
+                if (!IsDisposed)
+                    timer1.Start();
             }
         }
 

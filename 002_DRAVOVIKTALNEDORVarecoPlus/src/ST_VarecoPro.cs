@@ -83,6 +83,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             neueSeite.WindowState = FormWindowState.Normal;
             neueSeite.FormBorderStyle = FormBorderStyle.None;
             neueSeite.Dock = DockStyle.Fill;
+            // MainForm und Anmeldung sind AutoSize; mit Dock.Fill berechnet Mono Seite und MdiClient
+            // dann ohne Ende neu und zeichnet fortwährend, DoEvents kehrt nicht zurück.
+            neueSeite.AutoSize = false;
             neueSeite.Show();
         }
 

@@ -30,11 +30,16 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         /// <summary>
         /// Of the ways to close, only OK stores the typed value; Cancel and Escape keep the count
-        /// set before.
+        /// set before. OK on an empty field leaves the dialog open.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.iDispenserCount = Int32.Parse(txtDispenserCount.Text.ToString());           
+            int iAnzahl;
+            if (!Int32.TryParse(txtDispenserCount.Text.ToString(), out iAnzahl))
+            {
+                return;
+            }
+            this.iDispenserCount = iAnzahl;
             this.Close();
         }
 
