@@ -58,21 +58,15 @@ namespace DRAVOVIK.TSS.DataBase
         }
 
         /// <summary>
-        /// Führt INSERT, UPDATE oder DELETE aus. Gibt die Zahl der geänderten Zeilen zurück, mit
-        /// bNeueID die ID der zuletzt eingefügten Zeile.
+        /// Führt INSERT, UPDATE oder DELETE aus und gibt die Zahl der geänderten Zeilen zurück.
+        /// Alle Aufrufer geben als zweiten Wert false; er ändert nichts.
         /// </summary>
-        public long DirectDataManipulation(string sql, bool bNeueID)
+        public int DirectDataManipulation(string sql, bool bOption)
         {
             using (SqliteConnection conn = oeffnen())
             using (SqliteCommand cmd = new SqliteCommand(sql, conn))
             {
-                long anzahl = cmd.ExecuteNonQuery();
-                if (bNeueID)
-                {
-                    cmd.CommandText = "SELECT last_insert_rowid()";
-                    anzahl = Convert.ToInt64(cmd.ExecuteScalar());
-                }
-                return anzahl;
+                return cmd.ExecuteNonQuery();
             }
         }
 

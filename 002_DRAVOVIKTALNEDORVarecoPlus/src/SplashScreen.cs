@@ -1,48 +1,37 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
     /// <summary>
-    /// Hinweisfenster während langer Gerätezugriffe. Es läuft in einem eigenen Thread, weil die
-    /// Seiten währenddessen ihren eigenen (oder einen Hintergrund-) Thread blockieren; beide
-    /// Methoden dürfen aus jedem Thread aufgerufen werden.
+    /// Hinweisfenster während langer Gerätezugriffe. Es gehört dem Thread der Oberfläche (Mono
+    /// verträgt keinen zweiten Oberflächen-Thread); Aufrufe aus einem Hintergrund-Thread werden an
+    /// das Hauptfenster weitergereicht. Während die Seite den Thread blockiert, zeigt es den
+    /// zuletzt gesetzten Stand.
     /// </summary>
     public class SplashScreen : Form
     {
-        private static readonly object sperre = new object();
-        private static Thread thSplash;
-        private static bool bSichtbar;
-        private static double dWert;
-        private static string sTitel = "";
+        private static SplashScreen fenster;
 
         private Label lblTitel;
         private ProgressBar progressBar1;
-        private System.Windows.Forms.Timer timer1;
 
         /// <summary>
         /// Zeigt das Fenster (falls es nicht schon zu sehen ist) mit dem Fortschritt 0.
         /// </summary>
         public static void ShowSplashScreen()
         {
-            lock (sperre)
+            if (imOberflaechenThread(ShowSplashScreen))
             {
-                bSichtbar = true;
-                dWert = 0;
-                if (Program.Sprache != null)
-                {
-                    sTitel = Program.Sprache.getText("Main.Msg_01.Titel", "Program");
-                }
-                if (thSplash == null)
-                {
-                    thSplash = new Thread(splashThread);
-                    thSplash.IsBackground = true;
-                    thSplash.SetApartmentState(ApartmentState.STA);
-                    thSplash.Start();
-                }
+                return;
             }
+            if (fenster == null)
+            {
+                fenster = new SplashScreen();
+                fenster.Show();
+            }
+            fenster.setWert(0);
         }
 
         /// <summary>
@@ -50,79 +39,55 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         public static void SetValue(double wert)
         {
-            lock (sperre)
+            if (imOberflaechenThread(delegate { SetValue(wert); }) || fenster == null)
             {
-                dWert = wert;
-                if (wert >= 1)
-                {
-                    bSichtbar = false;
-                }
+                return;
+            }
+            if (wert >= 1)
+            {
+                fenster.Close();
+                fenster = null;
+            }
+            else
+            {
+                fenster.setWert(wert);
             }
         }
 
-        private static void splashThread()
+        /// <summary>
+        /// Aus einem Hintergrund-Thread: reicht aufruf an den Thread des Hauptfensters weiter und
+        /// gibt true zurück.
+        /// </summary>
+        private static bool imOberflaechenThread(MethodInvoker aufruf)
         {
-            while (true)
+            Form haupt = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (haupt != null && haupt.InvokeRequired)
             {
-                lock (sperre)
-                {
-                    // Erst hier endet der Thread, so dass ein ShowSplashScreen während des
-                    // Schließens das Fenster wieder öffnet.
-                    if (!bSichtbar)
-                    {
-                        thSplash = null;
-                        return;
-                    }
-                }
-                Application.Run(new SplashScreen());
+                haupt.BeginInvoke(aufruf);
+                return true;
             }
+            return false;
         }
 
         private SplashScreen()
         {
             InitializeComponent();
-            this.lblTitel.Text = sTitel;
-        }
-
-        /// <summary>
-        /// Übernimmt den Zustand aus den statischen Feldern.
-        /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
-        {
-            lock (sperre)
+            if (Program.Sprache != null)
             {
-                if (!bSichtbar)
-                {
-                    this.timer1.Stop();
-                    this.Close();
-                    return;
-                }
-                if (dWert > 0)
-                {
-                    this.progressBar1.Style = ProgressBarStyle.Continuous;
-                    this.progressBar1.Value = (int)(dWert * 100);
-                }
-                else
-                {
-                    this.progressBar1.Style = ProgressBarStyle.Marquee;
-                }
+                this.lblTitel.Text = Program.Sprache.getText("Main.Msg_01.Titel", "Program");
             }
         }
 
-        protected override void Dispose(bool disposing)
+        private void setWert(double wert)
         {
-            if (disposing)
-            {
-                this.timer1.Dispose();
-            }
-            base.Dispose(disposing);
+            this.progressBar1.Value = (int)(wert * 100);
+            this.Refresh();
         }
 
         private void InitializeComponent()
         {
             this.lblTitel = new Label();
             this.progressBar1 = new ProgressBar();
-            this.timer1 = new System.Windows.Forms.Timer();
             this.SuspendLayout();
             // 
             // lblTitel
@@ -139,13 +104,6 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.progressBar1.Location = new Point(24, 80);
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new Size(352, 20);
-            this.progressBar1.Style = ProgressBarStyle.Marquee;
-            // 
-            // timer1
-            // 
-            this.timer1.Interval = 100;
-            this.timer1.Tick += new EventHandler(this.timer1_Tick);
-            this.timer1.Enabled = true;
             // 
             // SplashScreen
             // 
