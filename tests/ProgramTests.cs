@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DRAVOVIK.TALNEDOR.VarecoPlus;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DRAVOVIK.Tests
@@ -65,6 +67,33 @@ namespace DRAVOVIK.Tests
                 Assert.Equal( new[] { "VP000101", "VP000102" }, Program.hComPorts.Keys );
                 Assert.Equal( new[] { 3, 4 }, Program.hComPorts["VP000102"] );
             }
+        }
+
+        [Fact]
+        public void StartOhneFreischaltcodeZeigtDieRegistrierungUndEndetOhneSie() {
+            Environment.SetEnvironmentVariable( "VARECOPLUS_DATA", Path.Combine( Path.GetTempPath(), "varecoplus_test_" + Guid.NewGuid().ToString( "N" ) ) );
+            String rkey = (String)typeof( frmSerial ).GetField( "rkey", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
+            Form dialog = null;
+            String pid = null;
+            bool offen = false;
+            // Registrieren mit einem Code meldet ihn als ungültig und lässt den Dialog offen; Abbrechen beendet.
+            List<String> texte = Oberflaeche.Meldungen( () => Program.Main( new String[0] ), dialog: f => {
+                dialog = f;
+                pid = Hauptfenster.Finde<Control>( f, "txtProduktID" ).Text;
+                Hauptfenster.Finde<Control>( f, "txtKey" ).Text = "--Begin Code--TU9OSVRPUg==--End Code--";
+                f.BeginInvoke( (Action)( () => {
+                    Oberflaeche.Klicken( f, "btnOK" );
+                    offen = f.Visible;
+                    Oberflaeche.Klicken( f, "btnCancel" );
+                } ) );
+            } );
+            Assert.IsType<frmSerial>( dialog );
+            Assert.Equal( "Registrierung", dialog.Text );
+            Assert.StartsWith( Environment.MachineName.Substring( 0, Math.Min( 4, Environment.MachineName.Length ) ), pid );
+            Assert.Equal( new[] { Program.Sprache.getText( "ErrMsg.Msg_01.Text", "frmSerial" ) }, texte );
+            Assert.True( offen );
+            Assert.Null( Registry.LocalMachine.OpenSubKey( rkey ) );
+            Assert.DoesNotContain( Application.OpenForms.Cast<Form>(), f => f is ST_VarecoPro );
         }
 
         [Fact]

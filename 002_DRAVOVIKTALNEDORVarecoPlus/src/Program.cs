@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DRAVOVIK.ML;
 using DRAVOVIK.TSS.DataBase;
+using Microsoft.Win32;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {
@@ -124,7 +125,29 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Program).Assembly.Location));
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(createHauptfenster(args));
+            ST_VarecoPro hauptfenster = createHauptfenster(args);
+
+            // Lizenzprüfung: ohne gültigen Freischaltcode der Registrierungsdialog; endet er nicht
+            // mit OK, endet das Programm.
+            string PID = Environment.MachineName;
+            if (!isLizenz(PID) && new frmSerial(PID).ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            Application.Run(hauptfenster);
+        }
+
+        /// <summary>
+        /// Prüft den unter HKLM\frmSerial.rkey gespeicherten Freischaltcode wie frmSerial.btnOK_Click:
+        /// er gilt nur, wenn sein Schlüssel mit "MONITOR", der Produkt-ID und '\0' beginnt.
+        /// </summary>
+        public static bool isLizenz(string PID)
+        {
+            using (RegistryKey ikey = Registry.LocalMachine.OpenSubKey(frmSerial.rkey))
+            {
+                byte[] code = ikey == null ? null : ikey.GetValue(frmSerial.rval) as byte[];
+                return code != null && keydest(code).StartsWith("MONITOR" + PID + "\0", StringComparison.Ordinal);
+            }
         }
 
         /// <summary>
