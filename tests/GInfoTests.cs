@@ -23,14 +23,9 @@ namespace DRAVOVIK.Tests
         }
 
         /// <summary>
-        /// Öffnet die Seite wie panNavi und wartet, bis sie das Gerät gelesen hat. Ohne vomGeraet
-        /// nimmt sie, wie das Programm, die Einstellungen, die Program noch hält.
+        /// Öffnet die Seite wie panNavi und wartet, bis sie das Gerät gelesen hat.
         /// </summary>
-        private static Form Oeffnen( ST_VarecoPro hf, bool vomGeraet = true ) {
-            if( vomGeraet ) {
-                Program.hSettings1 = new Hashtable();
-                Program.hSettings2 = new Hashtable();
-            }
+        private static Form Oeffnen( ST_VarecoPro hf ) {
             Program.sReceiver = "1";
             hf.showSeite( Seiten.GInfo );
             Form seite = hf.MdiChildren.Single();
@@ -106,17 +101,44 @@ namespace DRAVOVIK.Tests
                 Assert.Equal( "25", Text( seite, "aCoMTextImpulsWertigkeit" ) );
                 Assert.True( Hauptfenster.Finde<RadioButton>( seite, "rbProportional" ).Checked );
 
-                // Zurück auf die Werte des Stand-ins; die Seite kehrt, wie im Programm, mit den
-                // Einstellungen zurück, die Program hält (cont_typ dort als Zahl).
+                // Zurück auf die Werte des Stand-ins.
                 Finde( seite, "txtTyp" ).Text = "VP2";
                 Finde( seite, "aCoMTextImpulsWertigkeit" ).Text = "10";
                 Oberflaeche.Klicken( seite, "rbFrequenz" );
                 Oberflaeche.Klicken( seite, "btnSave" );
-                seite = Oeffnen( hf, false );
-                Assert.True( Hauptfenster.Finde<RadioButton>( seite, "rbFrequenz" ).Checked );
                 seite = Oeffnen( hf );
                 Assert.Equal( "VP2", Text( seite, "txtTyp" ) );
                 Assert.True( Hauptfenster.Finde<RadioButton>( seite, "rbFrequenz" ).Checked );
+            }
+        }
+
+        /// <summary>
+        /// Öffnet einen Zapfpunkt wie der Benutzer: zur Übersicht, Doppelklick auf seinen Kasten,
+        /// Anmeldung; wartet, bis die Seite das Gerät geraeteID gelesen hat. Gibt Geräte-ID,
+        /// Säulennummern A/B, Station und Typ zurück.
+        /// </summary>
+        private static String[] Zapfpunkt( ST_VarecoPro hf, int punkt, String geraeteID, Action<Form> bearbeiten = null ) {
+            if( !( hf.MdiChildren.Single() is MainForm ) ) {
+                Oberflaeche.Klicken( hf.panVarecoProNavi, "btnDispensers" );
+            }
+            UebersichtTests.Doppelklicken( hf.MdiChildren.Single(), "txtDispenserPoint_" + punkt, "admin", "admin" );
+            Form seite = hf.MdiChildren.Single();
+            Oberflaeche.Warten( () => Text( seite, "lblGeraeteID" ) == geraeteID && !Finde( seite, "btnSave" ).Enabled, 30000 );
+            String[] werte = new[] { "lblGeraeteID", "txtSeiteA", "txtSeiteB", "txtBezeichnung", "txtTyp" }.Select( n => Text( seite, n ) ).ToArray();
+            if( bearbeiten != null ) {
+                bearbeiten( seite );
+                Oberflaeche.Klicken( seite, "btnSave" );
+            }
+            return werte;
+        }
+
+        [Fact]
+        public void JederZapfpunktZeigtUndSpeichertDieEinstellungenSeinesGeraets() {
+            List<String> m;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
+                Assert.Equal( new[] { "VP000101", "1", "2", "Station Nord", "VP2" }, Zapfpunkt( hf, 1, "VP000101", s => Finde( s, "txtTyp" ).Text = "VP3" ) );
+                Assert.Equal( new[] { "VP000102", "3", "4", "Station Sued", "VP2" }, Zapfpunkt( hf, 3, "VP000102" ) );
+                Assert.Equal( new[] { "VP000101", "1", "2", "Station Nord", "VP3" }, Zapfpunkt( hf, 1, "VP000101", s => Finde( s, "txtTyp" ).Text = "VP2" ) );
             }
         }
 

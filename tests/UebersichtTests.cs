@@ -62,7 +62,7 @@ namespace DRAVOVIK.Tests
         /// <summary>
         /// Doppelklick auf den Kasten eines Zapfpunkts; frmLogin bekommt benutzer/passwort.
         /// </summary>
-        private static void Doppelklicken( Form uebersicht, String name, String benutzer, String passwort ) {
+        internal static void Doppelklicken( Form uebersicht, String name, String benutzer, String passwort ) {
             Control c = Hauptfenster.Finde<Control>( uebersicht, name );
             Oberflaeche.Meldungen( () => typeof( Control ).GetMethod( "OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( c, new object[] { EventArgs.Empty } ), dialog: f => {
                 if( f is frmLogin ) {

@@ -2073,7 +2073,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.hState = comm.sendStateRequest();
 
-                // Blocks the UI thread until each settings table comes back with content.
+                // Settings 1 and 2 of the point this page talks to (Program.sReceiver), read each
+                // time the page loads. Blocks the UI thread until each table comes back with content.
+                Program.hSettings1 = comm.sendGetSettings1Request();
+                Program.hSettings2 = comm.sendGetSettings2Request();
                 while (Program.hSettings1.Count == 0)
                 {
                     Program.hSettings1 = comm.sendGetSettings1Request();
