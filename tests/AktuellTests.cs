@@ -110,11 +110,13 @@ namespace DRAVOVIK.Tests
                     new[] { "", "aCoMButton1" }, new[] { "001:75", "aCoMButton1" }, new[] { "300:45", "btnFehlerzeit_A" } } );
                 List<bool> frei = new List<bool>();
                 List<String> zeiten = new List<String>();
+                List<bool> bedienbar = new List<bool>();
                 List<String> texte = Oberflaeche.Meldungen( () => {
                     Form seite = Oeffnen( hf );
                     while( schritte.Count > 0 ) {
                         Oberflaeche.Klicken( seite, "btnFehlerzeit_A" );
                         zeiten.Add( z.Fehler( "a" )[1] );
+                        bedienbar.Add( hf.Enabled && seite.Enabled );
                     }
                 }, dialog: d => {
                     String[] s = schritte.Dequeue();
@@ -125,6 +127,8 @@ namespace DRAVOVIK.Tests
                 Assert.Empty( texte );
                 Assert.Equal( new[] { true, true, false, false, true }, frei );
                 Assert.Equal( new[] { "9000", "9000", "9000", "9000", "921600" }, zeiten );
+                // Nach dem Schließen des Dialogs ist das Hauptfenster wieder bedienbar.
+                Assert.DoesNotContain( false, bedienbar );
                 z.Fehlerstand( "a", 0, 0 );
             }
         }

@@ -143,6 +143,23 @@ namespace DRAVOVIK.Tests
         }
 
         [Fact]
+        public void VerlassenMitAenderungFragtSpeichertBeiJaUndOeffnetDieNaechsteSeite() {
+            List<String> m;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
+                Form seite = Oeffnen( hf );
+                Finde( seite, "txtTyp" ).Text = "VP3";
+                List<String> fragen = Oberflaeche.Meldungen( () => Oberflaeche.Klicken( hf.panVarecoProNavi, "btnAktuell" ), DialogResult.Yes );
+                Assert.Equal( new[] { Program.Sprache.getText( "General.SaveQuestion", "General" ) }, fragen );
+                Assert.IsType<frmAktuell>( hf.MdiChildren.Single() );
+
+                seite = Oeffnen( hf );
+                Assert.Equal( "VP3", Text( seite, "txtTyp" ) );
+                Finde( seite, "txtTyp" ).Text = "VP2";
+                Oberflaeche.Klicken( seite, "btnSave" );
+            }
+        }
+
+        [Fact]
         public void UhrStellenSetztDieUhrDesGeraets() {
             List<String> m;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
@@ -171,8 +188,10 @@ namespace DRAVOVIK.Tests
                     Verlassen( f, "txt_over_corr_fac" );
                     Oberflaeche.Klicken( f, "btnSave" );
                 } );
-                // Admin hat beim Schließen die geliehene Verbindung der Seite geschlossen.
+                // Admin hat beim Schließen die geliehene Verbindung der Seite geschlossen, und
+                // das Hauptfenster ist wieder bedienbar.
                 NaechsteAbfrage();
+                Assert.True( hf.Enabled && seite.Enabled );
                 LSVariablen( seite, f => {
                     gelesen = new[] { Text( f, "txt_max_err_count" ), Text( f, "txt_over_corr_fac" ) };
                     Finde( f, "txt_max_err_count" ).Text = "10";

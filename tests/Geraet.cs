@@ -69,6 +69,21 @@ namespace DRAVOVIK.Tests
         }
 
         /// <summary>
+        /// Klickt das Steuerelement name auf fenster über die Nachrichtenschleife (Maustaste
+        /// drücken und loslassen): eine Ausnahme im Handler geht wie bei einem echten Klick an
+        /// Application.ThreadException. Mono: XplatUI.PostMessage ist intern.
+        /// </summary>
+        public static void Mausklick( Control fenster, String name ) {
+            Control c = fenster.Controls.Find( name, true ).Single();
+            Type xplat = typeof( Control ).Assembly.GetType( "System.Windows.Forms.XplatUI" );
+            Type msg = typeof( Control ).Assembly.GetType( "System.Windows.Forms.Msg" );
+            MethodInfo post = xplat.GetMethod( "PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof( IntPtr ), msg, typeof( IntPtr ), typeof( IntPtr ) }, null );
+            IntPtr mitte = (IntPtr)( ( c.Height / 2 << 16 ) | c.Width / 2 );
+            post.Invoke( null, new object[] { c.Handle, Enum.ToObject( msg, 0x201 ), (IntPtr)1, mitte } );
+            post.Invoke( null, new object[] { c.Handle, Enum.ToObject( msg, 0x202 ), IntPtr.Zero, mitte } );
+        }
+
+        /// <summary>
         /// Führt aktion aus; jedes Meldungsfenster, das sich dabei öffnet, wird mit seinem Text
         /// festgehalten und mit antwort geschlossen, jeder andere modale Dialog einmal an dialog
         /// gegeben. Gibt die Texte der Meldungen zurück.

@@ -84,6 +84,33 @@ namespace DRAVOVIK.Tests
         }
 
         [Fact]
+        public void AusnahmeImHandlerZeigtDenDialogUndDasProgrammLaeuftWeiter() {
+            List<String> m;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
+                Program.sReceiver = "1";
+                hf.showSeite( Seiten.LogData );
+                Form seite = hf.MdiChildren.Single();
+                // OK mit leerer Anzahl: int.Parse wirft im Klick-Handler.
+                Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "";
+                List<Form> dialoge = new List<Form>();
+                Oberflaeche.Meldungen( () => {
+                    Oberflaeche.Mausklick( seite, "btnGenerate" );
+                    Oberflaeche.Warten( () => dialoge.Count > 0 || hf.IsDisposed, 10000 );
+                }, dialog: f => {
+                    dialoge.Add( f );
+                    f.DialogResult = DialogResult.Ignore;
+                } );
+                Assert.IsType<ThreadExceptionDialog>( dialoge.Single() );
+                Assert.False( hf.IsDisposed );
+                Assert.Same( seite, hf.MdiChildren.Single() );
+
+                Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "2";
+                Oberflaeche.Mausklick( seite, "btnGenerate" );
+                Oberflaeche.Warten( () => Tankungen( Speichern( seite, "A" ) ).Length == 2, 10000 );
+            }
+        }
+
+        [Fact]
         public void ExternesProtokollWaehltDieTankungenJeLesemodus() {
             List<String> m;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {

@@ -131,10 +131,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            // Dispose runs before Close, which also releases the communication manager's serial
-            // connector through the Dispose override.
-            Dispose();
+            // Dispose runs after Close (disposed first, Mono leaves the owner disabled) and also
+            // releases the communication manager's serial connector through the Dispose override.
             Close();
+            Dispose();
         }
 
         private void btnSave_Click(object sender, EventArgs e)

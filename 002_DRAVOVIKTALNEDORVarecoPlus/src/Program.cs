@@ -168,6 +168,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Thread.CurrentThread.CurrentCulture = kultur;
             CultureInfo.DefaultThreadCurrentCulture = kultur;
 
+            // Wie unter Windows: eine Ausnahme in einem Ereignis zeigt den Dialog von Windows Forms,
+            // das Programm läuft weiter (Mono beendet es sonst).
+            Application.ThreadException -= zeigeAusnahme;
+            Application.ThreadException += zeigeAusnahme;
+
             string datenOrdner = Environment.GetEnvironmentVariable("VARECOPLUS_DATA");
             logPath = string.IsNullOrEmpty(datenOrdner) ? programmOrdner : datenOrdner;
             Directory.CreateDirectory(logPath);
@@ -184,6 +189,21 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             new DBConnect();
 
             return new ST_VarecoPro(new List<string>(args.Length > 0 ? args : SerialPort.GetPortNames()));
+        }
+
+        /// <summary>
+        /// Zeigt eine Ausnahme aus einem Ereignis im ThreadExceptionDialog; dessen Abort beendet
+        /// das Programm, sonst läuft es weiter.
+        /// </summary>
+        private static void zeigeAusnahme(object sender, ThreadExceptionEventArgs e)
+        {
+            using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
+            {
+                if (dialog.ShowDialog() == DialogResult.Abort)
+                {
+                    Application.Exit();
+                }
+            }
         }
         #endregion
 

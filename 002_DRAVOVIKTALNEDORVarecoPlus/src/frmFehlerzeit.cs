@@ -48,8 +48,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 		{
 			// Set before closing so OK reads true afterwards.
 			m_bolok = true;
-			this.Dispose();
 			this.Close();
+			this.Dispose();
 		}		
 
 		protected override void Dispose(bool disposing)

@@ -113,9 +113,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.timerGUI.Start();
         }
 
-        private void _FormClosed(object sender, FormClosedEventArgs e)
+        private void _FormClosed(object sender, EventArgs e)
         {
             // An enabled Save button is the only signal of unsaved changes when the form closes.
+            // Runs on FormClosing: Mono disposes an MDI child (and its connection) before FormClosed.
             if (this.btnSave.Enabled)
             {
                 DialogResult dr = MessageBox.Show(this, Program.Sprache.getText("General.SaveQuestion", "General"),
@@ -1380,7 +1381,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             this.Name = "frmG_Info";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this._FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this._FormClosed);
             this.grpDevice.ResumeLayout(false);
             this.grpTankstelle.ResumeLayout(false);
             this.grpTankstelle.PerformLayout();
