@@ -11,7 +11,7 @@ using Xunit;
 namespace DRAVOVIK.Tests
 {
     /// <summary>
-    /// Die Seite Aktuell (frmAktuell, Dialog frmFehlerzeit) am Zapfpunkt 1 des Stand-ins (VP000101).
+    /// Die Seite Aktuell (frmAktuell, Dialog frmFehlerzeit) am Zapfpunkt 1 des Stand-ins (000101).
     /// Was die Seite schreibt, wird über eine eigene Verbindung frisch vom Gerät gelesen.
     /// </summary>
     [Collection( "Geraet" )]

@@ -11,7 +11,7 @@ namespace DRAVOVIK.Tests
 {
     /// <summary>
     /// Geräteseite (frmG_Info) mit ihren Dialogen frmDatumEingabe und Admin gegen den Stand-in,
-    /// Zapfpunkt 1 (VP000101). Was ein Test am Gerät ändert, stellt er am Ende zurück.
+    /// Zapfpunkt 1 (000101). Was ein Test am Gerät ändert, stellt er am Ende zurück.
     /// </summary>
     [Collection( "Geraet" )]
     public class GInfoTests
@@ -29,7 +29,7 @@ namespace DRAVOVIK.Tests
             Program.sReceiver = "1";
             hf.showSeite( Seiten.GInfo );
             Form seite = hf.MdiChildren.Single();
-            Oberflaeche.Warten( () => Text( seite, "lblGeraeteID" ) == "VP000101" && !Finde( seite, "btnSave" ).Enabled );
+            Oberflaeche.Warten( () => Text( seite, "lblGeraeteID" ) == "000101" && !Finde( seite, "btnSave" ).Enabled );
             return seite;
         }
 
@@ -77,7 +77,7 @@ namespace DRAVOVIK.Tests
                 Program.VersionID = 1;
                 Form seite = Oeffnen( hf );
                 Assert.Equal( 12, Program.VersionID );
-                Assert.Equal( new[] { "1.12", "2.0", "1", "2", "Station Nord", "VP2", "2019", "VP000101", "10", "0", "3" },
+                Assert.Equal( new[] { "1.12", "2.0", "1", "2", "Station Nord", "VP2", "2019", "000101", "10", "0", "3" },
                     new[] { "lblSW", "lblHW", "txtSeiteA", "txtSeiteB", "txtBezeichnung", "txtTyp", "txtBAujahr", "txtSerialNo", "aCoMTextImpulsWertigkeit", "aCoMTextKFaktor", "txtNachlaufGaspumpe" }.Select( n => Text( seite, n ) ) );
                 Assert.True( Hauptfenster.Finde<RadioButton>( seite, "rbFrequenz" ).Checked );
                 Assert.Equal( 1, Hauptfenster.Finde<ComboBox>( seite, "cbVentilType" ).SelectedIndex );
@@ -136,9 +136,9 @@ namespace DRAVOVIK.Tests
         public void JederZapfpunktZeigtUndSpeichertDieEinstellungenSeinesGeraets() {
             List<String> m;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
-                Assert.Equal( new[] { "VP000101", "1", "2", "Station Nord", "VP2" }, Zapfpunkt( hf, 1, "VP000101", s => Finde( s, "txtTyp" ).Text = "VP3" ) );
-                Assert.Equal( new[] { "VP000102", "3", "4", "Station Sued", "VP2" }, Zapfpunkt( hf, 3, "VP000102" ) );
-                Assert.Equal( new[] { "VP000101", "1", "2", "Station Nord", "VP3" }, Zapfpunkt( hf, 1, "VP000101", s => Finde( s, "txtTyp" ).Text = "VP2" ) );
+                Assert.Equal( new[] { "000101", "1", "2", "Station Nord", "VP2" }, Zapfpunkt( hf, 1, "000101", s => Finde( s, "txtTyp" ).Text = "VP3" ) );
+                Assert.Equal( new[] { "000102", "3", "4", "Station Sued", "VP2" }, Zapfpunkt( hf, 3, "000102" ) );
+                Assert.Equal( new[] { "000101", "1", "2", "Station Nord", "VP3" }, Zapfpunkt( hf, 1, "000101", s => Finde( s, "txtTyp" ).Text = "VP2" ) );
             }
         }
 

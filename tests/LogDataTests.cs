@@ -12,8 +12,8 @@ using ZedGraph;
 namespace DRAVOVIK.Tests
 {
     /// <summary>
-    /// Tankprotokoll (frmLogData) und Diagramm (frmDiagramm) gegen den Stand-in: VP000101 (Adresse 1)
-    /// hat ein internes Protokoll mit 3 Tankungen auf Seite a und 2 auf Seite b, VP000102 (Adresse 3)
+    /// Tankprotokoll (frmLogData) und Diagramm (frmDiagramm) gegen den Stand-in: 000101 (Adresse 1)
+    /// hat ein internes Protokoll mit 3 Tankungen auf Seite a und 2 auf Seite b, 000102 (Adresse 3)
     /// ein externes mit 3 und 2 (stubs/Device/device.xml).
     /// </summary>
     [Collection( "Geraet" )]
@@ -61,13 +61,13 @@ namespace DRAVOVIK.Tests
                 Program.sReceiver = "1";
                 // Die Geräte-Info liest die Gerätedaten für den Kopf der Tabelle
                 hf.showSeite( Seiten.GInfo );
-                Oberflaeche.Warten( () => Program.GeraeteID == "VP000101" );
+                Oberflaeche.Warten( () => Program.GeraeteID == "000101" );
                 hf.showSeite( Seiten.LogData );
                 Form seite = hf.MdiChildren.Single();
 
                 String htmlA = Speichern( seite, "A" );
                 Assert.Equal( new[] { D( 3, 4, 8, 1, 2 ), D( 3, 5, 9, 41, 12 ), D( 3, 6, 17, 20, 45 ) }, Tankungen( htmlA ) );
-                Assert.Contains( "VP000101", htmlA );
+                Assert.Contains( "000101", htmlA );
                 Assert.Contains( "Station Nord", htmlA );
 
                 Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "2";

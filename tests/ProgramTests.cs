@@ -64,8 +64,8 @@ namespace DRAVOVIK.Tests
                 // Beim ersten Start meldet die Anmeldung, dass noch keine Schnittstelle gespeichert ist.
                 Assert.Equal( new[] { "Cannot find saved port name in the database" }, meldungen );
                 Assert.IsType<MainForm>( hf.MdiChildren.Single() );
-                Assert.Equal( new[] { "VP000101", "VP000102" }, Program.hComPorts.Keys );
-                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["VP000102"] );
+                Assert.Equal( new[] { "000101", "000102" }, Program.hComPorts.Keys );
+                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["000102"] );
             }
         }
 

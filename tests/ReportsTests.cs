@@ -41,7 +41,7 @@ namespace DRAVOVIK.Tests
                 Hashtable t = new Hashtable { { "date_year", d.Year }, { "date_month", d.Month }, { "date_day", d.Day }, { "time_hour", d.Hour }, { "time_min", d.Minute }, { "time_sec", d.Second },
                     { "refuel_nbr", nr++ }, { "gas_amount", 2000 }, { "gas_l_power", 3000 }, { "pet_amount", 2100 }, { "pet_l_power", 3100 }, { "diff_pet_gas", -48 },
                     { "start_pressure", 700 }, { "end_pressure", 700 }, { "start_temp", -30 }, { "end_temp", -30 } };
-                saveRefuel.Invoke( uebersicht, new object[] { new DBConnect(), t, "2", "VP000101" } );
+                saveRefuel.Invoke( uebersicht, new object[] { new DBConnect(), t, "2", "000101" } );
             }
             Oberflaeche.Klicken( uebersicht, "btnReports" );
             return hf.MdiChildren.OfType<frmReports>().Single();
@@ -66,8 +66,8 @@ namespace DRAVOVIK.Tests
                 Zeitraum( seite, 2, new DateTime( 2024, 3, 4 ), new DateTime( 2024, 3, 5 ) );
                 Assert.Empty( Oberflaeche.Meldungen( () => Oberflaeche.Klicken( seite, "btnDataLoad" ) ) );
                 Assert.Equal( new[] {
-                        "VP000101 2 2024-03-05 11:00:00 - - - -",
-                        "VP000101 2 2024-03-04 10:15:30 1013 1013 15 15" },
+                        "000101 2 2024-03-05 11:00:00 - - - -",
+                        "000101 2 2024-03-04 10:15:30 1013 1013 15 15" },
                     raster.Rows.Cast<DataGridViewRow>().Select( r => String.Join( " ", new[] { 0, 1, 2, 8, 9, 10, 11 }.Select( i => r.Cells[i].Value ) ) ) );
 
                 Zeitraum( seite, 0, new DateTime( 2024, 1, 1 ), new DateTime( 2024, 2, 27 ) );
@@ -112,7 +112,7 @@ namespace DRAVOVIK.Tests
                     Assert.Contains( "(" + zeit + ")", alle );
                 }
                 Assert.DoesNotContain( "2024-02-28", alle );
-                Assert.Equal( 39, alle.Split( new[] { "(VP0001" }, StringSplitOptions.None ).Length - 1 );
+                Assert.Equal( 39, alle.Split( new[] { "(0001" }, StringSplitOptions.None ).Length - 1 );
             }
         }
     }

@@ -10,7 +10,7 @@ using Xunit;
 namespace DRAVOVIK.Tests
 {
     /// <summary>
-    /// Seite Trockenmessung gegen den Stand-in, Zapfpunkt 3 (VP000102, Seite a): Trockenmessung,
+    /// Seite Trockenmessung gegen den Stand-in, Zapfpunkt 3 (000102, Seite a): Trockenmessung,
     /// Einmessen, Korrektur- und Regelkurvenfaktoren.
     /// </summary>
     [Collection( "Geraet" )]

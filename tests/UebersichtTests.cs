@@ -15,7 +15,7 @@ namespace DRAVOVIK.Tests
 {
     /// <summary>
     /// Anmeldung, Übersicht (MainForm) und das Übernehmen der Tankungen gegen den Stand-in: zwei
-    /// Geräte, Zapfpunkte 1 und 2 (VP000101, beide ohne Fehler), 3 (gesperrt, Sperrzeit läuft) und
+    /// Geräte, Zapfpunkte 1 und 2 (000101, beide ohne Fehler), 3 (gesperrt, Sperrzeit läuft) und
     /// 4 (gesperrt, Sperrzeit abgelaufen).
     /// </summary>
     [Collection( "Geraet" )]
@@ -60,17 +60,22 @@ namespace DRAVOVIK.Tests
         }
 
         /// <summary>
-        /// Doppelklick auf den Kasten eines Zapfpunkts; frmLogin bekommt benutzer/passwort.
+        /// Doppelklick wie mit der Maus auf die Mitte des Kastens eines Zapfpunkts (er trifft das
+        /// vorderste Steuerelement dort); es muss sich frmLogin öffnen, das benutzer/passwort bekommt.
         /// </summary>
         internal static void Doppelklicken( Form uebersicht, String name, String benutzer, String passwort ) {
-            Control c = Hauptfenster.Finde<Control>( uebersicht, name );
+            Control p = Hauptfenster.Finde<Control>( uebersicht, name );
+            Control c = uebersicht.GetChildAtPoint( p.Location + new Size( p.Width / 2, p.Height / 2 ) );
+            bool login = false;
             Oberflaeche.Meldungen( () => typeof( Control ).GetMethod( "OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( c, new object[] { EventArgs.Empty } ), dialog: f => {
                 if( f is frmLogin ) {
+                    login = true;
                     Hauptfenster.Finde<Control>( f, "txtBenutzer" ).Text = benutzer;
                     Hauptfenster.Finde<Control>( f, "txtPasswort" ).Text = passwort;
                     Oberflaeche.Klicken( f, "btnAnmelden" );
                 }
             } );
+            Assert.True( login );
         }
 
         private static DataTable Abfrage( String sql ) {
@@ -95,8 +100,8 @@ namespace DRAVOVIK.Tests
                 Assert.Empty( Anmelden( hf.MdiChildren.Single(), "service", "1234", f => { gefragt = true; Anzahl( f, "4" ); } ) );
                 Assert.False( gefragt );
                 Assert.IsType<MainForm>( hf.MdiChildren.Single() );
-                Assert.Equal( new[] { 1, 2 }, Program.hComPorts["VP000101"] );
-                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["VP000102"] );
+                Assert.Equal( new[] { 1, 2 }, Program.hComPorts["000101"] );
+                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["000102"] );
                 // Die Protokollversion wird am ersten gespeicherten Zapfpunkt ermittelt.
                 Assert.Equal( Program.MaxVersionID, Program.VersionID );
             }
@@ -159,6 +164,15 @@ namespace DRAVOVIK.Tests
             Program.bFirstLoad = false;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
                 Form uebersicht = hf.MdiChildren.Single();
+                // "Zapfpunkte aktualisieren" baut die Kästen neu: je Gerät ein Hintergrund, seine
+                // Zapfpunkte davor (kleinerer Index in Controls).
+                Oberflaeche.Klicken( uebersicht, "btnAcualizeDispensers" );
+                foreach( String geraetID in Program.hComPorts.Keys ) {
+                    Control hintergrund = uebersicht.Controls.Cast<Control>().Single( c => c.Name.StartsWith( "txtDispenser_" ) && c.Name.EndsWith( "_" + geraetID ) );
+                    foreach( int punkt in Program.hComPorts[geraetID] ) {
+                        Assert.True( uebersicht.Controls.GetChildIndex( Hauptfenster.Finde<Control>( uebersicht, "txtDispenserPoint_" + punkt ) ) < uebersicht.Controls.GetChildIndex( hintergrund ) );
+                    }
+                }
                 Assert.Equal( 2, uebersicht.Controls.Cast<Control>().Count( c => c.Name.StartsWith( "txtDispenser_" ) ) );
                 TextBox[] punkte = Enumerable.Range( 1, 4 ).Select( i => Hauptfenster.Finde<TextBox>( uebersicht, "txtDispenserPoint_" + i ) ).ToArray();
 
@@ -173,7 +187,7 @@ namespace DRAVOVIK.Tests
                 Doppelklicken( uebersicht, "txtDispenserPoint_3", "admin", "admin" );
                 Form seite = hf.MdiChildren.Single();
                 Assert.IsType<frmG_Info>( seite );
-                Oberflaeche.Warten( () => Hauptfenster.Finde<Control>( seite, "lblGeraeteID" ).Text == "VP000102", 30000 );
+                Oberflaeche.Warten( () => Hauptfenster.Finde<Control>( seite, "lblGeraeteID" ).Text == "000102", 30000 );
             }
         }
 
@@ -209,8 +223,8 @@ namespace DRAVOVIK.Tests
                 Oberflaeche.Warten( () => !Program.bFirstLoad, 60000 );
                 Func<String[]> tankungen = () => Abfrage( "SELECT Serialnr, ZsNummer, RefuelNbr FROM Tankungen" ).Rows.Cast<DataRow>()
                     .Select( r => r[0] + "/" + r[1] + "/" + r[2] ).OrderBy( s => s ).ToArray();
-                Assert.Equal( new[] { "VP000101/1/1041", "VP000101/1/1042", "VP000101/1/1043", "VP000101/2/2210", "VP000101/2/2211",
-                    "VP000102/3/310", "VP000102/3/311", "VP000102/3/312", "VP000102/4/88", "VP000102/4/89" }, tankungen() );
+                Assert.Equal( new[] { "000101/1/1041", "000101/1/1042", "000101/1/1043", "000101/2/2210", "000101/2/2211",
+                    "000102/3/310", "000102/3/311", "000102/3/312", "000102/4/88", "000102/4/89" }, tankungen() );
 
                 // Der nächste Lauf (timerDB) findet nur schon gespeicherte Tankungen.
                 Control knopf = Hauptfenster.Finde<Control>( uebersicht, "btnReconnect" );
