@@ -55,7 +55,9 @@ namespace DRAVOVIK.Tests
             DRAVOVIKToolStripTextBox tsText = new DRAVOVIKToolStripTextBox();
             tsText.Name = "tsText"; tsText.Text = "Suche";
             leiste.Items.AddRange( new ToolStripItem[] { combo, drop, tsText } );
-            seite.Controls.AddRange( new Control[] { leiste, label, text, knopf, gruppe } );
+            GaltaVan.DRAVOVIKProgressUhr uhr = new GaltaVan.DRAVOVIKProgressUhr();
+            uhr.Name = "uhr"; uhr.Location = new Point( 250, 50 ); uhr.Size = new Size( 40, 40 ); uhr.maxValue = 10; uhr.Value = 3;
+            seite.Controls.AddRange( new Control[] { leiste, label, text, knopf, gruppe, uhr } );
             return seite;
         }
 
@@ -101,7 +103,8 @@ namespace DRAVOVIK.Tests
             // zeigt, dass die Controls der Seite ihre Bildliste über die Seite finden.
             string xml = Xml( ps ).Replace( "<Panel ", "<ImageLists><IL ID=\"il1\" /></ImageLists><Panel " )
                 .Replace( "<Attrib Bez=\"Name\" Wert=\"ts\" />", "<Attrib Bez=\"Name\" Wert=\"ts\" /><Attrib Bez=\"ImageList\" Wert=\"il1\" />" );
-            PageDeserializer pd = Oeffne( xml );
+            PageDeserializer pd = null;
+            Assert.Empty( Oberflaeche.Meldungen( () => pd = Oeffne( xml ) ) );
             Control neu = pd.Ctrl;
             Assert.IsType<DRAVOVIKPanel>( neu );
             Gleich( seite, neu );
@@ -114,6 +117,7 @@ namespace DRAVOVIK.Tests
             Assert.Equal( new[] { "tsCombo", "tsDrop", "tsText" }, new[] { leiste.Items[0].Name, leiste.Items[1].Name, leiste.Items[2].Name } );
             Assert.Equal( "Suche", leiste.Items[2].Text );
             Assert.NotNull( leiste.ImageList );
+            Assert.Equal( 3, Assert.IsType<GaltaVan.DRAVOVIKProgressUhr>( neu.Controls["uhr"] ).Value );
 
             Control verschachtelt = Assert.IsAssignableFrom<Control>( pd.getITSTESerializabel( "Extra" ) );
             Assert.Equal( "verschachtelt", verschachtelt.Text );
