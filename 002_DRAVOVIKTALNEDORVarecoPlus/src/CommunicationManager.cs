@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.IO.Ports;
 using DRAVOVIK.Core;
 using System.Threading;

@@ -1,6 +1,7 @@
 using System;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {

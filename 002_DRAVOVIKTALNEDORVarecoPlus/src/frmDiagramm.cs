@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using DRAVOVIK.Controls;
 using DRAVOVIK.Controls.Buttons;
 using DRAVOVIK.ML;
 using DRAVOVIK.Controls.Texte;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus

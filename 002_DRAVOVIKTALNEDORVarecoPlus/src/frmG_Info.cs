@@ -1,8 +1,13 @@
 #define DEBUG
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO.Ports;
 using System.Windows.Forms;
+using DRAVOVIK.Serializer;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
 {

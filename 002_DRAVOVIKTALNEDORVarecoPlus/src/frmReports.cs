@@ -1,9 +1,12 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using static DRAVOVIK.ML.Languages;
 
 using DRAVOVIK.TSS.DataBase;
+using System.Threading;
 
 
 using iTextSharp.text;

@@ -1,5 +1,9 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using System.Text;
+using ACoM.Crypt.util.encoders;
 using Microsoft.Win32;
 
 

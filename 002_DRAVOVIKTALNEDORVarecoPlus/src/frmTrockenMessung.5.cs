@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using System.Timers;
+using DRAVOVIK.Controls.Buttons;
 
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus

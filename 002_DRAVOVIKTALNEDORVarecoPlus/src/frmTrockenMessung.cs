@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Threading;
 using DRAVOVIK.Controls.Buttons;
 using DRAVOVIK.Controls.Containers;
+using DRAVOVIK.Controls.Texte;
 using static DRAVOVIK.ML.Languages;
 
 namespace DRAVOVIK.TALNEDOR.VarecoPlus
