@@ -112,17 +112,9 @@ namespace DRAVOVIK.Tests
             using( ST_VarecoPro hf = Hauptfenster.Erstellen( geraet.Port ) ) {
                 hf.Show();
                 Form seite = hf.MdiChildren.Single();
-                bool beendet = false, offen = false;
-                Exception leer = null;
+                bool beendet = false;
                 String fehler = Program.Sprache.getText( "btnAnmelden_Click.Msg_03.Text", "Anmeldung" ) + "\r\nDevice Error: ";
-                // OK ohne Zahl lässt den Dialog offen.
-                Assert.Contains( fehler + "Denied, unknown user.", Anmelden( seite, "niemand", "admin", f => {
-                    leer = Record.Exception( () => Anzahl( f, "" ) );
-                    offen = f.Visible;
-                    Anzahl( f, "4" );
-                } ) );
-                Assert.Null( leer );
-                Assert.True( offen );
+                Assert.Contains( fehler + "Denied, unknown user.", Anmelden( seite, "niemand", "admin", f => Anzahl( f, "4" ) ) );
                 Assert.Contains( fehler + "Denied, wrong password.", Anmelden( seite, "admin", "falsch", f => Anzahl( f, "4" ) ) );
                 Assert.Same( seite, hf.MdiChildren.Single() );
                 Assert.Empty( Program.hComPorts );

@@ -30,16 +30,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         /// <summary>
         /// Of the ways to close, only OK stores the typed value; Cancel and Escape keep the count
-        /// set before. OK on an empty field leaves the dialog open.
+        /// set before.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            int iAnzahl;
-            if (!Int32.TryParse(txtDispenserCount.Text.ToString(), out iAnzahl))
-            {
-                return;
-            }
-            this.iDispenserCount = iAnzahl;
+            this.iDispenserCount = Int32.Parse(txtDispenserCount.Text.ToString());           
             this.Close();
         }
 
