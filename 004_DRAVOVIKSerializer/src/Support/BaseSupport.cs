@@ -62,10 +62,8 @@ namespace DRAVOVIK.Serializer.Support
 			// Records the calling and entry assemblies with every assembly they reference, keyed
 			// by file name and holding the code base. The catalogue can then resolve a bare
 			// "DateiName" to an already loaded assembly before falling back to "DefaultPfad".
-			// A host without entry assembly (e.g. a second AppDomain) has only the calling one.
 			addAssembly(System.Reflection.Assembly.GetCallingAssembly());
-			if (System.Reflection.Assembly.GetEntryAssembly() != null)
-				addAssembly(System.Reflection.Assembly.GetEntryAssembly());
+			addAssembly(System.Reflection.Assembly.GetEntryAssembly());
 		}
 
 		
