@@ -12,7 +12,6 @@ namespace DRAVOVIK.Serializer
     public class CmdDeserializer : Deserializer
     {
         private ISerializableCommand cmd;
-        private Hashtable htCmdDeserializer;
 
         /// <summary>
         /// Erzeugt das Command und setzt seine CommandID; die Daten werden erst in
@@ -26,12 +25,10 @@ namespace DRAVOVIK.Serializer
         }
 
         /// <summary>
-        /// Liest die Daten des Commands. Die Tabelle (CommandID -> CmdDeserializer) löst die
-        /// Verweise auf andere Commands auf (getCommand).
+        /// Liest die Daten des Commands.
         /// </summary>
         public bool Deserialize(Hashtable CmdDeserializers)
         {
-            htCmdDeserializer = CmdDeserializers;
             return Deserialize();
         }
 
@@ -54,17 +51,6 @@ namespace DRAVOVIK.Serializer
         public override bool existsAttribut(string Name)
         {
             return existsAttrib(Name);
-        }
-
-        /// <summary>
-        /// Liefert das Command, dessen CommandID unter Name gespeichert ist, oder null.
-        /// </summary>
-        public ISerializableCommand getCommand(String Name)
-        {
-            String ID = toString(Name);
-            if (ID == null || htCmdDeserializer == null || !htCmdDeserializer.ContainsKey(ID))
-                return null;
-            return ((CmdDeserializer)htCmdDeserializer[ID]).Command;
         }
 
         protected override ITSTESerializable Element
