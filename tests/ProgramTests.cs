@@ -72,6 +72,7 @@ namespace DRAVOVIK.Tests
         [Fact]
         public void StartOhneFreischaltcodeZeigtDieRegistrierungUndEndetOhneSie() {
             Environment.SetEnvironmentVariable( "VARECOPLUS_DATA", Path.Combine( Path.GetTempPath(), "varecoplus_test_" + Guid.NewGuid().ToString( "N" ) ) );
+            Assert.NotNull( MLFixture.Sprachen );
             String rkey = (String)typeof( frmSerial ).GetField( "rkey", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
             Form dialog = null;
             String pid = null;

@@ -128,11 +128,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             ST_VarecoPro hauptfenster = createHauptfenster(args);
 
             // Lizenzprüfung: ohne gültigen Freischaltcode der Registrierungsdialog; endet er nicht
-            // mit OK, endet das Programm.
+            // mit OK, endet das Programm. Der Dialog wird freigegeben: unter Mono greifen seine
+            // Meldungsfenster sonst beim Finalisieren auf ihn zu.
             string PID = Environment.MachineName;
-            if (!isLizenz(PID) && new frmSerial(PID).ShowDialog() != DialogResult.OK)
+            if (!isLizenz(PID))
             {
-                return;
+                using (frmSerial registrierung = new frmSerial(PID))
+                {
+                    if (registrierung.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                }
             }
             Application.Run(hauptfenster);
         }
