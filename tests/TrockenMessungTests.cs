@@ -80,6 +80,8 @@ namespace DRAVOVIK.Tests
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
                 Form seite = Oeffnen( hf, false );
                 Assert.Equal( "40", Text( seite, "cbFlowRate_A" ) );
+                // Die Liste schreibt 28,5 mit Dezimalkomma; es geht als 2850 (1/100 l/min) ans Gerät.
+                Hauptfenster.Finde<ComboBox>( seite, "cbFlowRate_A" ).SelectedItem = "28,5";
                 Hauptfenster.Finde<ComboBox>( seite, "cbMeasureTime_A" ).SelectedIndex = 5; // 300 s, beim Stand-in 15 s
                 // Während die Seite abfragt: sobald die Durchflüsse angezeigt sind, wird die Messung
                 // am Regler gestoppt; die Seite fragt weiter, bis der Zustand nicht mehr
@@ -100,8 +102,8 @@ namespace DRAVOVIK.Tests
                 Assert.Empty( meldungen );
                 Assert.True( gestoppt );
                 Assert.True( uhr.ElapsedMilliseconds < 10000, uhr.ElapsedMilliseconds + " ms" );
-                // 40 l/min gesendet; das Gas folgt beim Stand-in mit mf_a_k_dry (%).
-                Assert.Equal( new[] { String.Format( "{0:0.00}", 40.0 ), String.Format( "{0:0.00}", 40.0 * Mf() ) }, waehrend );
+                // 28,5 l/min gesendet; das Gas folgt beim Stand-in mit mf_a_k_dry (%).
+                Assert.Equal( new[] { String.Format( "{0:0.00}", 28.5 ), String.Format( "{0:0.00}", 28.5 * Mf() ) }, waehrend );
                 Assert.True( Hauptfenster.Finde<Control>( seite, "btnStartA" ).Enabled );
                 Assert.Equal( "idle", Lesen( cm => cm.sendStateRequest() )["side_a_state"] );
             }

@@ -167,9 +167,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             string programmOrdner = Path.GetDirectoryName(typeof(Program).Assembly.Location);
 
-            // RefuelDate wird als Text im Datumsformat der Kultur gespeichert und verglichen; mit
-            // Jahr-Monat-Tag und 24 Stunden sortiert der Text wie das Datum.
-            CultureInfo kultur = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            // Das Programm ist für die deutsche Kultur geschrieben (Dezimalkomma in Eingaben und
+            // Listen), auf jedem Rechner. RefuelDate wird als Text im Datumsformat der Kultur
+            // gespeichert und verglichen; mit Jahr-Monat-Tag und 24 Stunden sortiert der Text wie
+            // das Datum.
+            CultureInfo kultur = new CultureInfo("de-DE", false);
             kultur.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
             kultur.DateTimeFormat.LongTimePattern = "HH:mm:ss";
             Thread.CurrentThread.CurrentCulture = kultur;

@@ -515,11 +515,11 @@ namespace DeviceStandIn
             return int.TryParse((s ?? "").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : fallback;
         }
 
-        /// <summary>Numbers may come in the program's culture, e.g. "25,5".</summary>
+        /// <summary>Numbers as the controller reads them: digits, '.' for decimals.</summary>
         static double Dbl(string s, double fallback)
         {
             double v;
-            return double.TryParse((s ?? "").Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : fallback;
+            return double.TryParse((s ?? "").Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : fallback;
         }
     }
 }
