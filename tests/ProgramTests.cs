@@ -17,10 +17,15 @@ namespace DRAVOVIK.Tests
     public static class Hauptfenster
     {
         public static ST_VarecoPro Erstellen(params string[] ports) {
+            Vorbereiten();
+            return Program.createHauptfenster( ports );
+        }
+
+        /// <summary>Neuer Datenordner und die Sprache, bevor createHauptfenster oder Main läuft.</summary>
+        public static void Vorbereiten() {
             String daten = Path.Combine( Path.GetTempPath(), "varecoplus_test_" + Guid.NewGuid().ToString( "N" ) );
             Environment.SetEnvironmentVariable( "VARECOPLUS_DATA", daten );
             Assert.NotNull( MLFixture.Sprachen );
-            return Program.createHauptfenster( ports );
         }
 
         /// <summary>
@@ -71,8 +76,7 @@ namespace DRAVOVIK.Tests
 
         [Fact]
         public void StartOhneFreischaltcodeZeigtDieRegistrierungUndEndetOhneSie() {
-            Environment.SetEnvironmentVariable( "VARECOPLUS_DATA", Path.Combine( Path.GetTempPath(), "varecoplus_test_" + Guid.NewGuid().ToString( "N" ) ) );
-            Assert.NotNull( MLFixture.Sprachen );
+            Hauptfenster.Vorbereiten();
             String rkey = (String)typeof( frmSerial ).GetField( "rkey", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
             Form dialog = null;
             String pid = null;

@@ -148,7 +148,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// Prüft den unter HKLM\frmSerial.rkey gespeicherten Freischaltcode wie frmSerial.btnOK_Click:
         /// er gilt nur, wenn sein Schlüssel mit "MONITOR", der Produkt-ID und '\0' beginnt.
         /// </summary>
-        public static bool isLizenz(string PID)
+        private static bool isLizenz(string PID)
         {
             using (RegistryKey ikey = Registry.LocalMachine.OpenSubKey(frmSerial.rkey))
             {
