@@ -494,7 +494,7 @@ namespace DRAVOVIK.ML
                  sIndex = tmp.IndexOf( textEscape, sIndex + 1 ) ) {
                 if( sIndex != 0 ) {
                     if( sIndex > 0 ) {
-                        char curChar = Text[sIndex-1];
+                        char curChar = tmp[sIndex-1];
                         if( curChar.Equals( Escapezeichen ) ) {
                             continue;
                         }
@@ -511,14 +511,7 @@ namespace DRAVOVIK.ML
             for( int sIndex = tmp.IndexOf( textEscape );
                  sIndex > -1;
                  sIndex = tmp.IndexOf( textEscape, sIndex + 1 ) ) {
-                if( sIndex != 0 ) {
-                    if( sIndex > 0 ) {
-                        char curChar = Text[sIndex-1];
-                        if( curChar.Equals( Escapezeichen ) ) {
-                            continue;
-                        }
-                    }
-                }
+                // The next search starts at sIndex+1, so the remaining escape character is kept.
                 tmp = tmp.Remove( sIndex, 1 );
             }
             return tmp;
