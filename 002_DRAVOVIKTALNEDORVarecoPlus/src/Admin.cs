@@ -165,7 +165,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             // Hours typed here are stored times 60, so 3 becomes 180. Int16 times int gives an
             // int, so the product does not wrap at the Int16 limit.
-            hReturnGettings1["err_off_time"] = Convert.ToInt16(txt_err_off_time.Text) * 60;
+            short sOffTime;
+            if (!Int16.TryParse(txt_err_off_time.Text, out sOffTime))
+            {
+                return;
+            }
+            hReturnGettings1["err_off_time"] = sOffTime * 60;
             Program.Saved = false;//für Prüfung beim Schliessen
             btnSave.Enabled = true;
         }
@@ -235,7 +240,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void txt_err_off_time_TextChanged(object sender, EventArgs e)
         {
-            hReturnGettings1["err_off_time"] = Convert.ToInt16(txt_err_off_time.Text) * 60;
+            short sOffTime;
+            if (!Int16.TryParse(txt_err_off_time.Text, out sOffTime))
+            {
+                return;
+            }
+            hReturnGettings1["err_off_time"] = sOffTime * 60;
             Program.Saved = false;//für Prüfung beim Schliessen
             btnSave.Enabled = true;
         }
@@ -331,7 +341,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             // Only values from 80 to 120 inclusive are stored. When the value is rejected, the
             // table keeps its previous value and this handler does not enable Save.
-            if ((Convert.ToInt16(txt_over_corr_fac.Text) < 80) || (Convert.ToInt16(txt_over_corr_fac.Text) > 120))
+            short sOverCorr;
+            if (!Int16.TryParse(txt_over_corr_fac.Text, out sOverCorr) || (sOverCorr < 80) || (sOverCorr > 120))
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongOverCorFac", "Errors"),
                                 Program.Sprache.getText("Errors.WrongOverCorFac.Title", "Errors"),
@@ -342,7 +353,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
             else
             {
-                hReturnGettings1["over_corr_fac"] = Convert.ToInt16(txt_over_corr_fac.Text) - 100;
+                hReturnGettings1["over_corr_fac"] = sOverCorr - 100;
                 Program.Saved = false;
                 btnSave.Enabled = true;
             }
@@ -378,7 +389,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             // Values from 50 to 150 inclusive are accepted and stored times 10, so 50 to 150
             // becomes 500 to 1500. A rejected value leaves the table unchanged.
-            if ((Convert.ToInt16(k_fac_cali_b.Text) < 50) || (Convert.ToInt16(k_fac_cali_b.Text) > 150))
+            short sCaliB;
+            if (!Int16.TryParse(k_fac_cali_b.Text, out sCaliB) || (sCaliB < 50) || (sCaliB > 150))
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"),
                                 Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
@@ -387,7 +399,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
             else
             {
-                hReturnGettings1["k_fac_cali_b"] = Convert.ToInt16(k_fac_cali_b.Text) * 10;
+                hReturnGettings1["k_fac_cali_b"] = sCaliB * 10;
                 Program.Saved = false;
                 btnSave.Enabled = true;
             }
@@ -404,7 +416,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void k_fac_cali_a_Leave(object sender, EventArgs e)
         {
-            if ((Convert.ToInt16(k_fac_cali_a.Text) < 50) || (Convert.ToInt16(k_fac_cali_a.Text) > 150))
+            short sCaliA;
+            if (!Int16.TryParse(k_fac_cali_a.Text, out sCaliA) || (sCaliA < 50) || (sCaliA > 150))
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"),
                                 Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
@@ -413,7 +426,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
             else
             {
-                hReturnGettings1["k_fac_cali_a"] = Convert.ToInt16(k_fac_cali_a.Text) * 10;
+                hReturnGettings1["k_fac_cali_a"] = sCaliA * 10;
                 Program.Saved = false;
                 btnSave.Enabled = true;
             }
