@@ -205,6 +205,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             try
             {
                 Program.hComPorts = new SortedDictionary<string, List<int>>();
+                lZapfpunkte.Clear();
                 List<int> localZP = new List<int>();
 
                 #region Prepare the frmDispenserCount Listing
@@ -378,6 +379,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         string sDispenserList = string.Join(",", lZapfpunkte);
                         saveDispenserPoints(sDispenserList);
                         savePortName();
+                        errRet = 0;
                         // The scan stops at the first port where any point answered.
                         // Program.portName is left on that port, and that port is what
                         // savePortName stores.
