@@ -531,14 +531,21 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            Program.hSettings1["pulse_valency_side_a_petrol"] = Convert.ToDouble(txtBenzinGeber_A.Text) * 10.0;
-            comm.sendSetSettings1Request(Program.hSettings1);
-            // Waits without limit for a non-empty reply, blocking the UI thread meanwhile.
-            do
+            if (!double.TryParse(txtBenzinGeber_A.Text, out fVal))
             {
-                Program.hSettings1 = comm.sendGetSettings1Request();
+                timer1.Start();
+                return;
             }
-            while (Program.hSettings1.Count == 0);
+            Program.hSettings1["pulse_valency_side_a_petrol"] = fVal * 10.0;
+            comm.sendSetSettings1Request(Program.hSettings1);
+            // Reads the settings back once. An empty reply leaves the cache and the text as they are.
+            var hAntwort = comm.sendGetSettings1Request();
+            if (hAntwort.Count == 0)
+            {
+                timer1.Start();
+                return;
+            }
+            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_petrol"].ToString());
 
@@ -564,13 +571,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            Program.hSettings1["pulse_valency_side_b_petrol"] = Convert.ToDouble(txtBenzinGeber_B.Text) * 10.0;
-            comm.sendSetSettings1Request(Program.hSettings1);
-            do
+            if (!double.TryParse(txtBenzinGeber_B.Text, out fVal))
             {
-                Program.hSettings1 = comm.sendGetSettings1Request();
+                timer1.Start();
+                return;
             }
-            while (Program.hSettings1.Count == 0);
+            Program.hSettings1["pulse_valency_side_b_petrol"] = fVal * 10.0;
+            comm.sendSetSettings1Request(Program.hSettings1);
+            var hAntwort = comm.sendGetSettings1Request();
+            if (hAntwort.Count == 0)
+            {
+                timer1.Start();
+                return;
+            }
+            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_petrol"].ToString());
 
@@ -783,13 +797,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            Program.hSettings1["pulse_valency_side_a_gas"] = Convert.ToDouble(txtGasGeber_A.Text) * 10.0;
-            comm.sendSetSettings1Request(Program.hSettings1);
-            do
+            if (!double.TryParse(txtGasGeber_A.Text, out fVal))
             {
-                Program.hSettings1 = comm.sendGetSettings1Request();
+                timer1.Start();
+                return;
             }
-            while (Program.hSettings1.Count == 0);
+            Program.hSettings1["pulse_valency_side_a_gas"] = fVal * 10.0;
+            comm.sendSetSettings1Request(Program.hSettings1);
+            var hAntwort = comm.sendGetSettings1Request();
+            if (hAntwort.Count == 0)
+            {
+                timer1.Start();
+                return;
+            }
+            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_gas"].ToString());
 
@@ -814,13 +835,20 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            Program.hSettings1["pulse_valency_side_b_gas"] = Convert.ToDouble(txtGasGeber_B.Text) * 10.0;
-            comm.sendSetSettings1Request(Program.hSettings1);
-            do
+            if (!double.TryParse(txtGasGeber_B.Text, out fVal))
             {
-                Program.hSettings1 = comm.sendGetSettings1Request();
+                timer1.Start();
+                return;
             }
-            while (Program.hSettings1.Count == 0);
+            Program.hSettings1["pulse_valency_side_b_gas"] = fVal * 10.0;
+            comm.sendSetSettings1Request(Program.hSettings1);
+            var hAntwort = comm.sendGetSettings1Request();
+            if (hAntwort.Count == 0)
+            {
+                timer1.Start();
+                return;
+            }
+            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_gas"].ToString());
 
@@ -2195,22 +2223,38 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void txtBenzinGeber_A_Leave(object sender, EventArgs e)
         {
-            Program.hSettings1["pulse_valency_side_a_petrol"] = Convert.ToDouble(txtBenzinGeber_A.Text) * 10.0;
+            double dWert;
+            if (double.TryParse(txtBenzinGeber_A.Text, out dWert))
+            {
+                Program.hSettings1["pulse_valency_side_a_petrol"] = dWert * 10.0;
+            }
         }
 
         private void txtGasGeber_A_Leave(object sender, EventArgs e)
         {
-            Program.hSettings1["pulse_valency_side_a_gas"] = Convert.ToDouble(txtGasGeber_A.Text) * 10.0;
+            double dWert;
+            if (double.TryParse(txtGasGeber_A.Text, out dWert))
+            {
+                Program.hSettings1["pulse_valency_side_a_gas"] = dWert * 10.0;
+            }
         }
 
         private void txtGasGeber_B_Leave(object sender, EventArgs e)
         {
-            Program.hSettings1["pulse_valency_side_b_gas"] = Convert.ToDouble(txtGasGeber_B.Text) * 10.0;
+            double dWert;
+            if (double.TryParse(txtGasGeber_B.Text, out dWert))
+            {
+                Program.hSettings1["pulse_valency_side_b_gas"] = dWert * 10.0;
+            }
         }
 
         private void txtBenzinGeber_B_Leave(object sender, EventArgs e)
         {
-            Program.hSettings1["pulse_valency_side_b_petrol"] = Convert.ToDouble(txtBenzinGeber_B.Text) * 10.0;
+            double dWert;
+            if (double.TryParse(txtBenzinGeber_B.Text, out dWert))
+            {
+                Program.hSettings1["pulse_valency_side_b_petrol"] = dWert * 10.0;
+            }
         }
 
         /// <summary>
@@ -2228,13 +2272,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // read and setup. The message boxes below pump messages, which could otherwise let
             // another tick in.
             guiTimer.Stop();
-            // There is no retry limit. The UI thread waits here until the device answers with a
+            // While a device is connected, the UI thread waits here until it answers with a
             // non-empty settings map.
             do
             {
                 Program.hSettings1 = comm.sendGetSettings1Request();
             }
-            while (Program.hSettings1.Count == 0);
+            while (Program.hSettings1.Count == 0 && Program.bDeviceConnected);
 
             // Pruefen ob KOMA zulaessig ist
             if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.Equals("."))
