@@ -2080,15 +2080,16 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.hState = comm.sendStateRequest();
 
                 // Settings 1 and 2 of the point this page talks to (Program.sReceiver), read each
-                // time the page loads. Blocks the UI thread until each table comes back with content.
+                // time the page loads. While a device is connected, blocks the UI thread until each
+                // table comes back with content.
                 Program.hSettings1 = comm.sendGetSettings1Request();
                 Program.hSettings2 = comm.sendGetSettings2Request();
-                while (Program.hSettings1.Count == 0)
+                while (Program.hSettings1.Count == 0 && Program.bDeviceConnected)
                 {
                     Program.hSettings1 = comm.sendGetSettings1Request();
                 }
 
-                while (Program.hSettings2.Count == 0)
+                while (Program.hSettings2.Count == 0 && Program.bDeviceConnected)
                 {
                     Program.hSettings2 = comm.sendGetSettings2Request();
                 }
