@@ -142,7 +142,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
               iInhalt[7] = Single.Parse(Program.hRefuelLogA["start_temp"].ToString());
               iInhalt[8] = Single.Parse(Program.hRefuelLogA["end_temp"].ToString());
 
-              DataLogA.Insert(i - iErsteAnzeige, new ProtokollEintrag(SeiteA, iDatum, iInhalt));
+              DataLogA.Add(new ProtokollEintrag(SeiteA, iDatum, iInhalt));
               pBar.PerformStep();
               pLabel.Text = string.Format("{0} / {1} - {2}", (i - iErsteAnzeige + 1), iRefuelCount, Program.Sprache.getText("frmLogData.SeiteA", "frmLogData"));
               pLabel.Invalidate();
@@ -214,7 +214,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
               iInhalt[7] = Single.Parse(Program.hRefuelLogB["start_temp"].ToString());
               iInhalt[8] = Single.Parse(Program.hRefuelLogB["end_temp"].ToString());
 
-              DataLogB.Insert(i - iErsteAnzeige, new ProtokollEintrag(SeiteA, iDatum, iInhalt));
+              DataLogB.Add(new ProtokollEintrag(SeiteA, iDatum, iInhalt));
               pBar.PerformStep();
               pLabel.Text = string.Format("{0} / {1} - {2}", (i - iErsteAnzeige + 1), iRefuelCount, Program.Sprache.getText("frmLogData.SeiteB", "frmLogData"));
               pLabel.Invalidate();
@@ -724,7 +724,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
     private void btnGenerate_Click(object sender, EventArgs e)
     {
-      iRefuelCount = Int32.Parse(textRefuelCount.Text);
+      if (!Int32.TryParse(textRefuelCount.Text, out iRefuelCount))
+      {
+        return;
+      }
       AnzeigeAktualisieren(true);
       iRefuelCount = Int32.Parse(textRefuelCount.Text);
       AnzeigeAktualisieren(false);
