@@ -34,7 +34,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.iDispenserCount = Int32.Parse(txtDispenserCount.Text.ToString());           
+            int value;
+            if (!Int32.TryParse(txtDispenserCount.Text, out value))
+            {
+                return;
+            }
+            this.iDispenserCount = value;
             this.Close();
         }
 
