@@ -90,11 +90,10 @@ namespace DRAVOVIK.Tests
                 Program.sReceiver = "1";
                 hf.showSeite( Seiten.LogData );
                 Form seite = hf.MdiChildren.Single();
-                // OK mit leerer Anzahl: int.Parse wirft im Klick-Handler.
-                Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "";
+                // Drucken: Monos WebBrowser hat keinen Druckdialog und wirft im Klick-Handler.
                 List<Form> dialoge = new List<Form>();
                 Oberflaeche.Meldungen( () => {
-                    Oberflaeche.Mausklick( seite, "btnGenerate" );
+                    Oberflaeche.Mausklick( seite, "btnDrucken_A" );
                     Oberflaeche.Warten( () => dialoge.Count > 0 || hf.IsDisposed, 10000 );
                 }, dialog: f => {
                     dialoge.Add( f );
@@ -104,6 +103,9 @@ namespace DRAVOVIK.Tests
                 Assert.False( hf.IsDisposed );
                 Assert.Same( seite, hf.MdiChildren.Single() );
 
+                // Eine leere Anzahl wirft nicht.
+                Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "";
+                Oberflaeche.Klicken( seite, "btnGenerate" );
                 Hauptfenster.Finde<Control>( seite, "textRefuelCount" ).Text = "2";
                 Oberflaeche.Mausklick( seite, "btnGenerate" );
                 Oberflaeche.Warten( () => Tankungen( Speichern( seite, "A" ) ).Length == 2, 10000 );

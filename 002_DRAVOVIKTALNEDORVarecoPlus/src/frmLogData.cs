@@ -231,7 +231,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                             fArray[8] = float.Parse(Program.hRefuelLogA["end_temp"].ToString());
 
                             // Zeit
-                            myList.Insert(i - iStart_Index, new ProtokollEintrag(SeiteA, iArray, fArray));
+                            myList.Add(new ProtokollEintrag(SeiteA, iArray, fArray));
 
                             // Fortschritt.
                             pBar.PerformStep();
@@ -302,7 +302,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                             fArray[8] = float.Parse(Program.hRefuelLogB["end_temp"].ToString());
 
                             // Zeit
-                            myList.Insert(i - iStart_Index, new ProtokollEintrag(SeiteA, iArray, fArray));
+                            myList.Add(new ProtokollEintrag(SeiteA, iArray, fArray));
 
                             // Fortschritt.
                             pBar.PerformStep();
@@ -576,12 +576,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             sb.Append("<tr><td align = \"right\"><b>");
             sb.Append(Program.Sprache.getText("createHTML.TableHead_06", "frmLogData"));
             sb.Append("</b></td><td align = \"left\">");
-            sb.Append(SeiteA ? Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_petrol"].ToString()) / 10 : Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_petrol"].ToString()) / 10);
+            sb.Append(SeiteA ? Convert.ToDouble(Program.hSettings1.Count == 0 ? "0" : Program.hSettings1["pulse_valency_side_a_petrol"].ToString()) / 10 : Convert.ToDouble(Program.hSettings1.Count == 0 ? "0" : Program.hSettings1["pulse_valency_side_b_petrol"].ToString()) / 10);
             sb.Append("&nbsp;Impl/l");
             sb.Append("</td><td align = \"right\"><b>");
             sb.Append(Program.Sprache.getText("createHTML.TableHead_07", "frmLogData"));
             sb.Append("</b></td><td align=\"left\">");
-            sb.Append(SeiteA ? Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_gas"].ToString()) / 10 : Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_gas"].ToString()) / 10);
+            sb.Append(SeiteA ? Convert.ToDouble(Program.hSettings1.Count == 0 ? "0" : Program.hSettings1["pulse_valency_side_a_gas"].ToString()) / 10 : Convert.ToDouble(Program.hSettings1.Count == 0 ? "0" : Program.hSettings1["pulse_valency_side_b_gas"].ToString()) / 10);
             sb.Append("&nbsp;Impl/l");
             sb.Append("</td></tr>");
             sb.Append("<tr><td align = \"right\"><b>");
@@ -1157,7 +1157,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         private void btnGenerate_Click(object sender, EventArgs e)
         {
             // Read again before side B because the side A load may clamp iRefuelCount.
-            iRefuelCount = int.Parse(textRefuelCount.Text);
+            if (!int.TryParse(textRefuelCount.Text, out iRefuelCount))
+                return;
             LoadDataFromInternalDevice(true);
 
             iRefuelCount = int.Parse(textRefuelCount.Text);
