@@ -185,6 +185,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 DataTable dt = getData(sZapfPunkt, sStartDate, sEndDate);
                 string sPdfFile = createPdf(dt, sZapfPunkt, sStartDate, sEndDate);
+                if (sPdfFile.Length == 0)
+                {
+                    return;
+                }
                 // Page numbers are stamped only after createPdf has closed the file, because the
                 // total page count is not known before then.
                 addPageNumber(sPdfFile);
@@ -247,9 +251,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // date part is the text before the first space, and callers always append " 00:00:00"
             // or " 23:59:59".
             saveFile.FileName = System.IO.Path.Combine(Program.logPath, "Report_" + startDate.Substring(0, startDate.IndexOf(" ")) + "_" + endDate.Substring(0, endDate.IndexOf(" ")) + ".pdf");
-            saveFile.ShowDialog();
-            // The dialog result is not checked. After a cancel, FileName still holds the proposed
-            // path.
+            if (saveFile.ShowDialog() != DialogResult.OK)
+            {
+                // After a cancel an empty path is returned and no file is written.
+                return string.Empty;
+            }
             sPdfDatei = saveFile.FileName;
            
             // The writer does not close the file stream when the document is closed; it is closed
