@@ -232,6 +232,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     {
                         nAbort = 1;
                         stopAutoCalibration(comm);
+                        this.Invoke((MethodInvoker)delegate
+                        {
                         enableGUIElements(true);
                         if (bAutoCalibrationStarted_A == true)
                         {
@@ -241,6 +243,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         {
                        setButtonStatus(btnStartEinmessen_B, false);
                         }
+                        });
                     }
 
                     //check for finished flag
@@ -248,6 +251,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     {
                         nAbort = 1;
                         stopAutoCalibration(comm);
+                        this.Invoke((MethodInvoker)delegate
+                        {
                         enableGUIElements(true);
                         if (bAutoCalibrationStarted_A == true)
                         {
@@ -257,6 +262,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         {
                             setButtonStatus(btnStartEinmessen_B, false);
                         }
+                        });
                     
                     }
 
@@ -786,12 +792,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         }
 
         /// <summary>
-        /// Accepts 50 to 150 inclusive. The text must parse as an Int16; otherwise Convert.ToInt16
-        /// throws out of this handler.
+        /// Accepts 50 to 150 inclusive. The text must parse as an Int16; otherwise the range
+        /// message is shown.
         /// </summary>
         private void txtKFaktor_A_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txtKFaktor_A.Text) < 50 || Convert.ToInt16(txtKFaktor_A.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txtKFaktor_A.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmTrockenMessung.Titel", "frmTrockenMessung"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -841,7 +848,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void txtKFaktor_B_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txtKFaktor_B.Text) < 50 || Convert.ToInt16(txtKFaktor_B.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txtKFaktor_B.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmTrockenMessung.Titel", "frmTrockenMessung"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -893,7 +901,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void txt_mf_a_k_dry_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txt_mf_a_k_dry.Text) < 50 || Convert.ToInt16(txt_mf_a_k_dry.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txt_mf_a_k_dry.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -917,7 +926,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void txt_fc_a_k_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txt_fc_a_k.Text) < 50 || Convert.ToInt16(txt_fc_a_k.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txt_fc_a_k.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -952,7 +962,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void txt_mf_b_k_dry_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txt_mf_b_k_dry.Text) < 50 || Convert.ToInt16(txt_mf_b_k_dry.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txt_mf_b_k_dry.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -976,7 +987,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         private void txt_fc_b_k_Leave(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txt_fc_b_k.Text) < 50 || Convert.ToInt16(txt_fc_b_k.Text) > 150)
+            short nKFaktor;
+            if (!Int16.TryParse(txt_fc_b_k.Text, out nKFaktor) || nKFaktor < 50 || nKFaktor > 150)
             {
                 MessageBox.Show(Program.Sprache.getText("Errors.WrongMF_K", "Errors"), Program.Sprache.getText("frmG_Info.Admin.Title", "frmG_Info"),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
