@@ -392,13 +392,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                 this.setButtonStatus(this.btnStartA, true);
                                 int num2 = 0;
                                 int num3 = 0;
-                                // The only way out of this loop is a non-empty state table whose
-                                // side_a_state is not "refueling active". An empty reply keeps it
-                                // polling. Each pass raises the counter handed to
-                                // AktualisiereGeraeteDaten and fetches a fresh state.
+                                // The loop ends on an empty state table or on a side_a_state
+                                // other than "refueling active". Each pass raises the counter
+                                // handed to AktualisiereGeraeteDaten and fetches a fresh state.
                                 while (num3 == 0)
                                 {
-                                    if (Program.hState.Count > 0 && !Program.hState["side_a_state"].Equals((object)"refueling active"))
+                                    if (Program.hState.Count == 0 || !Program.hState["side_a_state"].Equals((object)"refueling active"))
                                     {
                                         num3 = 1;
                                     }
@@ -501,13 +500,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                 this.setButtonStatus(this.btnStartB, true);
                                 int num2 = 0;
                                 int num3 = 0;
-                                // The only way out of this loop is a non-empty state table whose
-                                // side_b_state is not "refueling active". An empty reply keeps it
-                                // polling. Each pass raises the counter handed to
-                                // AktualisiereGeraeteDaten and fetches a fresh state.
+                                // The loop ends on an empty state table or on a side_b_state
+                                // other than "refueling active". Each pass raises the counter
+                                // handed to AktualisiereGeraeteDaten and fetches a fresh state.
                                 while (num3 == 0)
                                 {
-                                    if (Program.hState.Count > 0 && !Program.hState["side_b_state"].Equals((object)"refueling active"))
+                                    if (Program.hState.Count == 0 || !Program.hState["side_b_state"].Equals((object)"refueling active"))
                                     {
                                         num3 = 1;
                                     }
