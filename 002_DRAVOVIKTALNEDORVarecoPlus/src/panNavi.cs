@@ -500,6 +500,12 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     return Seiten.TrockenMessung;
 
                 Seiten seite = Seiten.None;
+                if (btnAktuell.BorderStyle == BorderStates.abgesenkt)
+                    seite = Seiten.Aktuell;
+                if (btnLogData.BorderStyle == BorderStates.abgesenkt)
+                    seite = Seiten.LogData;
+                if (btnDiagramm.BorderStyle == BorderStates.abgesenkt)
+                    seite = Seiten.Diagramm;
                 if (btnNass.BorderStyle == BorderStates.abgesenkt)
                     seite = Seiten.Nassmessung;
                 if (btnMeldungen.BorderStyle == BorderStates.abgesenkt)
