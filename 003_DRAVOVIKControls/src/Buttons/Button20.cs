@@ -80,7 +80,6 @@ namespace DRAVOVIK.Controls.Buttons
 				}
 				if(data.existsAttribut("FlatStyle"))
 				{
-					MessageBox.Show("getFlatStyle");
 					this.FlatStyle = data.getFlatStyle("FlatStyle");
 				}
 				if(data.existsAttribut("Image1"))
