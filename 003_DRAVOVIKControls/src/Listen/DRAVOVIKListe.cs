@@ -304,6 +304,7 @@ namespace DRAVOVIK.Controls.Listen
         public virtual void SetRange(int index, ICollection c)
         {
             list.SetRange(index, c);
+            InvokeChange();
         }
 
         public virtual void Sort()
