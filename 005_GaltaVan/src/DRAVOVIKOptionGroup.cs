@@ -297,8 +297,7 @@ namespace GaltaVan
 		}
 
 		/// <summary>
-		/// A value that is not a boxed int, or an index out of range, is caught. The result is
-		/// always false.
+		/// A value that is not a boxed int, or an index out of range, is caught and gives false.
 		/// </summary>
 		public bool setData(object Data)
 		{
@@ -307,6 +306,7 @@ namespace GaltaVan
 			{
 				
 				Selected=(int) Data;
+				ok = true;
 			}
 			catch
 			{

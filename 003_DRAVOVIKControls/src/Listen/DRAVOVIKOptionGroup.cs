@@ -576,6 +576,7 @@ namespace DRAVOVIK.Controls.Listen {
                 // Cast and range errors are swallowed here, so invalid data leaves the selection
                 // unchanged.
                 this.Selected = (int)Data;
+                result = true;
             }
             catch
             {
