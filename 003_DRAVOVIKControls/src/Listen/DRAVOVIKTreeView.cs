@@ -152,8 +152,8 @@ namespace DRAVOVIK.Controls.Listen
         {
 
             DRAVOVIK.Serializer.CtrlSerializer CtrlData = (DRAVOVIK.Serializer.CtrlSerializer)Data;
-            // ShowLines, ShowPlusMinus and ShowRootLines are read back in Deserialize but are not
-            // written here.
+            // ShowLines, ShowPlusMinus and ShowRootLines are written here and read back in
+            // Deserialize.
             bool retVal = CtrlData.serializeDefaultAttribute();
             CtrlData.addAttribut("ActiveBackgroundColor", this.ActiveBackgroundColor);
             CtrlData.addAttribut("BorderStyle", this.BorderStyle);
@@ -174,6 +174,9 @@ namespace DRAVOVIK.Controls.Listen
 
             CtrlData.addAttribut("Scrollable", this.Scrollable);
             CtrlData.addAttribut("SelectedImageIndex", this.SelectedImageIndex);
+            CtrlData.addAttribut("ShowLines", this.ShowLines);
+            CtrlData.addAttribut("ShowPlusMinus", this.ShowPlusMinus);
+            CtrlData.addAttribut("ShowRootLines", this.ShowRootLines);
             CtrlData.addAttribut("Sorted", this.Sorted);
             return retVal;
         }
