@@ -31,7 +31,7 @@ namespace DRAVOVIK.Controls.Texte {
                 }
 			    if (csd.existsAttribut("DocumentText")) {
 				    // DocumentText is applied before Url, so when both are stored, the navigation
-				    // to Url runs last.
+				    // to Url runs last, unless Url is the blank page that carries this text.
 				    DocumentText = csd.getString("DocumentText");
                 }
 			    if (csd.existsAttribut("IsWebBrowserContextMenuEnabled")) {
@@ -43,7 +43,7 @@ namespace DRAVOVIK.Controls.Texte {
 			    if (csd.existsAttribut("ScrollBarsEnabled")) {
 				    ScrollBarsEnabled = csd.getBool("ScrollBarsEnabled");
                 }
-			    if (csd.existsAttribut("Url")) {
+			    if (csd.existsAttribut("Url") && !(csd.existsAttribut("DocumentText") && csd.getString("Url") == "about:blank")) {
 				    // The stored text must be an absolute URI, otherwise the Uri constructor
 				    // throws out of Deserialize.
 				    Url = new System.Uri(csd.getString("Url"));
