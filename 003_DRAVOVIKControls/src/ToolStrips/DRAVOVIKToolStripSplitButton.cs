@@ -44,8 +44,8 @@ namespace DRAVOVIK.Controls.ToolStrips
         /// copied.
         /// </summary>
         public DRAVOVIKToolStripSplitButton(ToolStripItem item)
-            : base(item.Name)
-        { }
+            : base()
+        { this.Name = item.Name; }
 
         public DRAVOVIKToolStripSplitButton(String Text, Image Bild)
             : base(Text, Bild)
