@@ -122,12 +122,8 @@ namespace DRAVOVIK.Controls.ToolStrips
                 }
 
                 // The selection values are applied after the text, since they refer to positions
-                // within it. SelectedText replaces whatever is selected at the time it is set.
-                if (d.existsAttribut("SelectedText"))
-                {
-                    this.SelectedText = d.getString("SelectedText");
-                }
-
+                // within it. SelectedText is already part of the restored text and is not applied;
+                // the stored start and length mark it again.
                 if (d.existsAttribut("SelectionLength"))
                 {
                     this.SelectionLength = d.getInt("SelectionLength");
