@@ -383,7 +383,10 @@ namespace DRAVOVIK.Serializer
 
             public static AttributDeserializer open(string xmlDateiPfadName, XmlReaderSettings xmlReaderSettings, ITSTESerializableCreatedHandler Handler)
             {
-                return open(XmlReader.Create(xmlDateiPfadName,xmlReaderSettings),Handler);
+                using(XmlReader xmlReader = XmlReader.Create(xmlDateiPfadName,xmlReaderSettings))
+                {
+                    return open(xmlReader,Handler);
+                }
             }
 
         #endregion
