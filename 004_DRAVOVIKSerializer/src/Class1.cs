@@ -1067,7 +1067,7 @@ namespace DRAVOVIK.Serializer
 			{
 				// Items are separated by '~' and each item is Base64-encoded, so a '~' inside an
 				// item cannot break the split.
-				Items = this.toString(Name).Split('~');
+				Items = this.toString(this.nodAttribs,Name).Split('~');
 				Rueckgabe  = new AutoCompleteStringCollection();
 				for( int Index = 0; Index < Items.Length;Index++)
 				{
