@@ -500,7 +500,7 @@ namespace DRAVOVIK.Serializer
                 {
                     ISerializableComponent tFCObjekt = item as ISerializableComponent;
                     ComponentSerializer serializer = new ComponentSerializer(nodParent, tFCObjekt, this.addImageList);
-                    flag = flag && tFCObjekt.Serialize(serializer);
+                    flag = tFCObjekt.Serialize(serializer) && flag;
                 }
             }
             return true;
