@@ -663,6 +663,7 @@ namespace DRAVOVIK.Serializer {
             Point[] punkte = null;
             String[] section1 = null;
             String[] section2 = null;
+            if (toString(Parent, NodeName, Name) == null) return punkte;
             section1 = toString(Parent, NodeName, Name).Split('~');
             punkte = new Point[section1.Length];
             for (int a = 0; a < section1.Length; a++) {
