@@ -166,8 +166,8 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 						// further ones in the same assembly are ignored.
 						if(Fundstelle.EndsWith(ResDefFile))
 						{
-							// parseRessource always returns false, so this result, and the count
-							// in scanDir, stay false/0 even when objects were added.
+							// parseRessource returns true when at least one object was added,
+							// which is what scanDir counts.
 							rv = parseRessource(assembly, assembly.GetManifestResourceStream(Fundstelle));
 							break;
 						}
@@ -442,11 +442,14 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 
             foreach(FileInfo File in new DirectoryInfo(SourcePfad).GetFiles(DefFilePattern))
 			{
+				Stream DateiStream = null;
+				XmlReader XmlInstanzReader = null;
 				try
 				{
 					// Reading through XMLReaderSettings validates each file against the embedded
 					// schema; an invalid file throws and is skipped whole.
-					XmlReader XmlInstanzReader = XmlReader.Create(File.OpenRead(), XMLReaderSettings);
+					DateiStream = File.OpenRead();
+					XmlInstanzReader = XmlReader.Create(DateiStream, XMLReaderSettings);
 
 					XmlDocument CtrlDoc = new XmlDocument();
 					CtrlDoc.Load(XmlInstanzReader);
@@ -496,12 +499,18 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 				catch
 				{
 				}
+				finally
+				{
+					if(XmlInstanzReader != null) XmlInstanzReader.Close();
+					if(DateiStream != null) DateiStream.Close();
+				}
 			}
 		}
 
 		private static XmlReaderSettings XMLReaderSettings = null;
 		private static bool parseRessource(Assembly assembly, Stream ResStream)
 		{
+			bool rv = false;
 			XmlReader XmlInstanzReader = null;
 			try
 			{
@@ -515,17 +524,22 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 				// the test; a description whose first child is an Objekt loses that Objekt.
 				while((Knoten = Knoten.NextSibling) != null)
 				{
-					if(Knoten.NodeType.Equals(XmlNodeType.Element) && Knoten.Name.Equals("Objekt"))
+					try
 					{
-						addObjekt(assembly, Knoten);
+						if(Knoten.NodeType.Equals(XmlNodeType.Element) && Knoten.Name.Equals("Objekt"))
+						{
+							addObjekt(assembly, Knoten);
+							rv = true;
+						}
 					}
+					catch{}
 				}
 
 				XmlInstanzReader.Close();
 			}
 			catch{}
 			
-			return false;
+			return rv;
 		}
 
 		private static String pfadersetzen(String pfad)
