@@ -89,9 +89,11 @@ namespace DRAVOVIK.Serializer
       {
         exc.GetType();
         // Only reached when the resource lookup throws; a missing resource returns null without
-        // throwing, and Schema.Read then fails on it.
+        // throwing and is handled below.
         XSDStream = new FileStream(XSD_Datei, FileMode.Open);
       }
+      if(XSDStream==null)
+        XSDStream = new FileStream(XSD_Datei, FileMode.Open);
       XmlSchema schema = XmlSchema.Read(XSDStream, null);
       XSDStream.Flush();
       XSDStream.Close();
