@@ -155,8 +155,8 @@ namespace DRAVOVIK.Serializer.StringConverter
 
         #region ColorBlend
         /// <summary>
-        /// Only the colors part is restored. Positions are written by SerializeColorBlend but not
-        /// read back here. "~" means null.
+        /// Colors and positions are restored in the order SerializeColorBlend writes them. "~"
+        /// means null.
         /// </summary>
         public static ColorBlend DeserializeColorBlend(string Data, char Separator1, char Separator2)
         {
@@ -178,6 +178,16 @@ namespace DRAVOVIK.Serializer.StringConverter
                         for (int i = 0; i < clrs.Length; i++)
                             clrs[i] = Color.FromArgb(int.Parse(strparts2[i], Konstanten.NumberFormatInfo));
                         clr.Colors = clrs;
+                    }
+                    if (strparts1[1].Equals("-"))
+                        clr.Positions = null;
+                    else
+                    {
+                        string[] strparts2 = strparts1[1].Split(Separator2);
+                        float[] fl = new float[strparts2.Length > 0 ? strparts2.Length - 1 : 0];
+                        for (int i = 0; i < fl.Length; i++)
+                            fl[i] = float.Parse(strparts2[i], Konstanten.NumberFormatInfo);
+                        clr.Positions = fl;
                     }
                 }
             }
@@ -400,8 +410,8 @@ namespace DRAVOVIK.Serializer.StringConverter
         }
 
         /// <summary>
-        /// Elements are appended with the current culture, unlike the other numbers in this class,
-        /// which use Konstanten.NumberFormatInfo.
+        /// Elements are appended with Konstanten.NumberFormatInfo, like the other numbers in this
+        /// class.
         /// </summary>
         public static string SerializeMatrix(Matrix Wert, char Separator)
         {
@@ -410,17 +420,17 @@ namespace DRAVOVIK.Serializer.StringConverter
             {
                 if (Wert.Elements != null)
                 {
-                    sb.Append(Wert.Elements[0]);
+                    sb.Append(Wert.Elements[0].ToString(Konstanten.NumberFormatInfo));
                     sb.Append(Separator);
-                    sb.Append(Wert.Elements[1]);
+                    sb.Append(Wert.Elements[1].ToString(Konstanten.NumberFormatInfo));
                     sb.Append(Separator);
-                    sb.Append(Wert.Elements[2]);
+                    sb.Append(Wert.Elements[2].ToString(Konstanten.NumberFormatInfo));
                     sb.Append(Separator);
-                    sb.Append(Wert.Elements[3]);
+                    sb.Append(Wert.Elements[3].ToString(Konstanten.NumberFormatInfo));
                     sb.Append(Separator);
-                    sb.Append(Wert.Elements[4]);
+                    sb.Append(Wert.Elements[4].ToString(Konstanten.NumberFormatInfo));
                     sb.Append(Separator);
-                    sb.Append(Wert.Elements[5]);
+                    sb.Append(Wert.Elements[5].ToString(Konstanten.NumberFormatInfo));
                 }
                 else
                     sb.Append('_');
