@@ -82,12 +82,13 @@ namespace DRAVOVIK.Serializer.StringConverter
                 System.Drawing.Drawing2D.Matrix Transform = StringConverter.BrushConv.DeserializeMatrix(Felder[14], Separator2);
                 float Width = float.Parse(Felder[15], Support.Konstanten.NumberFormatInfo);
 
-                // The brush is given first and Color is set afterwards, so the stored color and
-                // the brush properties are applied in that sequence.
+                // The brush is given first and Color is set afterwards; the brush is then assigned
+                // again so that a non-solid brush is kept.
                 return new System.Drawing.Pen(Brush)
                 {
                     Alignment = Alignment,
                     Color = Color,
+                    Brush = Brush,
                     CompoundArray = fStrings,
                     CustomEndCap = CustomEndCap,
                     CustomStartCap = CustomStartCap,
@@ -146,15 +147,18 @@ namespace DRAVOVIK.Serializer.StringConverter
                 sb.Append(Separator2);
             }
             sb.Append(Separator1);
-            // CustomEndCap is read from the pen and passed straight to SerializeCustomLineCap.
-            sb.Append(SerializeCustomLineCap(Wert.CustomEndCap, Separator2));
+            // CustomEndCap is read from the pen only when the end cap is custom.
+            if (Wert.EndCap == System.Drawing.Drawing2D.LineCap.Custom)
+                sb.Append(SerializeCustomLineCap(Wert.CustomEndCap, Separator2));
             sb.Append(Separator1);
-            sb.Append(SerializeCustomLineCap(Wert.CustomStartCap, Separator2));
+            if (Wert.StartCap == System.Drawing.Drawing2D.LineCap.Custom)
+                sb.Append(SerializeCustomLineCap(Wert.CustomStartCap, Separator2));
             sb.Append(Separator1);
             sb.Append(((int)Wert.DashCap).ToString(Support.Konstanten.NumberFormatInfo));
             sb.Append(Separator1);
             sb.Append(Wert.DashOffset.ToString(Support.Konstanten.NumberFormatInfo));
             sb.Append(Separator1);
+            if (Wert.DashStyle != System.Drawing.Drawing2D.DashStyle.Solid)
             foreach (float f in Wert.DashPattern)
             {
                 sb.Append(f.ToString(Support.Konstanten.NumberFormatInfo));
