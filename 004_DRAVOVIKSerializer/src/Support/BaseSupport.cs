@@ -341,7 +341,8 @@ namespace DRAVOVIK.Serializer.Support
 		/// <returns></returns>
 		protected object getObject(string Name)
 		{
-			return getObject(getTypeOf(Name));
+			Type t = getTypeOf(Name);
+			return t == null ? null : getObject(t);
 		}
 		/// <summary>
 		/// Liefert ein Objekt zu angegebenen Typ.
@@ -515,8 +516,8 @@ namespace DRAVOVIK.Serializer.Support
 		protected bool isTypeOf(Type ElementType, Type type) {
 			bool ret = false;
 			if (ElementType != null && type != null) {
-				// IsSubclassOf is false when both types are the same, and also for interfaces.
-				ret = ElementType.IsSubclassOf(type);
+				// True for the same type, a base class or an implemented interface.
+				ret = type.IsAssignableFrom(ElementType);
 			}
 			return ret;
 		}
