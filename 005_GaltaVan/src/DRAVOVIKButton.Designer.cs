@@ -388,6 +388,7 @@ namespace GaltaVan
                 rectReturn = rectAbsolut;
                 g.DrawImage (imgDraw, rectReturn);
             }
+            imgDraw.Dispose ();
             return rectReturn;
         }
         /// <summary>
@@ -402,21 +403,21 @@ namespace GaltaVan
                                                                                0,
                                                                                0);
             System.Drawing.RectangleF rectQuell = new System.Drawing.RectangleF(0, 0, 0, 0);
-            if (((ptStart.X + this.Image.Width) > rectFrei.Width))
+            if (((ptStart.X + img.Width) > rectFrei.Width))
             {
                 rectZiel.Width = rectFrei.Width - ptStart.X;
             }
             else
             {
-                rectZiel.Width = this.Image.Width;
+                rectZiel.Width = img.Width;
             }
-            if (((ptStart.Y + this.Image.Height) > rectFrei.Height))
+            if (((ptStart.Y + img.Height) > rectFrei.Height))
             {
                 rectZiel.Height = rectFrei.Height - ptStart.Y;
             }
             else
             {
-                rectZiel.Height = this.Image.Height;
+                rectZiel.Height = img.Height;
             }
             rectQuell.Width = rectZiel.Width;
             rectQuell.Height = rectZiel.Height;
@@ -435,9 +436,9 @@ namespace GaltaVan
                 while (ptStart.X < rect.Width)
                 {
                     this.einfachesImage (g, rect, ptStart, Bild);
-                    ptStart.X = ptStart.X + this.Image.Width;
+                    ptStart.X = ptStart.X + Bild.Width;
                 }
-                ptStart.Y = ptStart.Y + this.Image.Height;
+                ptStart.Y = ptStart.Y + Bild.Height;
             }
         }
         /// <summary>
@@ -498,6 +499,10 @@ namespace GaltaVan
                         //streckt das Bild
                         fltratioW = rect.Width / imgSource.Width;
                         fltratioH = rect.Height / imgSource.Height;
+                        if (((int)(imgSource.Width * fltratioW)) <= 0 || ((int)(imgSource.Height * fltratioH)) <= 0)
+                        {
+                            return null;
+                        }
                         return new System.Drawing.Bitmap (imgSource, ((int)(imgSource.Width * fltratioW)), ((int)(imgSource.Height * fltratioH)));
                     }
                 case GaltaVan.ImageAppearanceStates.passend:
