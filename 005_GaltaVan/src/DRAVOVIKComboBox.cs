@@ -59,9 +59,6 @@ namespace GaltaVan
                 // The default attributes are applied last here, unlike the other controls, so they
                 // override anything set above that they also cover.
                 Result = Deserial.deserializeDefaultAttribute();
-                // Every load takes 4 pixels off the width when it is above 4; for example, 120
-                // becomes 116.
-                if (this.Width > 4) this.Width -= 4;
             }
             return Result;
         }

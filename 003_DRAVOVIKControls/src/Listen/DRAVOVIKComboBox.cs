@@ -80,11 +80,6 @@ namespace DRAVOVIK.Controls.Listen
                 // Default attributes come after the specific properties, and their result is the
                 // return value.
                 erfolg = cData.deserializeDefaultAttribute();
-
-                // Runs after the default attributes have set the size. The width is reduced by 4
-                // pixels, e.g. 120 becomes 116, and widths of 4 or less are left as they are.
-                if (this.Width > 4)
-                    this.Width -= 4;
             }
             return erfolg;
         }
