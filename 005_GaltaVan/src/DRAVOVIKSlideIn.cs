@@ -124,7 +124,7 @@ namespace GaltaVan
             {
                 // Focusing the first child raises its Enter, which opens the panel through
                 // Slider_Enter. Without children, nothing happens.
-                this.Controls[0].Focus(); elementhatdenFocus = true;
+                if (this.Controls[0].Focus()) { elementhatdenFocus = true; }
             }
         }
 
