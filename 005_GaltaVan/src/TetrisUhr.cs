@@ -385,14 +385,17 @@ namespace GaltaVan
             // uncovered part shows the control's own BackColor.
             panel1.BackColor = vordergrund;
             this.BackColor = hintergrund;
-            panel1.CreateGraphics();
             // GraphicsPath für ein Tortenstück
             GraphicsPath gp = new GraphicsPath(FillMode.Winding);
             //Pfad hinzufügen
             gp.AddPie(0, 0, this.Width, this.Height, winkel, (int)winkelBereich);
 
             // den Bereich als Region zuweisen
+            Region oldRegion = panel1.Region;
             panel1.Region = new Region(gp);
+            gp.Dispose();
+            if (oldRegion != null)
+                oldRegion.Dispose();
 
             
 
@@ -402,7 +405,7 @@ namespace GaltaVan
             // When the maximum is reached, either the timer stops, or a new round starts. A new
             // round shifts the start angle, resets the value and swaps the colours, so the next
             // sector is drawn over the last one. Finish is raised in both cases.
-            if (m_intcurValue == m_intmaxValue && m_intmaxValue != 0)
+            if (m_intcurValue >= m_intmaxValue && m_intmaxValue != 0)
             {
                 if (m_booCloseafterMax == true)
                 {
@@ -481,8 +484,9 @@ namespace GaltaVan
                 // A zero interval stops the timer.
                 if (value == 0)
                 {timer1.Stop();}
+                else
+                {timer1.Interval = value;}
                 m_intIntervall = value;
-                timer1.Interval = value;
             }
         }
 
@@ -529,7 +533,8 @@ namespace GaltaVan
             zeichnen();
             // The interval is applied again on each tick, so a changed Intervalle takes effect
             // from the next tick.
-            timer1.Interval = m_intIntervall;
+            if (m_intIntervall > 0)
+                timer1.Interval = m_intIntervall;
             m_intcurValue += 1;
             if (Tick != null)
                 Tick(this, new EventArgs());
