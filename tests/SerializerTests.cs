@@ -57,7 +57,9 @@ namespace DRAVOVIK.Tests
             leiste.Items.AddRange( new ToolStripItem[] { combo, drop, tsText } );
             GaltaVan.DRAVOVIKProgressUhr uhr = new GaltaVan.DRAVOVIKProgressUhr();
             uhr.Name = "uhr"; uhr.Location = new Point( 250, 50 ); uhr.Size = new Size( 40, 40 ); uhr.maxValue = 10; uhr.Value = 3;
-            seite.Controls.AddRange( new Control[] { leiste, label, text, knopf, gruppe, uhr } );
+            GaltaVan.DRAVOVIKComboBox auswahl = new GaltaVan.DRAVOVIKComboBox();
+            auswahl.Name = "cb"; auswahl.Location = new Point( 100, 150 ); auswahl.Width = 120;
+            seite.Controls.AddRange( new Control[] { leiste, label, text, knopf, gruppe, uhr, auswahl } );
             return seite;
         }
 
