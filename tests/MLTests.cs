@@ -51,5 +51,11 @@ namespace DRAVOVIK.Tests
             Assert.Equal( "", res.getText( "gibtEsNicht", "Anmeldung" ) );
             Assert.Equal( "", res.getText( "Anmeldung.btnAnmelden", "gibtEsNicht" ) );
         }
+
+        [Fact]
+        public void EscapesequenzenWerdenAufgeloest() {
+            Assert.Equal( "$$", Languages.removeEscapesequenzen( @"\$\$" ) );
+            Assert.Equal( @"a\\b", Languages.removeEscapesequenzen( @"a\\\\b" ) );
+        }
     }
 }

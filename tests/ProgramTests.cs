@@ -33,7 +33,7 @@ namespace DRAVOVIK.Tests
         /// benutzer/passwort; der Dialog fragt nach der Zahl der Zapfpunkte (der Stand-in hat 4).
         /// Gibt das Fenster und die Meldungen der Anmeldung zurück.
         /// </summary>
-        public static ST_VarecoPro Anmelden( Geraet g, out List<String> meldungen, String benutzer = "admin", String passwort = "admin" ) {
+        public static ST_VarecoPro Anmelden( Geraet g, out List<String> meldungen, String benutzer = "admin", String passwort = "admin", String zapfpunkte = "4" ) {
             ST_VarecoPro hf = Erstellen( g.Port );
             hf.Show();
             Form seite = hf.MdiChildren.Single();
@@ -41,7 +41,7 @@ namespace DRAVOVIK.Tests
             Finde<Control>( seite, "txtPasswort" ).Text = passwort;
             meldungen = Oberflaeche.Meldungen( () => Oberflaeche.Klicken( seite, "btnAnmelden" ), dialog: f => {
                 if( f is frmDispenserCount ) {
-                    Finde<Control>( f, "txtDispenserCount" ).Text = "4";
+                    Finde<Control>( f, "txtDispenserCount" ).Text = zapfpunkte;
                     Oberflaeche.Klicken( f, "btnClose" );
                 }
             } );
@@ -70,6 +70,15 @@ namespace DRAVOVIK.Tests
                 Assert.Equal( new[] { "Cannot find saved port name in the database" }, meldungen );
                 Assert.IsType<MainForm>( hf.MdiChildren.Single() );
                 Assert.Equal( new[] { "000101", "000102" }, Program.hComPorts.Keys );
+                Assert.Equal( new[] { 3, 4 }, Program.hComPorts["000102"] );
+            }
+        }
+
+        [Fact]
+        public void AnmeldungGelingtAuchWennNichtJederGenannteZapfpunktAntwortet() {
+            List<String> meldungen;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out meldungen, zapfpunkte: "5" ) ) {
+                Assert.IsType<MainForm>( hf.MdiChildren.Single() );
                 Assert.Equal( new[] { 3, 4 }, Program.hComPorts["000102"] );
             }
         }
