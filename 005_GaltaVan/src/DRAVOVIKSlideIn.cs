@@ -135,18 +135,18 @@ namespace GaltaVan
         /// </summary>
         private int berechneIntervall(int intZeit, int intStrecke, int intSchrittweite)
         {
-            int num = intStrecke / intSchrittweite;
-            int num2 = 0;
-            if (num < 1)
+            int intSchritte = intStrecke / intSchrittweite;
+            int intIntervall = 0;
+            if (intSchritte < 1)
             {
-                num = 1;
+                intSchritte = 1;
             }
-            num2 = intZeit / num;
-            if (num2 < 1)
+            intIntervall = intZeit / intSchritte;
+            if (intIntervall < 1)
             {
-                num2 = 1;
+                intIntervall = 1;
             }
-            return num2;
+            return intIntervall;
         }
 
         protected override AccessibleObject CreateAccessibilityInstance()
@@ -246,101 +246,101 @@ namespace GaltaVan
 
         private void initializeIntervalle()
         {
-            int num = 10;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int intMinIntervall = 10;
+            int intStrecke = 0;
+            int intAusZeit = 0;
+            int intEinZeit = 0;
 
-            num2 = rectMaxGroesse.Width - rectMinGroesse.Width;
+            intStrecke = rectMaxGroesse.Width - rectMinGroesse.Width;
             // With both Left and Right set, each tick widens by two steps, so doubling the time
             // here keeps the whole slide close to the configured duration.
             if ((this.richtung & (AnchorStyles.Left | AnchorStyles.Right)) == (AnchorStyles.Left | AnchorStyles.Right))
             {
-                num3 = this.auszeit * 2;
-                num4 = this.einzeit * 2;
+                intAusZeit = this.auszeit * 2;
+                intEinZeit = this.einzeit * 2;
             }
             else
             {
-                num3 = this.auszeit;
-                num4 = this.einzeit;
+                intAusZeit = this.auszeit;
+                intEinZeit = this.einzeit;
             }
             // Raises the step width until a tick is at least 10 ms. Example: 300 ms over 200 px
             // gives step 1 → 200 ticks of 1 ms; step 7 → 28 ticks of 10 ms. The loop ends because
             // once the step exceeds the distance, the interval equals the full time, which is
             // above 10.
-            if (num3 > num)
+            if (intAusZeit > intMinIntervall)
             {
                 this.ausschritt[0] = 1;
-                this.timer_horizontal_aus.Interval = berechneIntervall(num3, num2, this.ausschritt[0]);
-                while (this.timer_horizontal_aus.Interval < num)
+                this.timer_horizontal_aus.Interval = berechneIntervall(intAusZeit, intStrecke, this.ausschritt[0]);
+                while (this.timer_horizontal_aus.Interval < intMinIntervall)
                 {
                     this.ausschritt[0]++;
-                    this.timer_horizontal_aus.Interval = berechneIntervall(num3, num2, this.ausschritt[0]);
+                    this.timer_horizontal_aus.Interval = berechneIntervall(intAusZeit, intStrecke, this.ausschritt[0]);
                 }
             }
             else
             {
                 // A time of 10 ms or less, including zero, covers the whole distance in a single
                 // tick.
-                this.ausschritt[0] = num2;
-                this.timer_horizontal_aus.Interval = num;
+                this.ausschritt[0] = intStrecke;
+                this.timer_horizontal_aus.Interval = intMinIntervall;
             }
-            if (num4 > num)
+            if (intEinZeit > intMinIntervall)
             {
                 this.einschritt[0] = 1;
-                this.timer_horizontal_ein.Interval = berechneIntervall(num4, num2, this.einschritt[0]);
-                while (this.timer_horizontal_ein.Interval < num)
+                this.timer_horizontal_ein.Interval = berechneIntervall(intEinZeit, intStrecke, this.einschritt[0]);
+                while (this.timer_horizontal_ein.Interval < intMinIntervall)
                 {
                     this.einschritt[0]++;
-                    this.timer_horizontal_ein.Interval = berechneIntervall(num4, num2, this.einschritt[0]);
+                    this.timer_horizontal_ein.Interval = berechneIntervall(intEinZeit, intStrecke, this.einschritt[0]);
                 }
             }
             else
             {
-                this.einschritt[0] = num2;
-                this.timer_horizontal_ein.Interval = num;
+                this.einschritt[0] = intStrecke;
+                this.timer_horizontal_ein.Interval = intMinIntervall;
             }
 
-            num2 = rectMaxGroesse.Height - rectMinGroesse.Height;
+            intStrecke = rectMaxGroesse.Height - rectMinGroesse.Height;
             if ((this.richtung & (AnchorStyles.Bottom | AnchorStyles.Top)) == (AnchorStyles.Bottom | AnchorStyles.Top))
             {
-                num3 = this.auszeit * 2;
-                num4 = this.einzeit * 2;
+                intAusZeit = this.auszeit * 2;
+                intEinZeit = this.einzeit * 2;
             }
             else
             {
-                num3 = this.auszeit;
-                num4 = this.einzeit;
+                intAusZeit = this.auszeit;
+                intEinZeit = this.einzeit;
             }
-            if (num3 > num)
+            if (intAusZeit > intMinIntervall)
             {
                 this.ausschritt[1] = 1;
-                this.timer_vertikal_aus.Interval = berechneIntervall(num3, num2, this.ausschritt[1]);
-                while (this.timer_vertikal_aus.Interval < num)
+                this.timer_vertikal_aus.Interval = berechneIntervall(intAusZeit, intStrecke, this.ausschritt[1]);
+                while (this.timer_vertikal_aus.Interval < intMinIntervall)
                 {
                     this.ausschritt[1]++;
-                    this.timer_vertikal_aus.Interval = berechneIntervall(num3, num2, this.ausschritt[1]);
+                    this.timer_vertikal_aus.Interval = berechneIntervall(intAusZeit, intStrecke, this.ausschritt[1]);
                 }
             }
             else
             {
-                this.ausschritt[1] = num2;
-                this.timer_vertikal_aus.Interval = num;
+                this.ausschritt[1] = intStrecke;
+                this.timer_vertikal_aus.Interval = intMinIntervall;
             }
-            if (num4 > num)
+            if (intEinZeit > intMinIntervall)
             {
                 this.einschritt[1] = 1;
-                this.timer_vertikal_ein.Interval = berechneIntervall(num4, num2, this.einschritt[1]);
-                while (this.timer_vertikal_ein.Interval < num)
+                this.timer_vertikal_ein.Interval = berechneIntervall(intEinZeit, intStrecke, this.einschritt[1]);
+                while (this.timer_vertikal_ein.Interval < intMinIntervall)
                 {
                     this.einschritt[1]++;
-                    this.timer_vertikal_ein.Interval = berechneIntervall(num4, num2, this.einschritt[1]);
+                    this.timer_vertikal_ein.Interval = berechneIntervall(intEinZeit, intStrecke, this.einschritt[1]);
                 }
             }
             else
             {
-                this.einschritt[1] = num2;
-                this.timer_vertikal_ein.Interval = num;
+                this.einschritt[1] = intStrecke;
+                this.timer_vertikal_ein.Interval = intMinIntervall;
             }          
         }
 
