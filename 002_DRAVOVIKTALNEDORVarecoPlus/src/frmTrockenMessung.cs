@@ -346,7 +346,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     // The combo text is parsed with the current culture and scaled by 100 without
                     // rounding, so a rate of 12.5 goes out as "1250". A rate with more than two
                     // decimals keeps a fraction in the sent string.
-                    double num1 = SollWert * 100.0;
+                    double SollWertHundertstel = SollWert * 100.0;
                     this.getSystemErrors();
                     // An overload on either side blocks a run on side A and sends a stop for side
                     // A. The return taken when there is no MDI parent still passes through
@@ -367,10 +367,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         this.comm.sendSetCorrOpenLoopRequest(Program.hCorrFactorsA, "a");
                         // A rate that scales to zero is never sent as zero; 2000 goes to the
                         // device instead.
-                        if (num1 == 0.0)
-                            num1 = 2000.0;
+                        if (SollWertHundertstel == 0.0)
+                            SollWertHundertstel = 2000.0;
                         this.enableGUIElements(false);
-                        if (this.comm.sendStartDryMeasureRequest("a", Convert.ToString(num1), this.cbMeasureTime_A.Text))
+                        if (this.comm.sendStartDryMeasureRequest("a", Convert.ToString(SollWertHundertstel), this.cbMeasureTime_A.Text))
                         {
                             // The device gets one second to react before the state is read back,
                             // so an overload raised by the start itself is caught by the second
@@ -390,21 +390,21 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                             else
                             {
                                 this.setButtonStatus(this.btnStartA, true);
-                                int num2 = 0;
-                                int num3 = 0;
+                                int iAbfrage = 0;
+                                int nAbbruch = 0;
                                 // The loop ends on an empty state table or on a side_a_state
                                 // other than "refueling active". Each pass raises the counter
                                 // handed to AktualisiereGeraeteDaten and fetches a fresh state.
-                                while (num3 == 0)
+                                while (nAbbruch == 0)
                                 {
-                                    if (Program.hState.Count == 0 || !Program.hState["side_a_state"].Equals((object)"refueling active"))
+                                    if (Program.hState.Count == 0 || !Program.hState["side_a_state"].Equals("refueling active"))
                                     {
-                                        num3 = 1;
+                                        nAbbruch = 1;
                                     }
                                     else
                                     {
-                                        ++num2;
-                                        this.AktualisiereGeraeteDaten(num2);
+                                        ++iAbfrage;
+                                        this.AktualisiereGeraeteDaten(iAbfrage);
                                         Program.hState = this.comm.sendStateRequest();
                                         this.getSystemErrors();
                                     }
@@ -454,7 +454,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     double SollWert = Convert.ToDouble(this.cbFlowRate_B.Text);
                     // Side B cuts the scaled rate to a whole number before sending, so 12.345
                     // becomes 1234 and goes out as "1234".
-                    double num1 = (double)(int)(SollWert * 100.0);
+                    double SollWertHundertstel = (int)(SollWert * 100.0);
                     this.getSystemErrors();
                     // An overload on either side blocks a run on side B and sends a stop for side
                     // B. The return taken when there is no MDI parent still passes through
@@ -475,10 +475,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         this.comm.sendSetCorrOpenLoopRequest(Program.hCorrFactorsB, "b");
                         // A rate that scales to zero is never sent as zero; 2000 goes to the
                         // device instead.
-                        if (num1 == 0.0)
-                            num1 = 2000.0;
+                        if (SollWertHundertstel == 0.0)
+                            SollWertHundertstel = 2000.0;
                         this.enableGUIElements(false);
-                        if (this.comm.sendStartDryMeasureRequest("b", Convert.ToString(num1), this.cbMeasureTime_B.Text))
+                        if (this.comm.sendStartDryMeasureRequest("b", Convert.ToString(SollWertHundertstel), this.cbMeasureTime_B.Text))
                         {
                             // The device gets one second to react before the state is read back,
                             // so an overload raised by the start itself is caught by the second
@@ -498,21 +498,21 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                             else
                             {
                                 this.setButtonStatus(this.btnStartB, true);
-                                int num2 = 0;
-                                int num3 = 0;
+                                int iAbfrage = 0;
+                                int nAbbruch = 0;
                                 // The loop ends on an empty state table or on a side_b_state
                                 // other than "refueling active". Each pass raises the counter
                                 // handed to AktualisiereGeraeteDaten and fetches a fresh state.
-                                while (num3 == 0)
+                                while (nAbbruch == 0)
                                 {
-                                    if (Program.hState.Count == 0 || !Program.hState["side_b_state"].Equals((object)"refueling active"))
+                                    if (Program.hState.Count == 0 || !Program.hState["side_b_state"].Equals("refueling active"))
                                     {
-                                        num3 = 1;
+                                        nAbbruch = 1;
                                     }
                                     else
                                     {
-                                        ++num2;
-                                        this.AktualisiereGeraeteDaten(num2);
+                                        ++iAbfrage;
+                                        this.AktualisiereGeraeteDaten(iAbfrage);
                                         Program.hState = this.comm.sendStateRequest();
                                         this.getSystemErrors();
                                     }
