@@ -10,7 +10,7 @@ namespace DRAVOVIK.Tests
     /// <summary>
     /// Die Sprachressource des Prozesses: createLanguages geht nur einmal je Prozess, daher
     /// holen alle Tests sie hier. Die ML-Datei packt der Test aus der mitgelieferten
-    /// Sprachdatei (002_DRAVOVIKTALNEDORVarecoPlus/Sprachen).
+    /// Sprachdatei (DRAVOVIK.TALNEDOR.VarecoPlus/Sprachen).
     /// </summary>
     public static class MLFixture
     {
@@ -21,7 +21,7 @@ namespace DRAVOVIK.Tests
                 lock( sperre ) {
                     if( Languages.MLLanguages == null ) {
                         String dir = Path.Combine( AppDomain.CurrentDomain.BaseDirectory,
-                            "..", "..", "..", "..", "002_DRAVOVIKTALNEDORVarecoPlus", "Sprachen" );
+                            "..", "..", "..", "..", "DRAVOVIK.TALNEDOR.VarecoPlus", "Sprachen" );
                         String zip = Path.Combine( Path.GetTempPath(), "ml_test_" + Guid.NewGuid().ToString( "N" ) + ".zip" );
                         using( ZipOutputStream zos = new ZipOutputStream( File.Create( zip ) ) ) {
                             foreach( String datei in Directory.GetFiles( dir ) ) {
