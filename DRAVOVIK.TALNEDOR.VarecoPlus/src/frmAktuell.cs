@@ -531,21 +531,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            if (!double.TryParse(txtBenzinGeber_A.Text, out fVal))
+            if (!uebernimmGeber(txtBenzinGeber_A, "pulse_valency_side_a_petrol"))
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1["pulse_valency_side_a_petrol"] = fVal * 10.0;
             comm.sendSetSettings1Request(Program.hSettings1);
             // Reads the settings back once. An empty reply leaves the cache and the text as they are.
-            var hAntwort = comm.sendGetSettings1Request();
-            if (hAntwort.Count == 0)
+            if (!leseEinstellungen1Zurueck())
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_petrol"].ToString());
 
@@ -571,20 +568,17 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            if (!double.TryParse(txtBenzinGeber_B.Text, out fVal))
+            if (!uebernimmGeber(txtBenzinGeber_B, "pulse_valency_side_b_petrol"))
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1["pulse_valency_side_b_petrol"] = fVal * 10.0;
             comm.sendSetSettings1Request(Program.hSettings1);
-            var hAntwort = comm.sendGetSettings1Request();
-            if (hAntwort.Count == 0)
+            if (!leseEinstellungen1Zurueck())
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_petrol"].ToString());
 
@@ -797,20 +791,17 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            if (!double.TryParse(txtGasGeber_A.Text, out fVal))
+            if (!uebernimmGeber(txtGasGeber_A, "pulse_valency_side_a_gas"))
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1["pulse_valency_side_a_gas"] = fVal * 10.0;
             comm.sendSetSettings1Request(Program.hSettings1);
-            var hAntwort = comm.sendGetSettings1Request();
-            if (hAntwort.Count == 0)
+            if (!leseEinstellungen1Zurueck())
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_a_gas"].ToString());
 
@@ -835,20 +826,17 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             Program.AttemptCount = 0;
             double fVal = 0;
 
-            if (!double.TryParse(txtGasGeber_B.Text, out fVal))
+            if (!uebernimmGeber(txtGasGeber_B, "pulse_valency_side_b_gas"))
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1["pulse_valency_side_b_gas"] = fVal * 10.0;
             comm.sendSetSettings1Request(Program.hSettings1);
-            var hAntwort = comm.sendGetSettings1Request();
-            if (hAntwort.Count == 0)
+            if (!leseEinstellungen1Zurueck())
             {
                 timer1.Start();
                 return;
             }
-            Program.hSettings1 = hAntwort;
 
             fVal = Convert.ToDouble(Program.hSettings1["pulse_valency_side_b_gas"].ToString());
 
@@ -2223,38 +2211,52 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         /// </summary>
         private void txtBenzinGeber_A_Leave(object sender, EventArgs e)
         {
-            double dWert;
-            if (double.TryParse(txtBenzinGeber_A.Text, out dWert))
-            {
-                Program.hSettings1["pulse_valency_side_a_petrol"] = dWert * 10.0;
-            }
+            uebernimmGeber(txtBenzinGeber_A, "pulse_valency_side_a_petrol");
         }
 
         private void txtGasGeber_A_Leave(object sender, EventArgs e)
         {
-            double dWert;
-            if (double.TryParse(txtGasGeber_A.Text, out dWert))
-            {
-                Program.hSettings1["pulse_valency_side_a_gas"] = dWert * 10.0;
-            }
+            uebernimmGeber(txtGasGeber_A, "pulse_valency_side_a_gas");
         }
 
         private void txtGasGeber_B_Leave(object sender, EventArgs e)
         {
-            double dWert;
-            if (double.TryParse(txtGasGeber_B.Text, out dWert))
-            {
-                Program.hSettings1["pulse_valency_side_b_gas"] = dWert * 10.0;
-            }
+            uebernimmGeber(txtGasGeber_B, "pulse_valency_side_b_gas");
         }
 
         private void txtBenzinGeber_B_Leave(object sender, EventArgs e)
         {
+            uebernimmGeber(txtBenzinGeber_B, "pulse_valency_side_b_petrol");
+        }
+
+        /// <summary>
+        /// Stores the pulse value typed in txt under key in the cached settings, times 10. Text
+        /// that does not parse in the current culture leaves the cache as it is and gives false.
+        /// </summary>
+        private bool uebernimmGeber(TextBox txt, string key)
+        {
             double dWert;
-            if (double.TryParse(txtBenzinGeber_B.Text, out dWert))
+            if (!double.TryParse(txt.Text, out dWert))
             {
-                Program.hSettings1["pulse_valency_side_b_petrol"] = dWert * 10.0;
+                return false;
             }
+            Program.hSettings1[key] = dWert * 10.0;
+            return true;
+        }
+
+        /// <summary>
+        /// Reads settings 1 back once after a write. An empty reply leaves the cache as it is and
+        /// gives false.
+        /// </summary>
+        private bool leseEinstellungen1Zurueck()
+        {
+            var hAntwort = comm.sendGetSettings1Request();
+            if (hAntwort.Count == 0)
+            {
+                return false;
+            }
+            Program.hSettings1 = hAntwort;
+            return true;
         }
 
         /// <summary>
