@@ -663,8 +663,9 @@ namespace DRAVOVIK.Serializer {
             Point[] punkte = null;
             String[] section1 = null;
             String[] section2 = null;
-            if (toString(Parent, NodeName, Name) == null) return punkte;
-            section1 = toString(Parent, NodeName, Name).Split('~');
+            string wert = toString(Parent, NodeName, Name);
+            if (wert == null) return punkte;
+            section1 = wert.Split('~');
             punkte = new Point[section1.Length];
             for (int a = 0; a < section1.Length; a++) {
                 try {

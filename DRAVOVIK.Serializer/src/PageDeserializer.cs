@@ -88,10 +88,8 @@ namespace DRAVOVIK.Serializer
       catch(Exception exc)
       {
         exc.GetType();
-        // Only reached when the resource lookup throws; a missing resource returns null without
-        // throwing and is handled below.
-        XSDStream = new FileStream(XSD_Datei, FileMode.Open);
       }
+      // A lookup that throws, or a missing resource (null without throwing), falls back to the file.
       if(XSDStream==null)
         XSDStream = new FileStream(XSD_Datei, FileMode.Open);
       XmlSchema schema = XmlSchema.Read(XSDStream, null);
