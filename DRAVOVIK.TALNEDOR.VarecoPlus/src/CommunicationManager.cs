@@ -157,6 +157,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // Stays -1 until a recognised result text arrives. The other possible values are the
             // four code constants of this class.
             int iError = -1;
+            // User and password travel as XML text, so characters such as & and < are escaped.
+            userName = System.Security.SecurityElement.Escape(userName);
+            password = System.Security.SecurityElement.Escape(password);
             //aus irgendwelchen Gründen wollte das Programm nicht mit höheren Protokollversionsnummern
             if (iVersion > Program.MaxVersionID)
             {
@@ -420,10 +423,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "state");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStateRequest();
+                    return sendStateRequestSides();
                 }
 
                 //falsche Antwort empfangen
@@ -874,10 +877,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_err_state");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetErrorStateRequest(sSide);
+                    return sendGetErrorStateRequest(sSide);
                 }
 
                 XmlDocument xmlResponse = new XmlDocument();
@@ -964,10 +967,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_meas_val");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetMeasureValuesRequest(sSide);
+                    return sendGetMeasureValuesRequest(sSide);
                 }
 
                 XmlDocument xmlResponse = new XmlDocument();
@@ -1060,10 +1063,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "start_dry_meas");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStartDryMeasureRequest(sSide, sFlowRate, sDuration);
+                    return sendStartDryMeasureRequest(sSide, sFlowRate, sDuration);
                 }
                 //falsche Antwort empfangen
                 if (bErr)
@@ -1148,10 +1151,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "stop_dry_meas");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStopDryMeasureRequest(sSide);
+                    return sendStopDryMeasureRequest(sSide);
                 }
                 //falsche Antwort empfangen
                 if (bErr)
@@ -1239,10 +1242,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "start_autocali");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStartAutoCaliRequest(sSide, sLowFlow, sUpFlow);
+                    return sendStartAutoCaliRequest(sSide, sLowFlow, sUpFlow);
                 }
 
                 //falsche Antwort empfangen
@@ -1329,10 +1332,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "stop_autocali");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStopAutoCaliRequest();
+                    return sendStopAutoCaliRequest();
                 }
 
                 //falsche Antwort empfangen
@@ -1417,10 +1420,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "state_autocali");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendStateAutoCaliRequest();
+                    return sendStateAutoCaliRequest();
                 }
 
                 // Empty table on an empty, unparseable or unacknowledged reply.
@@ -1510,10 +1513,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_refuel_log_state");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetRefuelLogStateRequest(sSide);
+                    return sendGetRefuelLogStateRequest(sSide);
                 }
                 if (bErr)
                     return hResult;
@@ -1604,10 +1607,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_refuel_log");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetRefuelLogRequest(sSide, sIndex);
+                    return sendGetRefuelLogRequest(sSide, sIndex);
                 }
                 if (bErr)
                     return hResult;
@@ -1730,10 +1733,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_acc_log");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetAccessLogRequest(sIndex);
+                    return sendGetAccessLogRequest(sIndex);
                 }
                 if (bErr)
                     return hResult;
@@ -1824,10 +1827,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "get_acc_log_state");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetAccessLogStateRequest();
+                    return sendGetAccessLogStateRequest();
                 }
 
                 XmlDocument xmlResponse = new XmlDocument();
@@ -1982,10 +1985,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "set_clock");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetClockRequest(hState);
+                    return;
                 }
 
                 if (bErr)
@@ -2151,10 +2155,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "set_settings_1");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetSettings1Request(hSettings1);
+                    return;
                 }
 
                 if (bErr)
@@ -2215,10 +2220,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "set_settings_2");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetSettings2Request(hSettings2);
+                    return;
                 }
 
                 if (bErr)
@@ -2274,10 +2280,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "set_err_state");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetErrorStateRequest(hSettings);
+                    return;
                 }
 
                 if (bErr)
@@ -2308,8 +2315,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             // Returns true when a reply is to be treated as failed: it is empty, it is not
             // well-formed, its typ is not_acknowledge, or it has one of the typ-specific refusals
-            // below. The verdict depends on the reply's own typ attribute; sType plays no part in
-            // it.
+            // below. The verdict depends on the reply's own typ attribute; sType only keeps the
+            // login's own reply from starting another login.
             bool bError = false;
             if (sResponse.Trim().Length == 0)
             {
@@ -2359,8 +2366,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         // user, password and protocol version. If that login fails, the reason
                         // goes to Program.AnalyseAccessError and false is returned. If it
                         // succeeds, the reply still counts as good; the request itself is not
-                        // repeated here.
-                        if (sResult.Equals("denied, not logged in"))
+                        // repeated here. A login's own reply goes back to sendAccessRequest.
+                        if (sResult.Equals("denied, not logged in") && !sType.Equals("access"))
                         {
                             int retVal = -1;
                             retVal = sendAccessRequest(Program.UserName, Program.UserPassword, Program.VersionID);
@@ -2434,10 +2441,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 Program.TelegrammID = getTelegrammID(resp);
 
                 bool bErr = getError(resp, "get_sys_errors");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetSystemErrorsRequest(iReqOrder);
+                    return sendGetSystemErrorsRequest(iReqOrder);
                 }
                 if (bErr)
                 {
@@ -2455,7 +2462,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                     reader.ReadToFollowing("response");
                     do
                     {
-                        if (reader.IsStartElement())
+                        // <response> itself holds the entries as child elements; its own content is
+                        // not read as text.
+                        if (reader.IsStartElement() && !reader.Name.Equals("response"))
                         {
                             sKey = reader.Name;
                             sValue = reader.ReadElementContentAsString();
@@ -2510,10 +2519,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "reset_sys_error");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendResetSystemErrorsRequest(side);
+                    return sendResetSystemErrorsRequest(side);
                 }
 
                 bool bResult = true;
@@ -2544,7 +2553,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                         }
                     }
                 }
-                if (bErr && !bResult)
+                if (bErr || !bResult)
                     bRet = false;
             }
             catch (System.IO.IOException ex)
@@ -2585,10 +2594,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "get_corr_openloop");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetCorrOpenLoopRequest(sSide);
+                    return sendGetCorrOpenLoopRequest(sSide);
                 }
 
                 XmlDocument xmlResponse = new XmlDocument();
@@ -2734,10 +2743,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, "setsendSetCorrOpenLoop");
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetCorrOpenLoopRequest(hCorrFactor, side);
+                    return;
                 }
 
                 if (bErr)
@@ -2788,10 +2798,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, sType);
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
-                    sendGetExternalRefuelLogRequest(sSide, sIndex, sNum);
+                    return sendGetExternalRefuelLogRequest(sSide, sIndex, sNum);
                 }
                 if (bErr)
                     return hResult;
@@ -2925,10 +2935,11 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
                 Program.TelegrammID = getTelegrammID(resp);
                 bool bErr = getError(resp, sType);
-                while (bErr && Program.AttemptCount < 4)
+                if (bErr && Program.AttemptCount < 4)
                 {
                     Program.AttemptCount++;
                     sendSetRefuelLogModeRequest(sSide, sSidesDevice, sReadMode, datetime);
+                    return;
                 }
 
                 if (bErr)
