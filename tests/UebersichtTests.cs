@@ -226,5 +226,29 @@ namespace DRAVOVIK.Tests
                 Assert.Equal( 10, tankungen().Length );
             }
         }
+
+        [Fact]
+        public void EineTankungDieNichtGespeichertWerdenKonnteKommtBeimNaechstenLaufNach() {
+            List<String> m;
+            Program.bFirstLoad = false;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
+                Form uebersicht = hf.MdiChildren.Single();
+                ( (Timer)uebersicht.GetType().GetField( "timer1", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( uebersicht ) ).Stop();
+                Control knopf = Hauptfenster.Finde<Control>( uebersicht, "btnReconnect" );
+                Action lauf = () => {
+                    uebersicht.GetType().GetMethod( "timerDB_Tick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( uebersicht, new object[] { null, EventArgs.Empty } );
+                    Oberflaeche.Warten( () => knopf.Enabled, 60000 );
+                };
+                Func<String, bool> gespeichert = nummer => Abfrage( "SELECT ID FROM Tankungen WHERE Serialnr = '000101' AND RefuelNbr = '" + nummer + "'" ).Rows.Count == 1;
+                // Die mittlere Tankung von Zapfpunkt 1 lässt sich beim ersten Lauf nicht speichern.
+                new DBConnect().DirectDataManipulation( "CREATE TRIGGER sperre BEFORE INSERT ON Tankungen WHEN NEW.RefuelNbr = '1042' BEGIN SELECT RAISE(ABORT, 'gesperrt'); END", false );
+                lauf();
+                Assert.True( gespeichert( "1043" ) && gespeichert( "1041" ) );
+                Assert.False( gespeichert( "1042" ) );
+                new DBConnect().DirectDataManipulation( "DROP TRIGGER sperre", false );
+                lauf();
+                Assert.True( gespeichert( "1042" ) );
+            }
+        }
     }
 }

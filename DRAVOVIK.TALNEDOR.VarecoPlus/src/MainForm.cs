@@ -26,6 +26,13 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         private BackgroundWorker thWorker;
 
         /// <summary>
+        /// Set when a refuel record could not be saved. Runs then read each log down to its first
+        /// entry instead of stopping at the first stored record, so the record is tried again,
+        /// until one run has gone through.
+        /// </summary>
+        private static bool bNachholen = false;
+
+        /// <summary>
         /// Rebuilt by createDispensers; status updates find the boxes here by name.
         /// </summary>
         List<TextBox> lTextBoxes = new List<TextBox>();
@@ -198,13 +205,18 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         #region Eventhandler
         private void dynamicTextBox_DoubleClick(object sender, EventArgs e)
         {
-            // The timer is stopped and the worker asked to stop, so no status pass uses the
-            // serial port while the device page opens. A cancelled login starts the timer again.
+            // The timer is stopped and the worker stopped and waited for, so neither uses the
+            // serial port while the device page opens, and the worker's completion handler runs
+            // before this form is disposed. A cancelled login starts the timer again.
             timer1.Stop();
             //Wenn Backgroundworker noch läuft, beenden
             if (thWorker.IsBusy)
             {
                 thWorker.CancelAsync();
+            }
+            while (thWorker.IsBusy)
+            {
+                Application.DoEvents();
             }
 
             //Anmelden
@@ -332,17 +344,28 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
 
             timer1.Interval = iTimer1_Interval;
-            timer1.Start();
+            if (!IsDisposed)
+                timer1.Start();
         }
 
         private void getErrorStates()
         {
             DateTime startTime = DateTime.Now;
             // CancelAsync only requests a stop. The worker checks CancellationPending between
-            // points and log entries.
+            // points and log entries; the pass waits until it has stopped, so the two never share
+            // the serial port or Program.sReceiver. A page opened while it waits has disposed
+            // this form, and the pass is dropped.
             if (thWorker.IsBusy)
             {
                 thWorker.CancelAsync();
+            }
+            while (thWorker.IsBusy)
+            {
+                Application.DoEvents();
+            }
+            if (IsDisposed)
+            {
+                return;
             }
 
             ST_VarecoPro pf = this.MdiParent as ST_VarecoPro;
@@ -596,6 +619,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         private void thWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             Int32 progress = 0;
+            // A run that is stopped or ends in an error keeps the flag for the next one.
+            bool bBisZumAnfang = bNachholen;
+            bNachholen = false;
             CommunicationManager cm = new CommunicationManager();
             cm.serialConnector.CreateAndOpenSerialPort();
             DBConnect dc = new DBConnect();
@@ -631,11 +657,16 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                             Program.bDeviceConnected = true;
                             Program.hState = cm.sendStateRequest();
                             // Program.hSettings1 is fetched for each point, because zs_nbr_a/b belong
-                            // to its device. The request repeats until the device returns settings.
+                            // to its device. The request repeats until the device returns settings
+                            // or a stop is requested.
                             Program.hSettings1 = cm.sendGetSettings1Request();
-                            while (Program.hSettings1.Count == 0) // Singleton hSettings fehlerhaft, dann neu abholen
+                            while (Program.hSettings1.Count == 0 && !thWorker.CancellationPending) // Singleton hSettings fehlerhaft, dann neu abholen
                             {
                                 Program.hSettings1 = cm.sendGetSettings1Request();
+                            }
+                            if (thWorker.CancellationPending)
+                            {
+                                break; // stop here
                             }
 
                             string device_id = Program.hState["device_id"].ToString();
@@ -659,7 +690,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                 // empty log. Entries are read from that index down to 0, and
                                 // reading stops at the first one already in the table, so older
                                 // entries are taken as stored. Example: end_ind 4 reads 4, 3, 2
-                                // and stops at 2 if that refuel number exists.
+                                // and stops at 2 if that refuel number exists. After a failed
+                                // save (bNachholen) every entry is read.
                                 Int16 iEndInd = Convert.ToInt16(hNewRefuelLogState["end_ind"]);
                                 if (iEndInd != -1)
                                 {
@@ -699,7 +731,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                                                 else
                                                 {
                                                     sListDate = "";
-                                                    break; // bereits gespeichert
+                                                    if (!bBisZumAnfang)
+                                                    {
+                                                        break; // bereits gespeichert
+                                                    }
                                                 }
                                             }
                                         }
@@ -722,6 +757,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             catch (Exception ex)
             {
                 // An exception ends the whole run; records saved so far stay in the table.
+                bNachholen |= bBisZumAnfang;
                 SplashScreen.SetValue(1);
                 Program.writeLog(ex.Message + "\r\n" + ex.StackTrace, true);
 
@@ -743,6 +779,10 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             {
                 cm.serialConnector.Dispose();
                 dc = null;
+            }
+            if (thWorker.CancellationPending)
+            {
+                bNachholen |= bBisZumAnfang;
             }
 
             e.Result = progress;
@@ -788,7 +828,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
 
         /// <summary>
         /// Any failure while building or running the insert is logged and the record is skipped
-        /// without stopping the run.
+        /// without stopping the run; bNachholen has later runs try it again.
         /// </summary>
         private void saveRefuel(DBConnect dc, Hashtable hRefuel, String zs_nbr, String serialnr)
         {
@@ -821,6 +861,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             }
             catch (Exception ex)
             {
+                bNachholen = true;
                 Program.writeLog(Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace, true);
             }
             finally
