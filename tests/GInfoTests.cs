@@ -160,6 +160,22 @@ namespace DRAVOVIK.Tests
         }
 
         [Fact]
+        public void EingefuegterTextImKFaktorBehaeltDenLetztenWert() {
+            List<String> m;
+            using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
+                Form seite = Oeffnen( hf );
+                Control kFaktor = Finde( seite, "aCoMTextKFaktor" );
+                kFaktor.Text = "12";
+                Assert.Equal( "1120", Program.hSettings1["k_factor_ref"] );
+                // Einfügen mit Strg+V: die Taste merkt sich den Text davor.
+                typeof( Control ).GetMethod( "OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( kFaktor, new object[] { new KeyEventArgs( Keys.Control | Keys.V ) } );
+                kFaktor.Text = "zwölf";
+                Assert.Equal( "12", kFaktor.Text );
+                Assert.Equal( "1120", Program.hSettings1["k_factor_ref"] );
+            }
+        }
+
+        [Fact]
         public void UhrStellenSetztDieUhrDesGeraets() {
             List<String> m;
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {

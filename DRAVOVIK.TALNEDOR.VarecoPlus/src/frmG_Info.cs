@@ -1573,7 +1573,9 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 catch (Exception x)
                 {
                     Program.writeLog(x.Message, true);
+                    // Restoring the text runs this handler again, which stores the restored value.
                     aCoMTextKFaktor.Text = sLastKFaktor;
+                    return;
                 }
                 // Values outside ±50 fall back to the text from before the last key, and that
                 // restored text is then converted again.
