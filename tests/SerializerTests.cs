@@ -1,6 +1,9 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using DRAVOVIK.Controls.Buttons;
@@ -134,6 +137,27 @@ namespace DRAVOVIK.Tests
             StringWriter sw = new StringWriter();
             a.Save( sw );
             Assert.Equal( 42, AttributDeserializer.open( new StringReader( sw.ToString() ), null ).getInt( "Zahl" ) );
+        }
+
+        [MethodImpl( MethodImplOptions.NoInlining )]
+        private static void EingebettetSpeichern( AttributSerializer eltern )
+        {
+            AttributSerializer kind = AttributSerializer.create( eltern, "Kind" );
+            Assert.True( kind.addAttribut( "Zahl", 42 ) );
+            kind.Save();
+        }
+
+        [Fact]
+        public void Attributdokument_LandetNachSaveNurEinmalImEltern()
+        {
+            AttributSerializer eltern = AttributSerializer.create();
+            EingebettetSpeichern( eltern );
+            // Das eingebettete Dokument ist nun unerreichbar; wird es finalisiert, darf es nichts
+            // mehr in das Elterndokument schreiben.
+            GC.Collect(); GC.WaitForPendingFinalizers(); GC.Collect();
+            StringWriter sw = new StringWriter();
+            eltern.Save( sw );
+            Assert.Equal( 1, Regex.Matches( sw.ToString(), "Bez=\"Kind\"" ).Count );
         }
 
         [Fact]

@@ -251,8 +251,8 @@ namespace DRAVOVIK.Serializer
     }
 
 	  /// <summary>
-	  /// With a parent serializer and an attribute name set, the parameterless Save and the
-	  /// finalizer embed this document into that parent.
+	  /// With a parent serializer and an attribute name set, the parameterless Save embeds this
+	  /// document into that parent, and the finalizer does so when no Save has.
 	  /// </summary>
 	  public static AttributSerializer create(Serializer serializer, String Attribut)
 	  {
@@ -266,17 +266,25 @@ namespace DRAVOVIK.Serializer
 	  }
 
     /// <summary>
-    /// Saves again at finalization, so the document can reach the parent a second time after an
-    /// explicit Save.
+    /// Embeds the document at finalization when no Save has done so. An error is dropped here,
+    /// because the finalizer thread has no caller to report it to.
     /// </summary>
     ~AttributSerializer()
     {
-      Save(ParentSerializer, AttributsName);
+      try
+      {
+        Save(ParentSerializer, AttributsName);
+      }
+      catch
+      {
+      }
     }
 
     public void Save()
     {
       Save(ParentSerializer, AttributsName);
+      // Embedded now, so the finalizer does not embed it a second time.
+      GC.SuppressFinalize(this);
     }
 
     public void Save(Stream OutStream)
