@@ -10,6 +10,7 @@ using DRAVOVIK.Controls.Buttons;
 using DRAVOVIK.Controls.Containers;
 using DRAVOVIK.Controls.Texte;
 using DRAVOVIK.Controls.ToolStrips;
+using DRAVOVIK.NOD;
 using DRAVOVIK.Serializer;
 using DRAVOVIK.Serializer.Support;
 using Xunit;
@@ -169,6 +170,29 @@ namespace DRAVOVIK.Tests
             string falsch = xml.Replace( "<Ctrl Class=\"DRAVOVIKLabel\">", "<Ctrl>" );
             Assert.NotEqual( xml, falsch );
             Assert.ThrowsAny<XmlSchemaException>( () => Oeffne( falsch ) );
+        }
+
+        /// <summary>
+        /// Ein Nachrichtenobjekt ohne eigenen Inhalt; geprüft wird nur, was die Basisklasse liefert.
+        /// </summary>
+        private class LeeresNachrichtenObjekt : if_NachrichtenObjekt
+        {
+            protected override if_NachrichtenObjektView createEditorView() { return null; }
+            protected override void fromInputStream( Stream Data ) { }
+            public override System.Xml.XmlNode getObjektDefinedModel() { return null; }
+            public override string getVQJavaKlassenname() { return "Leer"; }
+            public override void setObjektDefinedModel( string ModulName, System.Xml.XmlNode Objektdefined ) { }
+            protected override MemoryStream toByteArrayOutputStream() { return new MemoryStream(); }
+        }
+
+        [Fact]
+        public void Nachrichtenobjekt_LiestDasGesetzteKonfigurationsmodul()
+        {
+            LeeresNachrichtenObjekt nod = new LeeresNachrichtenObjekt();
+            nod.setCModul( new Config_Modul() );
+            // Config_Modul meldet immer einen Exporttyp und einen leeren Klassennamen.
+            Assert.Equal( "<HTML><body><a color=\"green\"></a></body></html>", nod.ToString() );
+            Assert.True( nod.getExporttyp( if_Editor.ModulName ) );
         }
     }
 }

@@ -268,7 +268,7 @@ namespace DRAVOVIK.NOD
 
         public sealed override void setCModul(Config_Modul cmodul)
         {
-            this.cmodul = cmodul;
+            Eigenschaften[if_Editor.ModulName] = cmodul;
         }
 
         /// <summary>
@@ -354,7 +354,6 @@ namespace DRAVOVIK.NOD
             }
         }
 
-        private Config_Modul cmodul;
         private if_NachrichtenObjektView view;
 
         /*
