@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -159,6 +160,35 @@ namespace DRAVOVIK.Tests
             StringWriter sw = new StringWriter();
             eltern.Save( sw );
             Assert.Equal( 1, Regex.Matches( sw.ToString(), "Bez=\"Kind\"" ).Count );
+        }
+
+        [Fact]
+        public void Pfadverlauf_KommtAlsUmschliessendesRechteckMitSeinenFarbenZurueck()
+        {
+            // Geschrieben wird vom Pfad nur das umschließende Rechteck, hier das eines Dreiecks.
+            PathGradientBrush dreieck = new PathGradientBrush( new PointF[] { new PointF( 10, 20 ), new PointF( 110, 20 ), new PointF( 60, 70 ) } );
+            dreieck.CenterColor = Color.Red; dreieck.CenterPoint = new PointF( 40, 30 );
+            dreieck.SurroundColors = new Color[] { Color.Blue, Color.Green, Color.Yellow };
+            // Eine Ellipse hat mehr Umgebungsfarben, als das Rechteck Ecken hat.
+            GraphicsPath ellipse = new GraphicsPath();
+            ellipse.AddEllipse( 0, 0, 100, 50 );
+            PathGradientBrush oval = new PathGradientBrush( ellipse );
+            oval.SurroundColors = new Color[] { Color.Blue, Color.Green, Color.Yellow, Color.White, Color.Red, Color.Black };
+            AttributSerializer a = AttributSerializer.create();
+            Assert.True( a.addAttribut( "Dreieck", dreieck ) );
+            Assert.True( a.addAttribut( "Oval", oval ) );
+            StringWriter sw = new StringWriter();
+            a.Save( sw );
+            AttributDeserializer ad = AttributDeserializer.open( new StringReader( sw.ToString() ), null );
+
+            PathGradientBrush neu = Assert.IsType<PathGradientBrush>( ad.getBrush( "Dreieck" ) );
+            Assert.Equal( new RectangleF( 10, 20, 100, 50 ), neu.Rectangle );
+            Assert.Equal( Color.Red.ToArgb(), neu.CenterColor.ToArgb() );
+            Assert.Equal( new PointF( 40, 30 ), neu.CenterPoint );
+            Assert.Equal( new[] { Color.Blue.ToArgb(), Color.Green.ToArgb(), Color.Yellow.ToArgb() }, Array.ConvertAll( neu.SurroundColors, f => f.ToArgb() ) );
+            neu = Assert.IsType<PathGradientBrush>( ad.getPathGradientBrush( "Oval" ) );
+            Assert.Equal( new RectangleF( 0, 0, 100, 50 ), neu.Rectangle );
+            Assert.Equal( new[] { Color.Blue.ToArgb(), Color.Green.ToArgb(), Color.Yellow.ToArgb(), Color.White.ToArgb() }, Array.ConvertAll( neu.SurroundColors, f => f.ToArgb() ) );
         }
 
         [Fact]

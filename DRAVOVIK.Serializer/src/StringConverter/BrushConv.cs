@@ -466,44 +466,49 @@ namespace DRAVOVIK.Serializer.StringConverter
                 blnd = DeserializeBlend(strparts1[1], Separator2, Separator3);
                 color = Color.FromArgb(int.Parse(strparts1[2], Konstanten.NumberFormatInfo));
                 point1 = new PointF(0, 0);
-                // Points are split on a literal ';', not on Separator2 as written by
-                // SerializePathGradientBrush. They only match when Separator2 is ';'.
-                strparts2 = strparts1[3].Split(';');
+                strparts2 = strparts1[3].Split(Separator2);
                 point1.Y = float.Parse(strparts2[1], Konstanten.NumberFormatInfo);
                 point1.X = float.Parse(strparts2[0], Konstanten.NumberFormatInfo);
                 point2 = new PointF(0, 0);
-                strparts2 = strparts1[4].Split(';');
+                strparts2 = strparts1[4].Split(Separator2);
                 point2.Y = float.Parse(strparts2[1], Konstanten.NumberFormatInfo);
                 point2.X = float.Parse(strparts2[0], Konstanten.NumberFormatInfo);
                 intcol = DeserializeColorBlend(strparts1[5], Separator2, Separator3);
                 point3 = new PointF(0, 0);
                 point4 = new PointF(0, 0);
-                if (!strparts1[5].Equals(""))
+                if (!strparts1[6].Equals(""))
                 {
                     strparts2 = strparts1[6].Split(Separator2);
-                    // The rectangle's width, height, x and y are read into two points. These two
-                    // points become the path passed to the PathGradientBrush constructor.
+                    // Only the bounding rectangle (width, height, x, y) is written, so its upper
+                    // left and lower right corner are read into two points, and its four corners
+                    // become the path passed to the PathGradientBrush constructor.
                     point3.Y = float.Parse(strparts2[3], Konstanten.NumberFormatInfo);
                     point3.X = float.Parse(strparts2[2], Konstanten.NumberFormatInfo);
-                    point4.Y = float.Parse(strparts2[1], Konstanten.NumberFormatInfo);
-                    point4.X = float.Parse(strparts2[0], Konstanten.NumberFormatInfo);
+                    point4.Y = point3.Y + float.Parse(strparts2[1], Konstanten.NumberFormatInfo);
+                    point4.X = point3.X + float.Parse(strparts2[0], Konstanten.NumberFormatInfo);
                 }
                 surcols = null;
                 if (!strparts1[7].Equals(""))
                 {
                     strparts2 = strparts1[7].Split(Separator2);
-                    surcols = new Color[strparts2.Length > 0 ? strparts2.Length - 1 : 0];
+                    // The rebuilt path has four points, and GDI+ rejects more surround colors
+                    // than points, so at most the first four are kept.
+                    surcols = new Color[Math.Min(strparts2.Length > 0 ? strparts2.Length - 1 : 0, 4)];
                     for (int i = 0; i < surcols.Length; i++)
                         surcols[i] = Color.FromArgb(int.Parse(strparts2[i], Konstanten.NumberFormatInfo));
                 }
                 matr = DeserializeMatrix(strparts1[8], Separator2);
                 wrm = (WrapMode)int.Parse(strparts1[9], Konstanten.NumberFormatInfo);
-                pgb = new PathGradientBrush(new PointF[] { point3, point4 });
-                pgb.Blend = blnd;
+                pgb = new PathGradientBrush(new PointF[] { point3, new PointF(point4.X, point3.Y), point4, new PointF(point3.X, point4.Y) });
+                // A brush without its own blend or interpolation colors reports a single entry
+                // at position 0, which GDI+ does not take back; such a default is left as it is.
+                if (blnd.Factors.Length > 1)
+                    pgb.Blend = blnd;
                 pgb.CenterColor = color;
                 pgb.CenterPoint = point1;
                 pgb.FocusScales = point2;
-                pgb.InterpolationColors = intcol;
+                if (intcol.Colors.Length > 1)
+                    pgb.InterpolationColors = intcol;
                 pgb.SurroundColors = surcols;
                 pgb.Transform = matr;
                 pgb.WrapMode = wrm;
