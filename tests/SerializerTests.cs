@@ -13,6 +13,7 @@ using DRAVOVIK.Controls.Texte;
 using DRAVOVIK.Controls.ToolStrips;
 using DRAVOVIK.NOD;
 using DRAVOVIK.Serializer;
+using DRAVOVIK.Serializer.ObjektLoader;
 using DRAVOVIK.Serializer.Support;
 using Xunit;
 
@@ -200,6 +201,23 @@ namespace DRAVOVIK.Tests
             string falsch = xml.Replace( "<Ctrl Class=\"DRAVOVIKLabel\">", "<Ctrl>" );
             Assert.NotEqual( xml, falsch );
             Assert.ThrowsAny<XmlSchemaException>( () => Oeffne( falsch ) );
+        }
+
+        [Fact]
+        public void TFCExport_MeldetObErGeschriebenHat()
+        {
+            string ziel = Path.Combine( Path.GetTempPath(), "tfc" + Guid.NewGuid().ToString( "N" ) );
+            Assert.False( ObjektLoader.exportTFCs( ziel, null, true ) );
+            Directory.CreateDirectory( ziel );
+            try
+            {
+                Assert.True( ObjektLoader.exportTFCs( ziel, null, true ) );
+                Assert.True( File.Exists( Path.Combine( ziel, "serial.tfc" ) ) );
+            }
+            finally
+            {
+                Directory.Delete( ziel, true );
+            }
         }
 
         /// <summary>

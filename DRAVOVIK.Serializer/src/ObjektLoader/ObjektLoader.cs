@@ -239,7 +239,7 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 			return rv;
 		}
 
-		public static void exportTFCs(String ZielPfad, String[] Sprachen, bool AlleObjekte)
+		public static bool exportTFCs(String ZielPfad, String[] Sprachen, bool AlleObjekte)
 		{
 
 			StringCollection SelektierteSprachen = null;
@@ -327,9 +327,11 @@ namespace DRAVOVIK.Serializer.ObjektLoader
 				docCmd.Save(Path.Combine(ZielPfad, "cmd" + ObjektLoader.DefFilePattern.Substring(1)));
 				docCtrl.Save(Path.Combine(ZielPfad, "ctrl" + ObjektLoader.DefFilePattern.Substring(1)));
 				docEvnt.Save(Path.Combine(ZielPfad, "evnt" + ObjektLoader.DefFilePattern.Substring(1)));
+				return true;
 			}
 			catch
 			{
+				return false;
 			}
 		}
 
