@@ -210,14 +210,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // before this form is disposed. A cancelled login starts the timer again.
             timer1.Stop();
             //Wenn Backgroundworker noch läuft, beenden
-            if (thWorker.IsBusy)
-            {
-                thWorker.CancelAsync();
-            }
-            while (thWorker.IsBusy)
-            {
-                Application.DoEvents();
-            }
+            stopWorker();
 
             //Anmelden
             frmLogin fLogin = new frmLogin();
@@ -355,14 +348,7 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
             // points and log entries; the pass waits until it has stopped, so the two never share
             // the serial port or Program.sReceiver. A page opened while it waits has disposed
             // this form, and the pass is dropped.
-            if (thWorker.IsBusy)
-            {
-                thWorker.CancelAsync();
-            }
-            while (thWorker.IsBusy)
-            {
-                Application.DoEvents();
-            }
+            stopWorker();
             if (IsDisposed)
             {
                 return;
@@ -889,18 +875,8 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
         {
             timer1.Stop();
             timer1.Dispose();
-            if (thWorker.IsBusy)
-            {
-                thWorker.CancelAsync();
-            }
-            // BackgroundWorker clears IsBusy only when its completion callback runs on this UI
-            // thread, so the loop must pump messages with DoEvents. A plain wait would never see
-            // IsBusy turn false. Waiting also lets the worker release its serial port before the
-            // reports page opens.
-            while (thWorker.IsBusy)
-            {
-                Application.DoEvents();
-            }
+            // Waiting lets the worker release its serial port before the reports page opens.
+            stopWorker();
 
             ST_VarecoPro p = this.MdiParent as ST_VarecoPro;
             if (p != null)
@@ -912,6 +888,23 @@ namespace DRAVOVIK.TALNEDOR.VarecoPlus
                 p.panVarecoProNavi.PressedButton = Seiten.Reports;
                 p.toolStripProgressBar1.Value = 0;
                 p.toolStripStatusLabel1.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// Asks the worker to stop and waits until it has. BackgroundWorker clears IsBusy only when
+        /// its completion callback runs on this UI thread, so the loop must pump messages with
+        /// DoEvents. A plain wait would never see IsBusy turn false.
+        /// </summary>
+        private void stopWorker()
+        {
+            if (thWorker.IsBusy)
+            {
+                thWorker.CancelAsync();
+            }
+            while (thWorker.IsBusy)
+            {
+                Application.DoEvents();
             }
         }
 
