@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -70,7 +71,10 @@ namespace DRAVOVIK.Tests
 
             /// <summary>Die Antwort auf anfrage, mit deren Typ.</summary>
             public static String Antwort( String anfrage, String inhalt ) {
-                String typ = Regex.Match( anfrage, "typ=\"([^\"]*)\"" ).Groups[1].Value;
+                return Telegramm( Regex.Match( anfrage, "typ=\"([^\"]*)\"" ).Groups[1].Value, inhalt );
+            }
+
+            public static String Telegramm( String typ, String inhalt ) {
                 return "<?xml version=\"1.0\"?><header id=\"7\" v=\"1\"><response typ=\"" + typ + "\">" + inhalt + "</response></header>";
             }
 
@@ -80,7 +84,7 @@ namespace DRAVOVIK.Tests
         }
 
         private static String Abgelehnt() {
-            return "<?xml version=\"1.0\"?><header id=\"7\" v=\"1\"><response typ=\"not_acknowledge\"><result>busy</result></response></header>";
+            return SkriptGeraet.Telegramm( "not_acknowledge", "<result>busy</result>" );
         }
 
         [Fact]
@@ -100,13 +104,7 @@ namespace DRAVOVIK.Tests
         public void SystemfehlerKommenAusDenElementenDerAntwort() {
             using( SkriptGeraet g = new SkriptGeraet( ( anfrage, n ) => SkriptGeraet.Antwort( anfrage, "<req_order>1</req_order><side_a>0</side_a><side_b>4</side_b>" ) ) ) {
                 SortedDictionary<String, String> fehler = new CommunicationManager().sendGetSystemErrorsRequest( 1 );
-                Assert.Equal( new[] { "req_order=1", "side_a=0", "side_b=4" }, new List<String>( Liste( fehler ) ) );
-            }
-        }
-
-        private static IEnumerable<String> Liste( SortedDictionary<String, String> d ) {
-            foreach( KeyValuePair<String, String> kv in d ) {
-                yield return kv.Key + "=" + kv.Value;
+                Assert.Equal( new[] { "req_order=1", "side_a=0", "side_b=4" }, fehler.Select( kv => kv.Key + "=" + kv.Value ) );
             }
         }
 

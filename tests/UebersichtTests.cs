@@ -78,6 +78,17 @@ namespace DRAVOVIK.Tests
             Assert.True( login );
         }
 
+        /// <summary>
+        /// Startet einen Lauf des Datenbank-Workers wie timerDB; die Knöpfe sind gesperrt, bis er
+        /// fertig ist.
+        /// </summary>
+        private static void DatenbankLauf( Form uebersicht ) {
+            Control knopf = Hauptfenster.Finde<Control>( uebersicht, "btnReconnect" );
+            uebersicht.GetType().GetMethod( "timerDB_Tick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( uebersicht, new object[] { null, EventArgs.Empty } );
+            Assert.False( knopf.Enabled );
+            Oberflaeche.Warten( () => knopf.Enabled, 60000 );
+        }
+
         private static DataTable Abfrage( String sql ) {
             return new DBConnect().getDatatable( sql );
         }
@@ -219,10 +230,7 @@ namespace DRAVOVIK.Tests
                     "000102/3/310", "000102/3/311", "000102/3/312", "000102/4/88", "000102/4/89" }, tankungen() );
 
                 // Der nächste Lauf (timerDB) findet nur schon gespeicherte Tankungen.
-                Control knopf = Hauptfenster.Finde<Control>( uebersicht, "btnReconnect" );
-                uebersicht.GetType().GetMethod( "timerDB_Tick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( uebersicht, new object[] { null, EventArgs.Empty } );
-                Assert.False( knopf.Enabled );
-                Oberflaeche.Warten( () => knopf.Enabled, 60000 );
+                DatenbankLauf( uebersicht );
                 Assert.Equal( 10, tankungen().Length );
             }
         }
@@ -234,19 +242,14 @@ namespace DRAVOVIK.Tests
             using( ST_VarecoPro hf = Hauptfenster.Anmelden( geraet, out m ) ) {
                 Form uebersicht = hf.MdiChildren.Single();
                 ( (Timer)uebersicht.GetType().GetField( "timer1", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( uebersicht ) ).Stop();
-                Control knopf = Hauptfenster.Finde<Control>( uebersicht, "btnReconnect" );
-                Action lauf = () => {
-                    uebersicht.GetType().GetMethod( "timerDB_Tick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( uebersicht, new object[] { null, EventArgs.Empty } );
-                    Oberflaeche.Warten( () => knopf.Enabled, 60000 );
-                };
                 Func<String, bool> gespeichert = nummer => Abfrage( "SELECT ID FROM Tankungen WHERE Serialnr = '000101' AND RefuelNbr = '" + nummer + "'" ).Rows.Count == 1;
                 // Die mittlere Tankung von Zapfpunkt 1 lässt sich beim ersten Lauf nicht speichern.
                 new DBConnect().DirectDataManipulation( "CREATE TRIGGER sperre BEFORE INSERT ON Tankungen WHEN NEW.RefuelNbr = '1042' BEGIN SELECT RAISE(ABORT, 'gesperrt'); END", false );
-                lauf();
+                DatenbankLauf( uebersicht );
                 Assert.True( gespeichert( "1043" ) && gespeichert( "1041" ) );
                 Assert.False( gespeichert( "1042" ) );
                 new DBConnect().DirectDataManipulation( "DROP TRIGGER sperre", false );
-                lauf();
+                DatenbankLauf( uebersicht );
                 Assert.True( gespeichert( "1042" ) );
             }
         }
